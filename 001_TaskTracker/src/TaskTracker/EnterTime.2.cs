@@ -1,0 +1,1714 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DataAccess;
+using TaskTrackerControls;
+using JobTrackingControls;
+using JobTrackingControls.Calendar;
+using LogWriter;
+using System.Security.Principal;
+using App;
+
+namespace TaskTracker
+{
+	public partial class EnterTime : System.Windows.Forms.Form
+	{
+		/// <summary>
+		/// Builds and wires every control with layout suspended, so layout runs once at the end.
+		/// </summary>
+		[System.Diagnostics.DebuggerStepThrough()]
+		private void InitializeComponent()
+		{
+			components = new System.ComponentModel.Container();
+			JobTrackingControls.Calendar.DrawTool drawTool = new JobTrackingControls.Calendar.DrawTool();
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EnterTime));
+			calendarDayView = new JobTrackingControls.Calendar.DayView();
+			calendarContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
+			newEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			editEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			calendarMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			deleteEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			copyEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuSeparatorThree = new System.Windows.Forms.ToolStripSeparator();
+			addFutureEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuSeparatorFive = new System.Windows.Forms.ToolStripSeparator();
+			cutEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			pasteEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			entryContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
+			fileMenuExport = new System.Windows.Forms.ToolStripMenuItem();
+			listMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+			entryMenuCut = new System.Windows.Forms.ToolStripMenuItem();
+			toolsMenuRestore = new System.Windows.Forms.ToolStripMenuItem();
+			entryMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			viewMenuTimeline = new System.Windows.Forms.ToolStripMenuItem();
+			viewMenuRefresh = new System.Windows.Forms.ToolStripMenuItem();
+			editMenuUndo = new System.Windows.Forms.ToolStripMenuItem();
+			editMenuRedo = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
+			entryMenuPaste = new System.Windows.Forms.ToolStripMenuItem();
+			toolsMenuExport = new System.Windows.Forms.ToolStripMenuItem();
+			toolsMenuSeparatorThree = new System.Windows.Forms.ToolStripSeparator();
+			viewMenuZoomIn = new System.Windows.Forms.ToolStripMenuItem();
+			viewMenuZoomOut = new System.Windows.Forms.ToolStripMenuItem();
+			toolTip = new System.Windows.Forms.ToolTip(components);
+			activityList = new System.Windows.Forms.ListBox();
+			listContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
+			fileMenuPrint = new System.Windows.Forms.ToolStripMenuItem();
+			toolsMenuSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
+			listMenuAdd = new System.Windows.Forms.ToolStripMenuItem();
+			listMenuRemove = new System.Windows.Forms.ToolStripMenuItem();
+			listMenuClear = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
+			helpMenuUpdate = new System.Windows.Forms.ToolStripMenuItem();
+			toolsMenuImport = new System.Windows.Forms.ToolStripMenuItem();
+			refreshButton = new System.Windows.Forms.Button();
+			progressBar = new JobTrackingControls.GradientProgressBar();
+			availableList = new System.Windows.Forms.ListBox();
+			gridContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
+			gridMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			toolsMenuSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
+			gridMenuPaste = new System.Windows.Forms.ToolStripMenuItem();
+			helpMenuHelp = new System.Windows.Forms.ToolStripMenuItem();
+			viewMenuFit = new System.Windows.Forms.ToolStripMenuItem();
+			currentTasksListBox = new System.Windows.Forms.ListBox();
+			treeContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
+			treeMenuExpand = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuCollapse = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+			viewMenuWeek = new System.Windows.Forms.ToolStripMenuItem();
+			viewMenuMonth = new System.Windows.Forms.ToolStripMenuItem();
+			viewMenuToday = new System.Windows.Forms.ToolStripMenuItem();
+			toolsMenuOptions = new System.Windows.Forms.ToolStripMenuItem();
+			helpMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+			helpMenuAbout = new System.Windows.Forms.ToolStripMenuItem();
+			toolsMenuBackup = new System.Windows.Forms.ToolStripMenuItem();
+			datePicker = new System.Windows.Forms.DateTimePicker();
+			activityTypeBox = new System.Windows.Forms.ComboBox();
+			descriptionBox = new System.Windows.Forms.TextBox();
+			listSplitContainer = new System.Windows.Forms.SplitContainer();
+			taskTree = new System.Windows.Forms.TreeView();
+			iconList = new System.Windows.Forms.ImageList(components);
+			footerPanel = new System.Windows.Forms.Panel();
+			moreButton = new System.Windows.Forms.Button();
+			applyButton = new System.Windows.Forms.Button();
+			okButton = new System.Windows.Forms.Button();
+			cancelButton = new System.Windows.Forms.Button();
+			printButton = new System.Windows.Forms.Button();
+			exportButton = new System.Windows.Forms.Button();
+			closeButton = new System.Windows.Forms.Button();
+			detailContentPanel = new System.Windows.Forms.Panel();
+			filterCombo = new System.Windows.Forms.ComboBox();
+			detailNotesLabel = new System.Windows.Forms.Label();
+			weekLabel = new JobTrackingControls.GradientLabel();
+			headerPanel = new System.Windows.Forms.Panel();
+			helpButton = new System.Windows.Forms.Button();
+			resetButton = new System.Windows.Forms.Button();
+			previousDayButton = new System.Windows.Forms.Button();
+			nextDayButton = new System.Windows.Forms.Button();
+			deleteEntryButton = new System.Windows.Forms.Button();
+			summaryLabel = new JobTrackingControls.GradientLabel();
+			mainSplitContainer = new System.Windows.Forms.SplitContainer();
+			leftSplitContainer = new System.Windows.Forms.SplitContainer();
+			toolbarPanel = new System.Windows.Forms.Panel();
+			infoLabel = new System.Windows.Forms.Label();
+			saveButton = new System.Windows.Forms.Button();
+			summaryPanel = new System.Windows.Forms.Panel();
+			descriptionLabel = new System.Windows.Forms.Label();
+			notesLabel = new System.Windows.Forms.Label();
+			clockLabel = new System.Windows.Forms.Label();
+			dateLabel = new System.Windows.Forms.Label();
+			detailPanel = new System.Windows.Forms.Panel();
+			addEntryButton = new System.Windows.Forms.Button();
+			saveButton2 = new System.Windows.Forms.Button();
+			totalLabel = new System.Windows.Forms.Label();
+			nameLabel = new System.Windows.Forms.Label();
+			taskNameLabel = new System.Windows.Forms.Label();
+			headerLabel = new JobTrackingControls.GradientLabel();
+			mainTabControl = new System.Windows.Forms.TabControl();
+			summaryTabPage = new System.Windows.Forms.TabPage();
+			detailTabPage = new System.Windows.Forms.TabPage();
+			buttonPanel = new System.Windows.Forms.Panel();
+			taskTreePanel = new System.Windows.Forms.Panel();
+			detailHeaderLabel = new JobTrackingControls.GradientLabel();
+			rightSplitContainer = new System.Windows.Forms.SplitContainer();
+			gridPanel = new System.Windows.Forms.Panel();
+			subHeaderLabel = new JobTrackingControls.GradientLabel();
+			contentSplitter = new System.Windows.Forms.SplitContainer();
+			dateLabel2 = new JobTrackingControls.GradientLabel();
+			calendarPanel = new System.Windows.Forms.Panel();
+			entryGrid = new System.Windows.Forms.DataGridView();
+			dateColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			durationColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			descriptionColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			dateHeader = new JobTrackingControls.GradientLabel();
+			refreshTimer = new System.Windows.Forms.Timer(components);
+			reminderWorker = new System.ComponentModel.BackgroundWorker();
+			mainMenuStrip = new System.Windows.Forms.MenuStrip();
+			fileMenuRecent = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuPageSetup = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuPreview = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuProperties = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuOpen = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuSave = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuClose = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuExit = new System.Windows.Forms.ToolStripMenuItem();
+			fileMenuSeparatorFour = new System.Windows.Forms.ToolStripSeparator();
+			reportMenuDaily = new System.Windows.Forms.ToolStripMenuItem();
+			reportMenuWeekly = new System.Windows.Forms.ToolStripMenuItem();
+			reportMenuMonthly = new System.Windows.Forms.ToolStripMenuItem();
+			reportMenuCustom = new System.Windows.Forms.ToolStripMenuItem();
+			reportMenuSummary = new System.Windows.Forms.ToolStripMenuItem();
+			taskMenuArchive = new System.Windows.Forms.ToolStripMenuItem();
+			reportMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+			reportMenuPrint = new System.Windows.Forms.ToolStripMenuItem();
+			calendarContextMenu.SuspendLayout();
+			entryContextMenu.SuspendLayout();
+			listContextMenu.SuspendLayout();
+			gridContextMenu.SuspendLayout();
+			treeContextMenu.SuspendLayout();
+			listSplitContainer.Panel1.SuspendLayout();
+			listSplitContainer.Panel2.SuspendLayout();
+			listSplitContainer.SuspendLayout();
+			footerPanel.SuspendLayout();
+			detailContentPanel.SuspendLayout();
+			headerPanel.SuspendLayout();
+			mainSplitContainer.Panel1.SuspendLayout();
+			mainSplitContainer.Panel2.SuspendLayout();
+			mainSplitContainer.SuspendLayout();
+			leftSplitContainer.Panel1.SuspendLayout();
+			leftSplitContainer.Panel2.SuspendLayout();
+			leftSplitContainer.SuspendLayout();
+			toolbarPanel.SuspendLayout();
+			summaryPanel.SuspendLayout();
+			detailPanel.SuspendLayout();
+			mainTabControl.SuspendLayout();
+			summaryTabPage.SuspendLayout();
+			detailTabPage.SuspendLayout();
+			buttonPanel.SuspendLayout();
+			taskTreePanel.SuspendLayout();
+			rightSplitContainer.Panel1.SuspendLayout();
+			rightSplitContainer.Panel2.SuspendLayout();
+			rightSplitContainer.SuspendLayout();
+			gridPanel.SuspendLayout();
+			contentSplitter.Panel1.SuspendLayout();
+			contentSplitter.Panel2.SuspendLayout();
+			contentSplitter.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)entryGrid).BeginInit();
+			mainMenuStrip.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// calendarDayView
+			// 
+			drawTool.DayView = calendarDayView;
+			calendarDayView.ActiveTool = drawTool;
+			calendarDayView.AllowDrop = true;
+			calendarDayView.AllowInplaceEditing = false;
+			calendarDayView.AllowNew = false;
+			calendarDayView.ContextMenuStrip = calendarContextMenu;
+			calendarDayView.CurrentTimeEntryID = -1;
+			calendarDayView.DaysToShow = 5;
+			calendarDayView.Dock = System.Windows.Forms.DockStyle.Fill;
+			calendarDayView.Font = new System.Drawing.Font(StringTable.Get(2683), 8f);
+			calendarDayView.HalfHourHeight = 72;
+			calendarDayView.Location = new System.Drawing.Point(0, 0);
+			calendarDayView.Name = StringTable.Get(2700);
+			calendarDayView.SelectedDate = new System.DateTime(0L);
+			calendarDayView.SelectedTimeEntry = null;
+			calendarDayView.SelectionEnd = new System.DateTime(0L);
+			calendarDayView.SelectionStart = new System.DateTime(0L);
+			calendarDayView.Size = new System.Drawing.Size(535, 370);
+			calendarDayView.StartDate = new System.DateTime(0L);
+			calendarDayView.TabIndex = 0;
+			calendarDayView.Text = StringTable.Get(2725);
+			calendarDayView.ResolveTimeEntries += new JobTrackingControls.Calendar.ResolveTimeEntriesEventHandler(ResolveTimeEntries);
+			calendarDayView.DragOver += new System.Windows.Forms.DragEventHandler(UpdateCalendarDragEffect);
+			calendarDayView.TaskViewDoubleClickAdd += new JobTrackingControls.Calendar.DayView.TaskViewDoubleClickAddEventHandler(CreateTimeEntryAt);
+			calendarDayView.MouseDown += new System.Windows.Forms.MouseEventHandler(ShowCalendarContextMenu);
+			calendarDayView.TimeEntryMove += new System.EventHandler<JobTrackingControls.Calendar.TimeEntryEventArgs>(CaptureTimeEntryView);
+			calendarDayView.TaskViewDoubleClick += new JobTrackingControls.Calendar.DayView.TaskViewDoubleClickEventHandler(EditTimeEntryById);
+			calendarDayView.DragDrop += new System.Windows.Forms.DragEventHandler(HandleCalendarDragDrop);
+			calendarDayView.CurrentTimeEntryClicked += new JobTrackingControls.Calendar.DayView.TaskViewCurrentTaskClickedEvent(ShowWarning);
+			calendarDayView.MouseHover += new System.EventHandler(UpdateCalendarToolTip);
+			calendarDayView.MouseUp += new System.Windows.Forms.MouseEventHandler(SaveResizedTimeEntry);
+			calendarDayView.KeyDown += new System.Windows.Forms.KeyEventHandler(CalendarKeyDown);
+			// 
+			// calendarContextMenu
+			// 
+			calendarContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				newEntryMenuItem,
+				editEntryMenuItem,
+				calendarMenuItem,
+				deleteEntryMenuItem,
+				copyEntryMenuItem,
+				fileMenuSeparatorThree,
+				addFutureEntryMenuItem,
+				fileMenuSeparatorFive,
+				cutEntryMenuItem,
+				pasteEntryMenuItem});
+			calendarContextMenu.Name = StringTable.Get(2742);
+			calendarContextMenu.Size = new System.Drawing.Size(190, 192);
+			// 
+			// newEntryMenuItem
+			// 
+			newEntryMenuItem.Name = StringTable.Get(2773);
+			newEntryMenuItem.Size = new System.Drawing.Size(189, 22);
+			newEntryMenuItem.Text = StringTable.Get(2804);
+			newEntryMenuItem.Click += new System.EventHandler(OnNewTimeEntryClick);
+			// 
+			// editEntryMenuItem
+			// 
+			editEntryMenuItem.Name = StringTable.Get(2833);
+			editEntryMenuItem.Size = new System.Drawing.Size(189, 22);
+			editEntryMenuItem.Text = StringTable.Get(2870);
+			editEntryMenuItem.Click += new System.EventHandler(OnDeleteTimeEntryClick);
+			// 
+			// calendarMenuItem
+			// 
+			calendarMenuItem.Name = StringTable.Get(2905);
+			calendarMenuItem.Size = new System.Drawing.Size(189, 22);
+			calendarMenuItem.Text = StringTable.Get(2938);
+			calendarMenuItem.Click += new System.EventHandler(OnEditTimeEntry);
+			// 
+			// deleteEntryMenuItem
+			// 
+			deleteEntryMenuItem.Name = StringTable.Get(2969);
+			deleteEntryMenuItem.Size = new System.Drawing.Size(189, 22);
+			deleteEntryMenuItem.Text = StringTable.Get(3004);
+			deleteEntryMenuItem.Click += new System.EventHandler(OnSplitTimeEntryClick);
+			// 
+			// copyEntryMenuItem
+			// 
+			copyEntryMenuItem.Name = StringTable.Get(3037);
+			copyEntryMenuItem.Size = new System.Drawing.Size(189, 22);
+			copyEntryMenuItem.Text = StringTable.Get(3076);
+			copyEntryMenuItem.Click += new System.EventHandler(OnTimeEntrySelected);
+			// 
+			// fileMenuSeparatorThree
+			// 
+			fileMenuSeparatorThree.Name = StringTable.Get(3101);
+			fileMenuSeparatorThree.Size = new System.Drawing.Size(186, 6);
+			// 
+			// addFutureEntryMenuItem
+			// 
+			addFutureEntryMenuItem.Name = StringTable.Get(3140);
+			addFutureEntryMenuItem.Size = new System.Drawing.Size(189, 22);
+			addFutureEntryMenuItem.Text = StringTable.Get(3185);
+			addFutureEntryMenuItem.Click += new System.EventHandler(NewEntryClicked);
+			// 
+			// fileMenuSeparatorFive
+			// 
+			fileMenuSeparatorFive.Name = StringTable.Get(3202);
+			fileMenuSeparatorFive.Size = new System.Drawing.Size(186, 6);
+			// 
+			// cutEntryMenuItem
+			// 
+			cutEntryMenuItem.Name = StringTable.Get(3243);
+			cutEntryMenuItem.Size = new System.Drawing.Size(189, 22);
+			cutEntryMenuItem.Text = StringTable.Get(3276);
+			cutEntryMenuItem.Click += new System.EventHandler(KeepSelectedEntry);
+			// 
+			// pasteEntryMenuItem
+			// 
+			pasteEntryMenuItem.Name = StringTable.Get(3307);
+			pasteEntryMenuItem.Size = new System.Drawing.Size(189, 22);
+			pasteEntryMenuItem.Text = StringTable.Get(3342);
+			pasteEntryMenuItem.Click += new System.EventHandler(OnCopyTimeEntryClick);
+			// 
+			// entryContextMenu
+			// 
+			entryContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				fileMenuExport,
+				listMenuSeparator,
+				entryMenuCut,
+				toolsMenuRestore,
+				entryMenuCopy,
+				viewMenuTimeline,
+				fileMenuSeparatorOne,
+				entryMenuPaste,
+				toolsMenuExport,
+				toolsMenuSeparatorThree,
+				viewMenuZoomIn,
+				viewMenuZoomOut});
+			entryContextMenu.Name = StringTable.Get(3383);
+			entryContextMenu.Size = new System.Drawing.Size(180, 220);
+			// 
+			// fileMenuExport
+			// 
+			fileMenuExport.Name = StringTable.Get(3400);
+			fileMenuExport.Size = new System.Drawing.Size(179, 22);
+			fileMenuExport.Text = StringTable.Get(3433);
+			fileMenuExport.Click += new System.EventHandler(OnEditSelectedTask);
+			// 
+			// listMenuSeparator
+			// 
+			listMenuSeparator.Name = StringTable.Get(3444);
+			listMenuSeparator.Size = new System.Drawing.Size(176, 6);
+			// 
+			// entryMenuCut
+			// 
+			entryMenuCut.Name = StringTable.Get(3483);
+			entryMenuCut.Size = new System.Drawing.Size(179, 22);
+			entryMenuCut.Text = StringTable.Get(3512);
+			entryMenuCut.Click += new System.EventHandler(OnRefreshViewClick);
+			// 
+			// toolsMenuRestore
+			// 
+			toolsMenuRestore.Name = StringTable.Get(3549);
+			toolsMenuRestore.Size = new System.Drawing.Size(179, 22);
+			toolsMenuRestore.Text = StringTable.Get(3592);
+			toolsMenuRestore.Click += new System.EventHandler(OnViewTaskDetailsClick);
+			// 
+			// entryMenuCopy
+			// 
+			entryMenuCopy.Name = StringTable.Get(3617);
+			entryMenuCopy.Size = new System.Drawing.Size(179, 22);
+			entryMenuCopy.Text = StringTable.Get(3648);
+			entryMenuCopy.Click += new System.EventHandler(OnEditTaskClick);
+			// 
+			// viewMenuTimeline
+			// 
+			viewMenuTimeline.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				viewMenuRefresh,
+				editMenuUndo,
+				editMenuRedo});
+			viewMenuTimeline.Name = StringTable.Get(3657);
+			viewMenuTimeline.Size = new System.Drawing.Size(179, 22);
+			viewMenuTimeline.Text = StringTable.Get(3704);
+			// 
+			// viewMenuRefresh
+			// 
+			viewMenuRefresh.Name = StringTable.Get(3731);
+			viewMenuRefresh.Size = new System.Drawing.Size(110, 22);
+			viewMenuRefresh.Text = StringTable.Get(3766);
+			viewMenuRefresh.Click += new System.EventHandler(OnCancelTaskClick);
+			// 
+			// editMenuUndo
+			// 
+			editMenuUndo.Name = StringTable.Get(3779);
+			editMenuUndo.Size = new System.Drawing.Size(110, 22);
+			editMenuUndo.Text = StringTable.Get(3814);
+			editMenuUndo.Click += new System.EventHandler(OnFinishTaskClick);
+			// 
+			// editMenuRedo
+			// 
+			editMenuRedo.Name = StringTable.Get(3827);
+			editMenuRedo.Size = new System.Drawing.Size(110, 22);
+			editMenuRedo.Text = StringTable.Get(3858);
+			editMenuRedo.Click += new System.EventHandler(OnReopenTaskClick);
+			// 
+			// fileMenuSeparatorOne
+			// 
+			fileMenuSeparatorOne.Name = StringTable.Get(3867);
+			fileMenuSeparatorOne.Size = new System.Drawing.Size(176, 6);
+			// 
+			// entryMenuPaste
+			// 
+			entryMenuPaste.Name = StringTable.Get(3906);
+			entryMenuPaste.Size = new System.Drawing.Size(179, 22);
+			entryMenuPaste.Text = StringTable.Get(3967);
+			entryMenuPaste.Click += new System.EventHandler(OnTimeEntryReportClick);
+			// 
+			// toolsMenuExport
+			// 
+			toolsMenuExport.Name = StringTable.Get(4002);
+			toolsMenuExport.Size = new System.Drawing.Size(179, 22);
+			toolsMenuExport.Text = StringTable.Get(4061);
+			toolsMenuExport.Click += new System.EventHandler(OnActivityReportClick);
+			// 
+			// toolsMenuSeparatorThree
+			// 
+			toolsMenuSeparatorThree.Name = StringTable.Get(4092);
+			toolsMenuSeparatorThree.Size = new System.Drawing.Size(176, 6);
+			// 
+			// viewMenuZoomIn
+			// 
+			viewMenuZoomIn.Name = StringTable.Get(4131);
+			viewMenuZoomIn.Size = new System.Drawing.Size(179, 22);
+			viewMenuZoomIn.Text = StringTable.Get(4160);
+			viewMenuZoomIn.Click += new System.EventHandler(OnCollapseAllClick);
+			// 
+			// viewMenuZoomOut
+			// 
+			viewMenuZoomOut.Name = StringTable.Get(4193);
+			viewMenuZoomOut.Size = new System.Drawing.Size(179, 22);
+			viewMenuZoomOut.Text = StringTable.Get(4218);
+			viewMenuZoomOut.Click += new System.EventHandler(OnExpandAllClick);
+			// 
+			// toolTip
+			// 
+			toolTip.AutomaticDelay = 2000;
+			toolTip.AutoPopDelay = 5000;
+			toolTip.InitialDelay = 1000;
+			toolTip.ReshowDelay = 400;
+			toolTip.UseAnimation = false;
+			toolTip.UseFading = false;
+			// 
+			// activityList
+			// 
+			activityList.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			activityList.ContextMenuStrip = listContextMenu;
+			activityList.DisplayMember = StringTable.Get(1486);
+			activityList.Dock = System.Windows.Forms.DockStyle.Fill;
+			activityList.FormattingEnabled = true;
+			activityList.Location = new System.Drawing.Point(0, 20);
+			activityList.Name = StringTable.Get(4247);
+			activityList.Size = new System.Drawing.Size(535, 106);
+			activityList.Sorted = true;
+			activityList.TabIndex = 0;
+			toolTip.SetToolTip(activityList, StringTable.Get(4276));
+			activityList.ValueMember = StringTable.Get(1176);
+			activityList.DoubleClick += new System.EventHandler(OnActivityListDoubleClick);
+			activityList.MouseDown += new System.Windows.Forms.MouseEventHandler(OnListMouseDown);
+			activityList.KeyDown += new System.Windows.Forms.KeyEventHandler(OnActivityListKeyDown);
+			// 
+			// listContextMenu
+			// 
+			listContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				fileMenuPrint,
+				toolsMenuSeparatorOne,
+				listMenuAdd,
+				listMenuRemove,
+				listMenuClear,
+				fileMenuSeparatorTwo,
+				helpMenuUpdate,
+				toolsMenuImport});
+			listContextMenu.Name = StringTable.Get(4444);
+			listContextMenu.Size = new System.Drawing.Size(168, 148);
+			// 
+			// fileMenuPrint
+			// 
+			fileMenuPrint.Name = StringTable.Get(4473);
+			fileMenuPrint.Size = new System.Drawing.Size(167, 22);
+			fileMenuPrint.Text = StringTable.Get(3433);
+			fileMenuPrint.Click += new System.EventHandler(OnActivityStartClick);
+			// 
+			// toolsMenuSeparatorOne
+			// 
+			toolsMenuSeparatorOne.Name = StringTable.Get(4510);
+			toolsMenuSeparatorOne.Size = new System.Drawing.Size(164, 6);
+			// 
+			// listMenuAdd
+			// 
+			listMenuAdd.Name = StringTable.Get(4549);
+			listMenuAdd.Size = new System.Drawing.Size(167, 22);
+			listMenuAdd.Text = StringTable.Get(1539);
+			listMenuAdd.Click += new System.EventHandler(OnActivityAddClick);
+			// 
+			// listMenuRemove
+			// 
+			listMenuRemove.Name = StringTable.Get(4582);
+			listMenuRemove.Size = new System.Drawing.Size(167, 22);
+			listMenuRemove.Text = StringTable.Get(3648);
+			listMenuRemove.Click += new System.EventHandler(OnActivityEditClick);
+			// 
+			// listMenuClear
+			// 
+			listMenuClear.Name = StringTable.Get(4617);
+			listMenuClear.Size = new System.Drawing.Size(167, 22);
+			listMenuClear.Text = StringTable.Get(4656);
+			listMenuClear.Click += new System.EventHandler(OnListMenuClearClick);
+			// 
+			// fileMenuSeparatorTwo
+			// 
+			fileMenuSeparatorTwo.Name = StringTable.Get(4669);
+			fileMenuSeparatorTwo.Size = new System.Drawing.Size(164, 6);
+			// 
+			// helpMenuUpdate
+			// 
+			helpMenuUpdate.Name = StringTable.Get(4708);
+			helpMenuUpdate.Size = new System.Drawing.Size(167, 22);
+			helpMenuUpdate.Text = StringTable.Get(3967);
+			helpMenuUpdate.Click += new System.EventHandler(OnActivityTimeEntryReportClick);
+			// 
+			// toolsMenuImport
+			// 
+			toolsMenuImport.Name = StringTable.Get(4765);
+			toolsMenuImport.Size = new System.Drawing.Size(167, 22);
+			toolsMenuImport.Text = StringTable.Get(4061);
+			toolsMenuImport.Click += new System.EventHandler(OnActivityListReportClick);
+			// 
+			// refreshButton
+			// 
+			refreshButton.BackColor = System.Drawing.SystemColors.ControlLight;
+			refreshButton.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			refreshButton.Location = new System.Drawing.Point(273, 4);
+			refreshButton.Name = StringTable.Get(4820);
+			refreshButton.Size = new System.Drawing.Size(115, 20);
+			refreshButton.TabIndex = 8;
+			refreshButton.Text = StringTable.Get(4833);
+			toolTip.SetToolTip(refreshButton, StringTable.Get(4872));
+			refreshButton.UseVisualStyleBackColor = false;
+			refreshButton.Click += new System.EventHandler(ResetToToday);
+			// 
+			// progressBar
+			// 
+			progressBar.ColorChangePercentages = new int[] { 33, 66 };
+			progressBar.ColorSet = new System.Drawing.Color[] {
+				System.Drawing.Color.Red,
+				System.Drawing.Color.Yellow,
+				System.Drawing.Color.Green};
+			progressBar.Dock = System.Windows.Forms.DockStyle.Bottom;
+			progressBar.Location = new System.Drawing.Point(0, 193);
+			progressBar.Name = StringTable.Get(4879);
+			progressBar.ProgressValue = 0;
+			progressBar.Size = new System.Drawing.Size(269, 22);
+			progressBar.TabIndex = 3;
+			toolTip.SetToolTip(progressBar, StringTable.Get(4902));
+			// 
+			// availableList
+			// 
+			availableList.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			availableList.ContextMenuStrip = gridContextMenu;
+			availableList.DisplayMember = StringTable.Get(1486);
+			availableList.Dock = System.Windows.Forms.DockStyle.Fill;
+			availableList.FormattingEnabled = true;
+			availableList.Location = new System.Drawing.Point(0, 20);
+			availableList.Name = StringTable.Get(4907);
+			availableList.Size = new System.Drawing.Size(269, 117);
+			availableList.TabIndex = 0;
+			toolTip.SetToolTip(availableList, StringTable.Get(4936));
+			availableList.ValueMember = StringTable.Get(1176);
+			availableList.DoubleClick += new System.EventHandler(OnTaskListDoubleClick);
+			availableList.MouseDown += new System.Windows.Forms.MouseEventHandler(OnListMouseDown);
+			// 
+			// gridContextMenu
+			// 
+			gridContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				gridMenuCopy,
+				toolsMenuSeparatorTwo,
+				gridMenuPaste,
+				helpMenuHelp,
+				viewMenuFit});
+			gridContextMenu.Name = StringTable.Get(4975);
+			gridContextMenu.Size = new System.Drawing.Size(168, 98);
+			// 
+			// gridMenuCopy
+			// 
+			gridMenuCopy.Name = StringTable.Get(5004);
+			gridMenuCopy.Size = new System.Drawing.Size(167, 22);
+			gridMenuCopy.Text = StringTable.Get(3433);
+			gridMenuCopy.Click += new System.EventHandler(OnAvailableStartClick);
+			// 
+			// toolsMenuSeparatorTwo
+			// 
+			toolsMenuSeparatorTwo.Name = StringTable.Get(5041);
+			toolsMenuSeparatorTwo.Size = new System.Drawing.Size(164, 6);
+			// 
+			// gridMenuPaste
+			// 
+			gridMenuPaste.Name = StringTable.Get(5080);
+			gridMenuPaste.Size = new System.Drawing.Size(167, 22);
+			gridMenuPaste.Text = StringTable.Get(3648);
+			gridMenuPaste.Click += new System.EventHandler(OnAvailableEditClick);
+			// 
+			// helpMenuHelp
+			// 
+			helpMenuHelp.Name = StringTable.Get(5115);
+			helpMenuHelp.Size = new System.Drawing.Size(167, 22);
+			helpMenuHelp.Text = StringTable.Get(3967);
+			helpMenuHelp.Click += new System.EventHandler(OnAvailableTimeEntryReportClick);
+			// 
+			// viewMenuFit
+			// 
+			viewMenuFit.Name = StringTable.Get(5174);
+			viewMenuFit.Size = new System.Drawing.Size(167, 22);
+			viewMenuFit.Text = StringTable.Get(5231);
+			viewMenuFit.Click += new System.EventHandler(OnAvailableActivityReportClick);
+			// 
+			// currentTasksListBox
+			// 
+			currentTasksListBox.AllowDrop = true;
+			currentTasksListBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			currentTasksListBox.ContextMenuStrip = treeContextMenu;
+			currentTasksListBox.DisplayMember = StringTable.Get(1486);
+			currentTasksListBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			currentTasksListBox.FormattingEnabled = true;
+			currentTasksListBox.Location = new System.Drawing.Point(0, 20);
+			currentTasksListBox.Name = StringTable.Get(5258);
+			currentTasksListBox.Size = new System.Drawing.Size(269, 169);
+			currentTasksListBox.TabIndex = 0;
+			toolTip.SetToolTip(currentTasksListBox, StringTable.Get(4936));
+			currentTasksListBox.ValueMember = StringTable.Get(1176);
+			currentTasksListBox.DragOver += new System.Windows.Forms.DragEventHandler(OnTaskListDragOver);
+			currentTasksListBox.DragDrop += new System.Windows.Forms.DragEventHandler(HandleTaskListDragDrop);
+			currentTasksListBox.DoubleClick += new System.EventHandler(OnTaskListDoubleClick);
+			currentTasksListBox.MouseDown += new System.Windows.Forms.MouseEventHandler(OnTaskListMouseDown);
+			// 
+			// treeContextMenu
+			// 
+			treeContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				treeMenuExpand,
+				treeMenuCollapse,
+				treeMenuSeparator,
+				viewMenuWeek,
+				viewMenuMonth,
+				viewMenuToday,
+				toolsMenuOptions,
+				helpMenuSeparator,
+				helpMenuAbout,
+				toolsMenuBackup});
+			treeContextMenu.Name = StringTable.Get(5293);
+			treeContextMenu.Size = new System.Drawing.Size(168, 192);
+			// 
+			// treeMenuExpand
+			// 
+			treeMenuExpand.Name = StringTable.Get(5322);
+			treeMenuExpand.Size = new System.Drawing.Size(167, 22);
+			treeMenuExpand.Text = StringTable.Get(3433);
+			treeMenuExpand.Click += new System.EventHandler(UpdateSelectedTask);
+			// 
+			// treeMenuCollapse
+			// 
+			treeMenuCollapse.Name = StringTable.Get(5367);
+			treeMenuCollapse.Size = new System.Drawing.Size(167, 22);
+			treeMenuCollapse.Text = StringTable.Get(3648);
+			treeMenuCollapse.Click += new System.EventHandler(CheckTaskStatusBeforeEdit);
+			// 
+			// treeMenuSeparator
+			// 
+			treeMenuSeparator.Name = StringTable.Get(5410);
+			treeMenuSeparator.Size = new System.Drawing.Size(164, 6);
+			// 
+			// viewMenuWeek
+			// 
+			viewMenuWeek.Name = StringTable.Get(5449);
+			viewMenuWeek.Size = new System.Drawing.Size(167, 22);
+			viewMenuWeek.Text = StringTable.Get(5496);
+			viewMenuWeek.Click += new System.EventHandler(MoveTaskUp);
+			// 
+			// viewMenuMonth
+			// 
+			viewMenuMonth.Name = StringTable.Get(5511);
+			viewMenuMonth.Size = new System.Drawing.Size(167, 22);
+			viewMenuMonth.Text = StringTable.Get(5562);
+			viewMenuMonth.Click += new System.EventHandler(MoveTaskDown);
+			// 
+			// viewMenuToday
+			// 
+			viewMenuToday.Name = StringTable.Get(5581);
+			viewMenuToday.Size = new System.Drawing.Size(167, 22);
+			viewMenuToday.Text = StringTable.Get(5628);
+			viewMenuToday.Click += new System.EventHandler(RemoveSelectedTask);
+			// 
+			// toolsMenuOptions
+			// 
+			toolsMenuOptions.Name = StringTable.Get(5641);
+			toolsMenuOptions.Size = new System.Drawing.Size(167, 22);
+			toolsMenuOptions.Text = StringTable.Get(5686);
+			toolsMenuOptions.Click += new System.EventHandler(ClearAllTasks);
+			// 
+			// helpMenuSeparator
+			// 
+			helpMenuSeparator.Name = StringTable.Get(5707);
+			helpMenuSeparator.Size = new System.Drawing.Size(164, 6);
+			// 
+			// helpMenuAbout
+			// 
+			helpMenuAbout.Name = StringTable.Get(5746);
+			helpMenuAbout.Size = new System.Drawing.Size(167, 22);
+			helpMenuAbout.Text = StringTable.Get(3967);
+			helpMenuAbout.Click += new System.EventHandler(ShowTimeEntryReport);
+			// 
+			// toolsMenuBackup
+			// 
+			toolsMenuBackup.Name = StringTable.Get(5811);
+			toolsMenuBackup.Size = new System.Drawing.Size(167, 22);
+			toolsMenuBackup.Text = StringTable.Get(5231);
+			toolsMenuBackup.Click += new System.EventHandler(ShowActivityReport);
+			// 
+			// datePicker
+			// 
+			datePicker.Location = new System.Drawing.Point(84, 4);
+			datePicker.Name = StringTable.Get(5874);
+			datePicker.Size = new System.Drawing.Size(183, 20);
+			datePicker.TabIndex = 0;
+			toolTip.SetToolTip(datePicker, StringTable.Get(5903));
+			datePicker.ValueChanged += new System.EventHandler(OnCalendarDateChanged);
+			// 
+			// activityTypeBox
+			// 
+			activityTypeBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			activityTypeBox.Enabled = false;
+			activityTypeBox.FormattingEnabled = true;
+			activityTypeBox.Location = new System.Drawing.Point(251, 29);
+			activityTypeBox.Name = StringTable.Get(5996);
+			activityTypeBox.Size = new System.Drawing.Size(287, 21);
+			activityTypeBox.TabIndex = 0;
+			toolTip.SetToolTip(activityTypeBox, StringTable.Get(6051));
+			activityTypeBox.SelectedIndexChanged += new System.EventHandler(ActivityTypeChanged);
+			// 
+			// descriptionBox
+			// 
+			descriptionBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			descriptionBox.Enabled = false;
+			descriptionBox.Location = new System.Drawing.Point(251, 54);
+			descriptionBox.Multiline = true;
+			descriptionBox.Name = StringTable.Get(6116);
+			descriptionBox.Size = new System.Drawing.Size(287, 45);
+			descriptionBox.TabIndex = 1;
+			toolTip.SetToolTip(descriptionBox, StringTable.Get(6169));
+			descriptionBox.TextChanged += new System.EventHandler(UpdateSaveButton);
+			// 
+			// listSplitContainer
+			// 
+			listSplitContainer.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			listSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+			listSplitContainer.Location = new System.Drawing.Point(0, 1);
+			listSplitContainer.Name = StringTable.Get(6206);
+			listSplitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
+			listSplitContainer.Panel1.BackColor = System.Drawing.SystemColors.Window;
+			listSplitContainer.Panel1.Controls.Add(taskTree);
+			listSplitContainer.Panel1.Controls.Add(footerPanel);
+			listSplitContainer.Panel1.Controls.Add(detailContentPanel);
+			listSplitContainer.Panel1.Controls.Add(weekLabel);
+			listSplitContainer.Panel1MinSize = 150;
+			listSplitContainer.Panel2.BackColor = System.Drawing.SystemColors.Window;
+			listSplitContainer.Panel2.Controls.Add(activityList);
+			listSplitContainer.Panel2.Controls.Add(headerPanel);
+			listSplitContainer.Panel2.Controls.Add(summaryLabel);
+			listSplitContainer.Panel2MinSize = 100;
+			listSplitContainer.Size = new System.Drawing.Size(537, 371);
+			listSplitContainer.SplitterDistance = 212;
+			listSplitContainer.TabIndex = 2;
+			listSplitContainer.Tag = StringTable.Get(6253);
+			// 
+			// taskTree
+			// 
+			taskTree.AllowDrop = true;
+			taskTree.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			taskTree.ContextMenuStrip = entryContextMenu;
+			taskTree.Dock = System.Windows.Forms.DockStyle.Fill;
+			taskTree.HideSelection = false;
+			taskTree.ImageIndex = 0;
+			taskTree.ImageList = iconList;
+			taskTree.Location = new System.Drawing.Point(0, 48);
+			taskTree.Name = StringTable.Get(6290);
+			taskTree.SelectedImageIndex = 0;
+			taskTree.Size = new System.Drawing.Size(535, 140);
+			taskTree.TabIndex = 1;
+			taskTree.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(OnTaskTreeNodeMouseClick);
+			taskTree.MouseUp += new System.Windows.Forms.MouseEventHandler(OnTaskTreeMouseUp);
+			taskTree.DragDrop += new System.Windows.Forms.DragEventHandler(OnTaskTreeDragDrop);
+			taskTree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(OnTaskTreeAfterSelect);
+			taskTree.MouseDown += new System.Windows.Forms.MouseEventHandler(OnTaskTreeMouseDown);
+			taskTree.KeyDown += new System.Windows.Forms.KeyEventHandler(OnTaskTreeKeyDown);
+			taskTree.DragOver += new System.Windows.Forms.DragEventHandler(OnTaskTreeDragEnter);
+			// 
+			// iconList
+			// 
+			iconList.ColorDepth = System.Windows.Forms.ColorDepth.Depth8Bit;
+			iconList.ImageSize = new System.Drawing.Size(16, 16);
+			iconList.TransparentColor = System.Drawing.Color.Transparent;
+			// 
+			// footerPanel
+			// 
+			footerPanel.Controls.Add(moreButton);
+			footerPanel.Controls.Add(applyButton);
+			footerPanel.Controls.Add(okButton);
+			footerPanel.Controls.Add(cancelButton);
+			footerPanel.Controls.Add(printButton);
+			footerPanel.Controls.Add(exportButton);
+			footerPanel.Controls.Add(closeButton);
+			footerPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+			footerPanel.Location = new System.Drawing.Point(0, 188);
+			footerPanel.Margin = new System.Windows.Forms.Padding(0);
+			footerPanel.Name = StringTable.Get(6321);
+			footerPanel.Size = new System.Drawing.Size(535, 22);
+			footerPanel.TabIndex = 6;
+			// 
+			// moreButton
+			// 
+			moreButton.Enabled = false;
+			moreButton.Location = new System.Drawing.Point(2, -1);
+			moreButton.Name = StringTable.Get(6364);
+			moreButton.Size = new System.Drawing.Size(64, 23);
+			moreButton.TabIndex = 6;
+			moreButton.Text = StringTable.Get(3433);
+			moreButton.UseVisualStyleBackColor = true;
+			moreButton.Click += new System.EventHandler(StartSelectedTask);
+			// 
+			// applyButton
+			// 
+			applyButton.Enabled = false;
+			applyButton.Location = new System.Drawing.Point(381, 0);
+			applyButton.Name = StringTable.Get(6403);
+			applyButton.Size = new System.Drawing.Size(102, 22);
+			applyButton.TabIndex = 5;
+			applyButton.Text = StringTable.Get(6442);
+			applyButton.UseVisualStyleBackColor = true;
+			applyButton.Click += new System.EventHandler(OnReloadClick);
+			// 
+			// okButton
+			// 
+			okButton.Enabled = false;
+			okButton.Location = new System.Drawing.Point(317, 0);
+			okButton.Name = StringTable.Get(6477);
+			okButton.Size = new System.Drawing.Size(64, 22);
+			okButton.TabIndex = 4;
+			okButton.Text = StringTable.Get(6514);
+			okButton.UseVisualStyleBackColor = true;
+			okButton.Click += new System.EventHandler(OnTaskNodeSelected);
+			// 
+			// cancelButton
+			// 
+			cancelButton.Enabled = false;
+			cancelButton.Location = new System.Drawing.Point(253, 0);
+			cancelButton.Name = StringTable.Get(6525);
+			cancelButton.Size = new System.Drawing.Size(64, 22);
+			cancelButton.TabIndex = 3;
+			cancelButton.Text = StringTable.Get(6566);
+			cancelButton.UseVisualStyleBackColor = true;
+			cancelButton.Click += new System.EventHandler(OnNodeSelectionShowDetails);
+			// 
+			// printButton
+			// 
+			printButton.AllowDrop = true;
+			printButton.Location = new System.Drawing.Point(66, 0);
+			printButton.Name = StringTable.Get(6581);
+			printButton.Size = new System.Drawing.Size(64, 22);
+			printButton.TabIndex = 0;
+			printButton.Text = StringTable.Get(6616);
+			printButton.UseVisualStyleBackColor = true;
+			printButton.DragOver += new System.Windows.Forms.DragEventHandler(OnTaskDragEnter);
+			printButton.Click += new System.EventHandler(OnTreeNodeDoubleClick);
+			printButton.DragDrop += new System.Windows.Forms.DragEventHandler(OnTaskDragDrop);
+			// 
+			// exportButton
+			// 
+			exportButton.Enabled = false;
+			exportButton.Location = new System.Drawing.Point(189, 0);
+			exportButton.Name = StringTable.Get(6625);
+			exportButton.Size = new System.Drawing.Size(64, 22);
+			exportButton.TabIndex = 2;
+			exportButton.Text = StringTable.Get(1412);
+			exportButton.UseVisualStyleBackColor = true;
+			exportButton.Click += new System.EventHandler(OnTaskSelectionChanged);
+			// 
+			// closeButton
+			// 
+			closeButton.Enabled = false;
+			closeButton.Location = new System.Drawing.Point(130, 0);
+			closeButton.Name = StringTable.Get(6666);
+			closeButton.Size = new System.Drawing.Size(59, 22);
+			closeButton.TabIndex = 1;
+			closeButton.Text = StringTable.Get(6703);
+			closeButton.UseVisualStyleBackColor = true;
+			closeButton.Click += new System.EventHandler(OnRefreshClick);
+			// 
+			// detailContentPanel
+			// 
+			detailContentPanel.Controls.Add(filterCombo);
+			detailContentPanel.Controls.Add(detailNotesLabel);
+			detailContentPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			detailContentPanel.Location = new System.Drawing.Point(0, 20);
+			detailContentPanel.Name = StringTable.Get(6714);
+			detailContentPanel.Padding = new System.Windows.Forms.Padding(3);
+			detailContentPanel.Size = new System.Drawing.Size(535, 28);
+			detailContentPanel.TabIndex = 7;
+			// 
+			// filterCombo
+			// 
+			filterCombo.AutoCompleteCustomSource.AddRange(new string[] {
+				StringTable.Get(3858),
+				StringTable.Get(6755),
+				StringTable.Get(6792)});
+			filterCombo.DisplayMember = StringTable.Get(6799);
+			filterCombo.Dock = System.Windows.Forms.DockStyle.Fill;
+			filterCombo.FormattingEnabled = true;
+			filterCombo.Location = new System.Drawing.Point(81, 3);
+			filterCombo.Name = StringTable.Get(6814);
+			filterCombo.Size = new System.Drawing.Size(451, 21);
+			filterCombo.TabIndex = 0;
+			filterCombo.ValueMember = StringTable.Get(6841);
+			filterCombo.SelectedIndexChanged += new System.EventHandler(StatusFilterChanged);
+			// 
+			// detailNotesLabel
+			// 
+			detailNotesLabel.Dock = System.Windows.Forms.DockStyle.Left;
+			detailNotesLabel.Location = new System.Drawing.Point(3, 3);
+			detailNotesLabel.Name = StringTable.Get(6852);
+			detailNotesLabel.Size = new System.Drawing.Size(78, 22);
+			detailNotesLabel.TabIndex = 1;
+			detailNotesLabel.Text = StringTable.Get(6893);
+			detailNotesLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// weekLabel
+			// 
+			weekLabel.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+			weekLabel.BackColor2 = System.Drawing.SystemColors.ActiveCaption;
+			weekLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			weekLabel.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			weekLabel.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+			weekLabel.Location = new System.Drawing.Point(0, 0);
+			weekLabel.Name = StringTable.Get(6920);
+			weekLabel.Size = new System.Drawing.Size(535, 20);
+			weekLabel.TabIndex = 0;
+			weekLabel.Text = StringTable.Get(6951);
+			// 
+			// headerPanel
+			// 
+			headerPanel.Controls.Add(helpButton);
+			headerPanel.Controls.Add(resetButton);
+			headerPanel.Controls.Add(previousDayButton);
+			headerPanel.Controls.Add(nextDayButton);
+			headerPanel.Controls.Add(deleteEntryButton);
+			headerPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+			headerPanel.Location = new System.Drawing.Point(0, 131);
+			headerPanel.Margin = new System.Windows.Forms.Padding(0);
+			headerPanel.Name = StringTable.Get(6978);
+			headerPanel.Size = new System.Drawing.Size(535, 22);
+			headerPanel.TabIndex = 5;
+			headerPanel.Resize += new System.EventHandler(OnHeaderPanelResize);
+			// 
+			// helpButton
+			// 
+			helpButton.Enabled = false;
+			helpButton.Location = new System.Drawing.Point(2, 0);
+			helpButton.Name = StringTable.Get(7011);
+			helpButton.Size = new System.Drawing.Size(64, 23);
+			helpButton.TabIndex = 7;
+			helpButton.Text = StringTable.Get(3433);
+			helpButton.UseVisualStyleBackColor = true;
+			helpButton.Click += new System.EventHandler(StartSelectedTask);
+			// 
+			// resetButton
+			// 
+			resetButton.Enabled = false;
+			resetButton.Location = new System.Drawing.Point(258, 0);
+			resetButton.Name = StringTable.Get(7048);
+			resetButton.Size = new System.Drawing.Size(102, 22);
+			resetButton.TabIndex = 6;
+			resetButton.Text = StringTable.Get(6442);
+			resetButton.UseVisualStyleBackColor = true;
+			resetButton.Click += new System.EventHandler(OnReloadMenuClick);
+			// 
+			// previousDayButton
+			// 
+			previousDayButton.Location = new System.Drawing.Point(66, 0);
+			previousDayButton.Name = StringTable.Get(7085);
+			previousDayButton.Size = new System.Drawing.Size(64, 22);
+			previousDayButton.TabIndex = 0;
+			previousDayButton.Text = StringTable.Get(6616);
+			previousDayButton.UseVisualStyleBackColor = true;
+			previousDayButton.Click += new System.EventHandler(OnPreviousDayClick);
+			// 
+			// nextDayButton
+			// 
+			nextDayButton.Enabled = false;
+			nextDayButton.Location = new System.Drawing.Point(194, 0);
+			nextDayButton.Name = StringTable.Get(7110);
+			nextDayButton.Size = new System.Drawing.Size(64, 22);
+			nextDayButton.TabIndex = 2;
+			nextDayButton.Text = StringTable.Get(7141);
+			nextDayButton.UseVisualStyleBackColor = true;
+			nextDayButton.Click += new System.EventHandler(OnNextDayClick);
+			// 
+			// deleteEntryButton
+			// 
+			deleteEntryButton.Enabled = false;
+			deleteEntryButton.Location = new System.Drawing.Point(130, 0);
+			deleteEntryButton.Name = StringTable.Get(7156);
+			deleteEntryButton.Size = new System.Drawing.Size(64, 22);
+			deleteEntryButton.TabIndex = 1;
+			deleteEntryButton.Text = StringTable.Get(6703);
+			deleteEntryButton.UseVisualStyleBackColor = true;
+			deleteEntryButton.Click += new System.EventHandler(OnDeleteEntryClick);
+			// 
+			// summaryLabel
+			// 
+			summaryLabel.AutoEllipsis = true;
+			summaryLabel.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+			summaryLabel.BackColor2 = System.Drawing.SystemColors.ActiveCaption;
+			summaryLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			summaryLabel.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			summaryLabel.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+			summaryLabel.Location = new System.Drawing.Point(0, 0);
+			summaryLabel.Name = StringTable.Get(7183);
+			summaryLabel.Size = new System.Drawing.Size(535, 20);
+			summaryLabel.TabIndex = 0;
+			summaryLabel.Text = StringTable.Get(7210);
+			// 
+			// mainSplitContainer
+			// 
+			mainSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+			mainSplitContainer.Location = new System.Drawing.Point(0, 0);
+			mainSplitContainer.Name = StringTable.Get(7233);
+			mainSplitContainer.Panel1.Controls.Add(leftSplitContainer);
+			mainSplitContainer.Panel1MinSize = 150;
+			mainSplitContainer.Panel2.Controls.Add(rightSplitContainer);
+			mainSplitContainer.Panel2MinSize = 100;
+			mainSplitContainer.Size = new System.Drawing.Size(822, 566);
+			mainSplitContainer.SplitterDistance = 547;
+			mainSplitContainer.TabIndex = 0;
+			mainSplitContainer.Tag = StringTable.Get(6253);
+			// 
+			// leftSplitContainer
+			// 
+			leftSplitContainer.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			leftSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+			leftSplitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+			leftSplitContainer.IsSplitterFixed = true;
+			leftSplitContainer.Location = new System.Drawing.Point(0, 0);
+			leftSplitContainer.Name = StringTable.Get(7274);
+			leftSplitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
+			leftSplitContainer.Panel1.Controls.Add(toolbarPanel);
+			leftSplitContainer.Panel1.Controls.Add(headerLabel);
+			leftSplitContainer.Panel2.Controls.Add(mainTabControl);
+			leftSplitContainer.Panel2.Controls.Add(taskTreePanel);
+			leftSplitContainer.Size = new System.Drawing.Size(547, 566);
+			leftSplitContainer.SplitterDistance = 128;
+			leftSplitContainer.SplitterWidth = 6;
+			leftSplitContainer.TabIndex = 0;
+			// 
+			// toolbarPanel
+			// 
+			toolbarPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			toolbarPanel.Controls.Add(infoLabel);
+			toolbarPanel.Controls.Add(activityTypeBox);
+			toolbarPanel.Controls.Add(saveButton);
+			toolbarPanel.Controls.Add(descriptionBox);
+			toolbarPanel.Controls.Add(summaryPanel);
+			toolbarPanel.Controls.Add(totalLabel);
+			toolbarPanel.Controls.Add(nameLabel);
+			toolbarPanel.Controls.Add(taskNameLabel);
+			toolbarPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			toolbarPanel.Location = new System.Drawing.Point(0, 20);
+			toolbarPanel.Name = StringTable.Get(7315);
+			toolbarPanel.Size = new System.Drawing.Size(545, 106);
+			toolbarPanel.TabIndex = 9;
+			// 
+			// infoLabel
+			// 
+			infoLabel.Font = new System.Drawing.Font(StringTable.Get(777), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			infoLabel.Location = new System.Drawing.Point(147, 51);
+			infoLabel.Name = StringTable.Get(7328);
+			infoLabel.Size = new System.Drawing.Size(101, 18);
+			infoLabel.TabIndex = 13;
+			infoLabel.Text = StringTable.Get(1352);
+			infoLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// saveButton
+			// 
+			saveButton.Enabled = false;
+			saveButton.Location = new System.Drawing.Point(163, 75);
+			saveButton.Name = StringTable.Get(7371);
+			saveButton.Size = new System.Drawing.Size(82, 22);
+			saveButton.TabIndex = 12;
+			saveButton.Text = StringTable.Get(7418);
+			saveButton.UseVisualStyleBackColor = true;
+			saveButton.Click += new System.EventHandler(SaveDescription);
+			// 
+			// summaryPanel
+			// 
+			summaryPanel.Controls.Add(descriptionLabel);
+			summaryPanel.Controls.Add(notesLabel);
+			summaryPanel.Controls.Add(clockLabel);
+			summaryPanel.Controls.Add(dateLabel);
+			summaryPanel.Controls.Add(detailPanel);
+			summaryPanel.Dock = System.Windows.Forms.DockStyle.Left;
+			summaryPanel.Location = new System.Drawing.Point(0, 0);
+			summaryPanel.Name = StringTable.Get(7441);
+			summaryPanel.Size = new System.Drawing.Size(140, 104);
+			summaryPanel.TabIndex = 10;
+			// 
+			// descriptionLabel
+			// 
+			descriptionLabel.BackColor = System.Drawing.Color.Black;
+			descriptionLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			descriptionLabel.Font = new System.Drawing.Font(StringTable.Get(7458), 12f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+			descriptionLabel.ForeColor = System.Drawing.Color.DeepSkyBlue;
+			descriptionLabel.Location = new System.Drawing.Point(0, 56);
+			descriptionLabel.Name = StringTable.Get(7505);
+			descriptionLabel.Size = new System.Drawing.Size(140, 20);
+			descriptionLabel.TabIndex = 8;
+			descriptionLabel.Text = StringTable.Get(7558);
+			descriptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			// 
+			// notesLabel
+			// 
+			notesLabel.BackColor = System.Drawing.SystemColors.ControlDarkDark;
+			notesLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			notesLabel.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+			notesLabel.ForeColor = System.Drawing.SystemColors.HighlightText;
+			notesLabel.Location = new System.Drawing.Point(0, 38);
+			notesLabel.Name = StringTable.Get(7575);
+			notesLabel.Size = new System.Drawing.Size(140, 18);
+			notesLabel.TabIndex = 7;
+			notesLabel.Text = StringTable.Get(7620);
+			notesLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			// 
+			// clockLabel
+			// 
+			clockLabel.BackColor = System.Drawing.Color.Black;
+			clockLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			clockLabel.Font = new System.Drawing.Font(StringTable.Get(7458), 12f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+			clockLabel.ForeColor = System.Drawing.Color.DeepSkyBlue;
+			clockLabel.Location = new System.Drawing.Point(0, 18);
+			clockLabel.Name = StringTable.Get(7645);
+			clockLabel.Size = new System.Drawing.Size(140, 20);
+			clockLabel.TabIndex = 3;
+			clockLabel.Text = StringTable.Get(7692);
+			clockLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			// 
+			// dateLabel
+			// 
+			dateLabel.BackColor = System.Drawing.SystemColors.ControlDarkDark;
+			dateLabel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			dateLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			dateLabel.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+			dateLabel.ForeColor = System.Drawing.SystemColors.HighlightText;
+			dateLabel.Location = new System.Drawing.Point(0, 0);
+			dateLabel.Name = StringTable.Get(7717);
+			dateLabel.Size = new System.Drawing.Size(140, 18);
+			dateLabel.TabIndex = 2;
+			dateLabel.Text = StringTable.Get(7764);
+			dateLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			// 
+			// detailPanel
+			// 
+			detailPanel.BackColor = System.Drawing.SystemColors.ControlDarkDark;
+			detailPanel.Controls.Add(addEntryButton);
+			detailPanel.Controls.Add(saveButton2);
+			detailPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+			detailPanel.Location = new System.Drawing.Point(0, 76);
+			detailPanel.Name = StringTable.Get(7789);
+			detailPanel.Padding = new System.Windows.Forms.Padding(2);
+			detailPanel.Size = new System.Drawing.Size(140, 28);
+			detailPanel.TabIndex = 0;
+			// 
+			// addEntryButton
+			// 
+			addEntryButton.BackColor = System.Drawing.SystemColors.Control;
+			addEntryButton.Dock = System.Windows.Forms.DockStyle.Left;
+			addEntryButton.Enabled = false;
+			addEntryButton.Font = new System.Drawing.Font(StringTable.Get(777), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+			addEntryButton.Location = new System.Drawing.Point(2, 2);
+			addEntryButton.Name = StringTable.Get(7814);
+			addEntryButton.Size = new System.Drawing.Size(67, 24);
+			addEntryButton.TabIndex = 1;
+			addEntryButton.Text = StringTable.Get(3433);
+			addEntryButton.UseVisualStyleBackColor = false;
+			addEntryButton.Click += new System.EventHandler(StartSelectedTask);
+			// 
+			// saveButton2
+			// 
+			saveButton2.BackColor = System.Drawing.SystemColors.Control;
+			saveButton2.Dock = System.Windows.Forms.DockStyle.Right;
+			saveButton2.Enabled = false;
+			saveButton2.Font = new System.Drawing.Font(StringTable.Get(777), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+			saveButton2.Location = new System.Drawing.Point(71, 2);
+			saveButton2.Name = StringTable.Get(7863);
+			saveButton2.Size = new System.Drawing.Size(67, 24);
+			saveButton2.TabIndex = 6;
+			saveButton2.Text = StringTable.Get(7910);
+			saveButton2.UseVisualStyleBackColor = false;
+			saveButton2.Click += new System.EventHandler(OpenTaskManager);
+			// 
+			// totalLabel
+			// 
+			totalLabel.Font = new System.Drawing.Font(StringTable.Get(777), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			totalLabel.Location = new System.Drawing.Point(147, 28);
+			totalLabel.Name = StringTable.Get(7919);
+			totalLabel.Size = new System.Drawing.Size(101, 18);
+			totalLabel.TabIndex = 4;
+			totalLabel.Text = StringTable.Get(7956);
+			totalLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// nameLabel
+			// 
+			nameLabel.Font = new System.Drawing.Font(StringTable.Get(777), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			nameLabel.Location = new System.Drawing.Point(147, 5);
+			nameLabel.Name = StringTable.Get(7989);
+			nameLabel.Size = new System.Drawing.Size(101, 18);
+			nameLabel.TabIndex = 0;
+			nameLabel.Text = StringTable.Get(8026);
+			nameLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// taskNameLabel
+			// 
+			taskNameLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			taskNameLabel.AutoEllipsis = true;
+			taskNameLabel.BackColor = System.Drawing.SystemColors.Control;
+			taskNameLabel.Font = new System.Drawing.Font(StringTable.Get(777), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			taskNameLabel.Location = new System.Drawing.Point(250, 6);
+			taskNameLabel.Name = StringTable.Get(8051);
+			taskNameLabel.Size = new System.Drawing.Size(288, 17);
+			taskNameLabel.TabIndex = 1;
+			taskNameLabel.Text = StringTable.Get(8096);
+			taskNameLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// headerLabel
+			// 
+			headerLabel.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+			headerLabel.BackColor2 = System.Drawing.SystemColors.ActiveCaption;
+			headerLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			headerLabel.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			headerLabel.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+			headerLabel.Location = new System.Drawing.Point(0, 0);
+			headerLabel.Name = StringTable.Get(8105);
+			headerLabel.Size = new System.Drawing.Size(545, 20);
+			headerLabel.TabIndex = 0;
+			headerLabel.Text = StringTable.Get(8132);
+			// 
+			// mainTabControl
+			// 
+			mainTabControl.Controls.Add(summaryTabPage);
+			mainTabControl.Controls.Add(detailTabPage);
+			mainTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+			mainTabControl.Location = new System.Drawing.Point(0, 30);
+			mainTabControl.Margin = new System.Windows.Forms.Padding(0);
+			mainTabControl.Name = StringTable.Get(8169);
+			mainTabControl.Padding = new System.Drawing.Point(30, 4);
+			mainTabControl.SelectedIndex = 0;
+			mainTabControl.Size = new System.Drawing.Size(545, 400);
+			mainTabControl.TabIndex = 1;
+			mainTabControl.SelectedIndexChanged += new System.EventHandler(OnTabSelected);
+			// 
+			// summaryTabPage
+			// 
+			summaryTabPage.BackColor = System.Drawing.Color.Gainsboro;
+			summaryTabPage.Controls.Add(listSplitContainer);
+			summaryTabPage.Location = new System.Drawing.Point(4, 24);
+			summaryTabPage.Margin = new System.Windows.Forms.Padding(0);
+			summaryTabPage.Name = StringTable.Get(8200);
+			summaryTabPage.Padding = new System.Windows.Forms.Padding(0, 1, 0, 0);
+			summaryTabPage.Size = new System.Drawing.Size(537, 372);
+			summaryTabPage.TabIndex = 0;
+			summaryTabPage.Text = StringTable.Get(8217);
+			summaryTabPage.UseVisualStyleBackColor = true;
+			// 
+			// detailTabPage
+			// 
+			detailTabPage.BackColor = System.Drawing.Color.Gainsboro;
+			detailTabPage.Controls.Add(buttonPanel);
+			detailTabPage.Location = new System.Drawing.Point(4, 24);
+			detailTabPage.Margin = new System.Windows.Forms.Padding(0);
+			detailTabPage.Name = StringTable.Get(8238);
+			detailTabPage.Size = new System.Drawing.Size(537, 372);
+			detailTabPage.TabIndex = 1;
+			detailTabPage.Text = StringTable.Get(8261);
+			detailTabPage.UseVisualStyleBackColor = true;
+			// 
+			// buttonPanel
+			// 
+			buttonPanel.BackColor = System.Drawing.Color.Transparent;
+			buttonPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			buttonPanel.Controls.Add(calendarDayView);
+			buttonPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			buttonPanel.Location = new System.Drawing.Point(0, 0);
+			buttonPanel.Margin = new System.Windows.Forms.Padding(0);
+			buttonPanel.Name = StringTable.Get(8278);
+			buttonPanel.Size = new System.Drawing.Size(537, 372);
+			buttonPanel.TabIndex = 1;
+			// 
+			// taskTreePanel
+			// 
+			taskTreePanel.Controls.Add(refreshButton);
+			taskTreePanel.Controls.Add(datePicker);
+			taskTreePanel.Controls.Add(detailHeaderLabel);
+			taskTreePanel.Dock = System.Windows.Forms.DockStyle.Top;
+			taskTreePanel.Location = new System.Drawing.Point(0, 0);
+			taskTreePanel.Margin = new System.Windows.Forms.Padding(0);
+			taskTreePanel.Name = StringTable.Get(8291);
+			taskTreePanel.Size = new System.Drawing.Size(545, 30);
+			taskTreePanel.TabIndex = 0;
+			// 
+			// detailHeaderLabel
+			// 
+			detailHeaderLabel.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+			detailHeaderLabel.BackColor2 = System.Drawing.SystemColors.ActiveCaption;
+			detailHeaderLabel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			detailHeaderLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+			detailHeaderLabel.ForeColor = System.Drawing.SystemColors.ControlText;
+			detailHeaderLabel.Location = new System.Drawing.Point(0, 0);
+			detailHeaderLabel.Name = StringTable.Get(8334);
+			detailHeaderLabel.Size = new System.Drawing.Size(545, 30);
+			detailHeaderLabel.TabIndex = 4;
+			detailHeaderLabel.Text = StringTable.Get(8357);
+			detailHeaderLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			// 
+			// rightSplitContainer
+			// 
+			rightSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+			rightSplitContainer.Location = new System.Drawing.Point(0, 0);
+			rightSplitContainer.Name = StringTable.Get(8384);
+			rightSplitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
+			rightSplitContainer.Panel1.BackColor = System.Drawing.SystemColors.Window;
+			rightSplitContainer.Panel1.Controls.Add(gridPanel);
+			rightSplitContainer.Panel1MinSize = 40;
+			rightSplitContainer.Panel2.Controls.Add(contentSplitter);
+			rightSplitContainer.Panel2MinSize = 80;
+			rightSplitContainer.Size = new System.Drawing.Size(271, 566);
+			rightSplitContainer.SplitterDistance = 150;
+			rightSplitContainer.TabIndex = 0;
+			rightSplitContainer.Tag = StringTable.Get(6253);
+			// 
+			// gridPanel
+			// 
+			gridPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			gridPanel.Controls.Add(availableList);
+			gridPanel.Controls.Add(subHeaderLabel);
+			gridPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			gridPanel.Location = new System.Drawing.Point(0, 0);
+			gridPanel.Name = StringTable.Get(8435);
+			gridPanel.Size = new System.Drawing.Size(271, 150);
+			gridPanel.TabIndex = 2;
+			// 
+			// subHeaderLabel
+			// 
+			subHeaderLabel.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+			subHeaderLabel.BackColor2 = System.Drawing.SystemColors.ActiveCaption;
+			subHeaderLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			subHeaderLabel.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			subHeaderLabel.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+			subHeaderLabel.Location = new System.Drawing.Point(0, 0);
+			subHeaderLabel.Name = StringTable.Get(8464);
+			subHeaderLabel.Size = new System.Drawing.Size(269, 20);
+			subHeaderLabel.TabIndex = 0;
+			subHeaderLabel.Text = StringTable.Get(8493);
+			// 
+			// contentSplitter
+			// 
+			contentSplitter.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			contentSplitter.Dock = System.Windows.Forms.DockStyle.Fill;
+			contentSplitter.Location = new System.Drawing.Point(0, 0);
+			contentSplitter.Name = StringTable.Get(8518);
+			contentSplitter.Orientation = System.Windows.Forms.Orientation.Horizontal;
+			contentSplitter.Panel1.BackColor = System.Drawing.SystemColors.Window;
+			contentSplitter.Panel1.Controls.Add(currentTasksListBox);
+			contentSplitter.Panel1.Controls.Add(progressBar);
+			contentSplitter.Panel1.Controls.Add(dateLabel2);
+			contentSplitter.Panel1MinSize = 40;
+			contentSplitter.Panel2.BackColor = System.Drawing.SystemColors.Window;
+			contentSplitter.Panel2.Controls.Add(calendarPanel);
+			contentSplitter.Panel2.Controls.Add(entryGrid);
+			contentSplitter.Panel2.Controls.Add(dateHeader);
+			contentSplitter.Panel2.Resize += new System.EventHandler(OnTimeEntryViewClick);
+			contentSplitter.Panel2MinSize = 40;
+			contentSplitter.Size = new System.Drawing.Size(271, 412);
+			contentSplitter.SplitterDistance = 217;
+			contentSplitter.TabIndex = 0;
+			contentSplitter.Tag = StringTable.Get(6253);
+			// 
+			// dateLabel2
+			// 
+			dateLabel2.AutoEllipsis = true;
+			dateLabel2.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+			dateLabel2.BackColor2 = System.Drawing.SystemColors.ActiveCaption;
+			dateLabel2.Dock = System.Windows.Forms.DockStyle.Top;
+			dateLabel2.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			dateLabel2.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+			dateLabel2.Location = new System.Drawing.Point(0, 0);
+			dateLabel2.Name = StringTable.Get(8557);
+			dateLabel2.Size = new System.Drawing.Size(269, 20);
+			dateLabel2.TabIndex = 0;
+			dateLabel2.Text = StringTable.Get(8580);
+			// 
+			// calendarPanel
+			// 
+			calendarPanel.BackColor = System.Drawing.SystemColors.Window;
+			calendarPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+			calendarPanel.Location = new System.Drawing.Point(0, 43);
+			calendarPanel.Name = StringTable.Get(8617);
+			calendarPanel.Size = new System.Drawing.Size(124, 161);
+			calendarPanel.TabIndex = 1;
+			// 
+			// entryGrid
+			// 
+			entryGrid.AllowUserToAddRows = false;
+			entryGrid.AllowUserToDeleteRows = false;
+			entryGrid.AllowUserToResizeRows = false;
+			entryGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+			entryGrid.BackgroundColor = System.Drawing.SystemColors.Window;
+			entryGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			entryGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+				dateColumn,
+				durationColumn,
+				descriptionColumn});
+			entryGrid.Dock = System.Windows.Forms.DockStyle.Top;
+			entryGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+			entryGrid.Location = new System.Drawing.Point(0, 20);
+			entryGrid.MultiSelect = false;
+			entryGrid.Name = StringTable.Get(8634);
+			entryGrid.ReadOnly = true;
+			entryGrid.RowHeadersVisible = false;
+			entryGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+			entryGrid.ScrollBars = System.Windows.Forms.ScrollBars.None;
+			entryGrid.ShowEditingIcon = false;
+			entryGrid.Size = new System.Drawing.Size(269, 23);
+			entryGrid.TabIndex = 3;
+			// 
+			// dateColumn
+			// 
+			dateColumn.FillWeight = 10f;
+			dateColumn.HeaderText = "";
+			dateColumn.Name = StringTable.Get(8657);
+			dateColumn.ReadOnly = true;
+			dateColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+			dateColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+			// 
+			// durationColumn
+			// 
+			durationColumn.FillWeight = 30f;
+			durationColumn.HeaderText = StringTable.Get(8674);
+			durationColumn.Name = StringTable.Get(8677);
+			durationColumn.ReadOnly = true;
+			// 
+			// descriptionColumn
+			// 
+			descriptionColumn.FillWeight = 65f;
+			descriptionColumn.HeaderText = StringTable.Get(8698);
+			descriptionColumn.Name = StringTable.Get(8715);
+			descriptionColumn.ReadOnly = true;
+			// 
+			// dateHeader
+			// 
+			dateHeader.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+			dateHeader.BackColor2 = System.Drawing.SystemColors.ActiveCaption;
+			dateHeader.Dock = System.Windows.Forms.DockStyle.Top;
+			dateHeader.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			dateHeader.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+			dateHeader.Location = new System.Drawing.Point(0, 0);
+			dateHeader.Name = StringTable.Get(8738);
+			dateHeader.Size = new System.Drawing.Size(269, 20);
+			dateHeader.TabIndex = 0;
+			dateHeader.Text = StringTable.Get(8771);
+			// 
+			// refreshTimer
+			// 
+			refreshTimer.Enabled = true;
+			refreshTimer.Interval = 1000;
+			refreshTimer.Tick += new System.EventHandler(OnClockTick);
+			// 
+			// reminderWorker
+			// 
+			reminderWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(OnReminderWork);
+			// 
+			// mainMenuStrip
+			// 
+			mainMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				fileMenuRecent,
+				fileMenuOpen});
+			mainMenuStrip.Location = new System.Drawing.Point(0, 0);
+			mainMenuStrip.Name = StringTable.Get(8808);
+			mainMenuStrip.Size = new System.Drawing.Size(822, 24);
+			mainMenuStrip.TabIndex = 6;
+			mainMenuStrip.Text = StringTable.Get(8845);
+			mainMenuStrip.Visible = false;
+			// 
+			// fileMenuRecent
+			// 
+			fileMenuRecent.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				fileMenuPageSetup,
+				fileMenuPreview,
+				fileMenuProperties});
+			fileMenuRecent.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			fileMenuRecent.MergeIndex = 1;
+			fileMenuRecent.Name = StringTable.Get(8866);
+			fileMenuRecent.Size = new System.Drawing.Size(41, 20);
+			fileMenuRecent.Text = StringTable.Get(6616);
+			// 
+			// fileMenuPageSetup
+			// 
+			fileMenuPageSetup.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			fileMenuPageSetup.MergeIndex = 0;
+			fileMenuPageSetup.Name = StringTable.Get(8909);
+			fileMenuPageSetup.Size = new System.Drawing.Size(148, 22);
+			fileMenuPageSetup.Text = StringTable.Get(8964);
+			fileMenuPageSetup.Click += new System.EventHandler(OnTaskTreeSelected);
+			// 
+			// fileMenuPreview
+			// 
+			fileMenuPreview.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			fileMenuPreview.MergeIndex = 1;
+			fileMenuPreview.Name = StringTable.Get(8991);
+			fileMenuPreview.Size = new System.Drawing.Size(148, 22);
+			fileMenuPreview.Text = StringTable.Get(9044);
+			fileMenuPreview.Click += new System.EventHandler(OnPreviewClick);
+			// 
+			// fileMenuProperties
+			// 
+			fileMenuProperties.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			fileMenuProperties.MergeIndex = 2;
+			fileMenuProperties.Name = StringTable.Get(9067);
+			fileMenuProperties.Size = new System.Drawing.Size(148, 22);
+			fileMenuProperties.Text = StringTable.Get(9122);
+			fileMenuProperties.Click += new System.EventHandler(OnNewTaskClick);
+			// 
+			// fileMenuOpen
+			// 
+			fileMenuOpen.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				fileMenuSave,
+				fileMenuClose,
+				fileMenuExit,
+				fileMenuSeparatorFour,
+				reportMenuDaily,
+				reportMenuCustom,
+				taskMenuArchive,
+				reportMenuSeparator,
+				reportMenuPrint});
+			fileMenuOpen.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			fileMenuOpen.MergeIndex = 2;
+			fileMenuOpen.Name = StringTable.Get(9151);
+			fileMenuOpen.Size = new System.Drawing.Size(39, 20);
+			fileMenuOpen.Text = StringTable.Get(6703);
+			fileMenuOpen.DropDownOpened += new System.EventHandler(UpdateToolbarState);
+			// 
+			// fileMenuSave
+			// 
+			fileMenuSave.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			fileMenuSave.MergeIndex = 0;
+			fileMenuSave.Name = StringTable.Get(9196);
+			fileMenuSave.Size = new System.Drawing.Size(218, 22);
+			fileMenuSave.Text = StringTable.Get(8964);
+			fileMenuSave.Click += new System.EventHandler(OnEditTaskClick2);
+			// 
+			// fileMenuClose
+			// 
+			fileMenuClose.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			fileMenuClose.MergeIndex = 1;
+			fileMenuClose.Name = StringTable.Get(9253);
+			fileMenuClose.Size = new System.Drawing.Size(218, 22);
+			fileMenuClose.Text = StringTable.Get(9044);
+			fileMenuClose.Click += new System.EventHandler(OnCloseMenuClick);
+			// 
+			// fileMenuExit
+			// 
+			fileMenuExit.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			fileMenuExit.MergeIndex = 2;
+			fileMenuExit.Name = StringTable.Get(9308);
+			fileMenuExit.Size = new System.Drawing.Size(218, 22);
+			fileMenuExit.Text = StringTable.Get(9122);
+			fileMenuExit.Click += new System.EventHandler(OnActivityTypesClick);
+			// 
+			// fileMenuSeparatorFour
+			// 
+			fileMenuSeparatorFour.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			fileMenuSeparatorFour.MergeIndex = 3;
+			fileMenuSeparatorFour.Name = StringTable.Get(9367);
+			fileMenuSeparatorFour.Size = new System.Drawing.Size(215, 6);
+			// 
+			// reportMenuDaily
+			// 
+			reportMenuDaily.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				reportMenuWeekly,
+				reportMenuMonthly});
+			reportMenuDaily.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			reportMenuDaily.MergeIndex = 4;
+			reportMenuDaily.Name = StringTable.Get(9406);
+			reportMenuDaily.Size = new System.Drawing.Size(218, 22);
+			reportMenuDaily.Text = StringTable.Get(7141);
+			// 
+			// reportMenuWeekly
+			// 
+			reportMenuWeekly.Name = StringTable.Get(9455);
+			reportMenuWeekly.Size = new System.Drawing.Size(143, 22);
+			reportMenuWeekly.Text = StringTable.Get(9044);
+			reportMenuWeekly.Click += new System.EventHandler(OnWeeklyReportClick);
+			// 
+			// reportMenuMonthly
+			// 
+			reportMenuMonthly.Name = StringTable.Get(9512);
+			reportMenuMonthly.Size = new System.Drawing.Size(143, 22);
+			reportMenuMonthly.Text = StringTable.Get(9122);
+			reportMenuMonthly.Click += new System.EventHandler(OnActivityTypesMenuClick);
+			// 
+			// reportMenuCustom
+			// 
+			reportMenuCustom.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				reportMenuSummary});
+			reportMenuCustom.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			reportMenuCustom.MergeIndex = 5;
+			reportMenuCustom.Name = StringTable.Get(9573);
+			reportMenuCustom.Size = new System.Drawing.Size(218, 22);
+			reportMenuCustom.Text = StringTable.Get(1412);
+			// 
+			// reportMenuSummary
+			// 
+			reportMenuSummary.Name = StringTable.Get(9622);
+			reportMenuSummary.Size = new System.Drawing.Size(148, 22);
+			reportMenuSummary.Text = StringTable.Get(8964);
+			reportMenuSummary.Click += new System.EventHandler(OnTaskActionClick);
+			// 
+			// taskMenuArchive
+			// 
+			taskMenuArchive.Name = StringTable.Get(9681);
+			taskMenuArchive.Size = new System.Drawing.Size(218, 22);
+			taskMenuArchive.Text = StringTable.Get(9732);
+			taskMenuArchive.Click += new System.EventHandler(OnDeletedTasksClick);
+			// 
+			// reportMenuSeparator
+			// 
+			reportMenuSeparator.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			reportMenuSeparator.MergeIndex = 6;
+			reportMenuSeparator.Name = StringTable.Get(9787);
+			reportMenuSeparator.Size = new System.Drawing.Size(215, 6);
+			// 
+			// reportMenuPrint
+			// 
+			reportMenuPrint.Name = StringTable.Get(9828);
+			reportMenuPrint.Size = new System.Drawing.Size(218, 22);
+			reportMenuPrint.Text = StringTable.Get(9875);
+			reportMenuPrint.Click += new System.EventHandler(OnSearchClick);
+			// 
+			// EnterTime
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(822, 566);
+			this.ControlBox = false;
+			this.Controls.Add(mainSplitContainer);
+			this.Controls.Add(mainMenuStrip);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.Icon = (System.Drawing.Icon)resources.GetObject(StringTable.Get(1023));
+			this.KeyPreview = true;
+			this.Name = StringTable.Get(9890);
+			this.ShowIcon = false;
+			this.ShowInTaskbar = false;
+			this.Text = StringTable.Get(9909);
+			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+			this.Load += new System.EventHandler(HandleFormLoad);
+			calendarContextMenu.ResumeLayout(false);
+			entryContextMenu.ResumeLayout(false);
+			listContextMenu.ResumeLayout(false);
+			gridContextMenu.ResumeLayout(false);
+			treeContextMenu.ResumeLayout(false);
+			listSplitContainer.Panel1.ResumeLayout(false);
+			listSplitContainer.Panel2.ResumeLayout(false);
+			listSplitContainer.ResumeLayout(false);
+			footerPanel.ResumeLayout(false);
+			detailContentPanel.ResumeLayout(false);
+			headerPanel.ResumeLayout(false);
+			mainSplitContainer.Panel1.ResumeLayout(false);
+			mainSplitContainer.Panel2.ResumeLayout(false);
+			mainSplitContainer.ResumeLayout(false);
+			leftSplitContainer.Panel1.ResumeLayout(false);
+			leftSplitContainer.Panel2.ResumeLayout(false);
+			leftSplitContainer.ResumeLayout(false);
+			toolbarPanel.ResumeLayout(false);
+			toolbarPanel.PerformLayout();
+			summaryPanel.ResumeLayout(false);
+			detailPanel.ResumeLayout(false);
+			mainTabControl.ResumeLayout(false);
+			summaryTabPage.ResumeLayout(false);
+			detailTabPage.ResumeLayout(false);
+			buttonPanel.ResumeLayout(false);
+			taskTreePanel.ResumeLayout(false);
+			rightSplitContainer.Panel1.ResumeLayout(false);
+			rightSplitContainer.Panel2.ResumeLayout(false);
+			rightSplitContainer.ResumeLayout(false);
+			gridPanel.ResumeLayout(false);
+			contentSplitter.Panel1.ResumeLayout(false);
+			contentSplitter.Panel2.ResumeLayout(false);
+			contentSplitter.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)entryGrid).EndInit();
+			mainMenuStrip.ResumeLayout(false);
+			mainMenuStrip.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+	}
+}

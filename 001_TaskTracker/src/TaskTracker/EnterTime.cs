@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace TaskTracker
+{
+    public partial class EnterTime : Form
+    {
+        /// <summary>
+        /// This is the designer's container for non-visual components. It stays null if none were
+        /// registered.
+        /// </summary>
+        private IContainer components;
+        private ToolTip toolTip;
+        private ContextMenuStrip calendarContextMenu;
+        private ToolStripMenuItem newEntryMenuItem;
+        private ToolStripMenuItem editEntryMenuItem;
+        private ToolStripMenuItem deleteEntryMenuItem;
+        private JobTrackingControls.Calendar.DayView calendarDayView;
+        private DateTimePicker datePicker;
+        private TreeView taskTree;
+        private SplitContainer mainSplitContainer;
+        private SplitContainer leftSplitContainer;
+        private Panel taskTreePanel;
+        private SplitContainer rightSplitContainer;
+        private SplitContainer contentSplitter;
+        private JobTrackingControls.GradientLabel headerLabel;
+        private JobTrackingControls.GradientLabel subHeaderLabel;
+        private JobTrackingControls.GradientLabel dateLabel2;
+        private Panel calendarPanel;
+        private ToolStripMenuItem calendarMenuItem;
+        private ContextMenuStrip entryContextMenu;
+        private ToolStripMenuItem entryMenuCut;
+        private ToolStripMenuItem entryMenuCopy;
+        private ToolStripMenuItem entryMenuPaste;
+        private SplitContainer listSplitContainer;
+        private ListBox activityList;
+        private ComboBox filterCombo;
+        private ContextMenuStrip listContextMenu;
+        private ToolStripMenuItem listMenuAdd;
+        private ToolStripMenuItem listMenuRemove;
+        private ToolStripMenuItem listMenuClear;
+        private ToolStripSeparator listMenuSeparator;
+        private Label nameLabel;
+        private Label taskNameLabel;
+        private Label dateLabel;
+        private Label clockLabel;
+        private Label totalLabel;
+        private Button saveButton2;
+        private Label notesLabel;
+        private Label descriptionLabel;
+        private ToolStripMenuItem fileMenuExport;
+        private ToolStripSeparator fileMenuSeparatorOne;
+        private ToolStripSeparator fileMenuSeparatorTwo;
+        private ToolStripMenuItem fileMenuPrint;
+        /// <summary>
+        /// With only System.Windows.Forms imported, this is the Windows Forms timer. Its Tick event
+        /// runs on the UI thread, so handlers may touch controls directly but block the window
+        /// while they run.
+        /// </summary>
+        private Timer refreshTimer;
+        private ListBox availableList;
+        private ListBox currentTasksListBox;
+        private ContextMenuStrip gridContextMenu;
+        private ToolStripMenuItem gridMenuCopy;
+        private ToolStripMenuItem gridMenuPaste;
+        private ContextMenuStrip treeContextMenu;
+        private ToolStripMenuItem treeMenuExpand;
+        private ToolStripMenuItem treeMenuCollapse;
+        private ToolStripSeparator treeMenuSeparator;
+        private ToolStripMenuItem viewMenuToday;
+        private ToolStripMenuItem viewMenuWeek;
+        private ToolStripMenuItem viewMenuMonth;
+        private Panel toolbarPanel;
+        /// <summary>
+        /// DoWork runs on a thread-pool thread and must not touch controls. ProgressChanged and
+        /// RunWorkerCompleted come back on the UI thread when the worker is started from it.
+        /// </summary>
+        private BackgroundWorker reminderWorker;
+        private ToolStripSeparator helpMenuSeparator;
+        private ToolStripMenuItem helpMenuAbout;
+        private ToolStripMenuItem helpMenuHelp;
+        private ToolStripMenuItem helpMenuUpdate;
+        private ToolStripSeparator toolsMenuSeparatorOne;
+        private ToolStripSeparator toolsMenuSeparatorTwo;
+        private ToolStripMenuItem toolsMenuOptions;
+        private MenuStrip mainMenuStrip;
+        private Button addEntryButton;
+        private Button deleteEntryButton;
+        private Button previousDayButton;
+        private Button nextDayButton;
+        private Panel headerPanel;
+        private Panel footerPanel;
+        private Button printButton;
+        private Button exportButton;
+        private Button closeButton;
+        private ToolStripMenuItem toolsMenuImport;
+        private ToolStripMenuItem toolsMenuExport;
+        private ToolStripMenuItem toolsMenuBackup;
+        private ToolStripMenuItem toolsMenuRestore;
+        private ToolStripSeparator toolsMenuSeparatorThree;
+        private ToolStripMenuItem viewMenuZoomIn;
+        private ToolStripMenuItem viewMenuZoomOut;
+        private ToolStripMenuItem viewMenuFit;
+        private ToolStripMenuItem copyEntryMenuItem;
+        private ToolStripMenuItem viewMenuTimeline;
+        private ToolStripMenuItem viewMenuRefresh;
+        private ToolStripMenuItem editMenuUndo;
+        private ToolStripMenuItem editMenuRedo;
+        private ImageList iconList;
+        private Panel gridPanel;
+        private DataGridView entryGrid;
+        private DataGridViewTextBoxColumn dateColumn;
+        private DataGridViewTextBoxColumn durationColumn;
+        private DataGridViewTextBoxColumn descriptionColumn;
+        private Button refreshButton;
+        private ToolStripSeparator fileMenuSeparatorThree;
+        private ToolStripMenuItem addFutureEntryMenuItem;
+        private ToolStripMenuItem fileMenuOpen;
+        private ToolStripMenuItem fileMenuSave;
+        private ToolStripMenuItem fileMenuClose;
+        private ToolStripMenuItem fileMenuExit;
+        private ToolStripSeparator fileMenuSeparatorFour;
+        private ToolStripMenuItem reportMenuDaily;
+        private ToolStripMenuItem reportMenuWeekly;
+        private ToolStripMenuItem reportMenuMonthly;
+        private ToolStripMenuItem reportMenuCustom;
+        private ToolStripMenuItem reportMenuSummary;
+        private ToolStripSeparator reportMenuSeparator;
+        private ToolStripMenuItem reportMenuPrint;
+        private JobTrackingControls.GradientLabel summaryLabel;
+        private JobTrackingControls.GradientLabel dateHeader;
+        private JobTrackingControls.GradientLabel weekLabel;
+        private Panel summaryPanel;
+        private Panel detailPanel;
+        private TextBox descriptionBox;
+        private Button saveButton;
+        private ComboBox activityTypeBox;
+        private JobTrackingControls.GradientProgressBar progressBar;
+        private ToolStripMenuItem taskMenuArchive;
+        private TabControl mainTabControl;
+        private TabPage summaryTabPage;
+        private TabPage detailTabPage;
+        private JobTrackingControls.GradientLabel detailHeaderLabel;
+        private Panel detailContentPanel;
+        private Label detailNotesLabel;
+        private Panel buttonPanel;
+        private Button okButton;
+        private Button cancelButton;
+        private Button applyButton;
+        private Button resetButton;
+        private Label infoLabel;
+        private Button moreButton;
+        private Button helpButton;
+        private ToolStripMenuItem fileMenuRecent;
+        private ToolStripMenuItem fileMenuPageSetup;
+        private ToolStripMenuItem fileMenuPreview;
+        private ToolStripMenuItem fileMenuProperties;
+        private ToolStripSeparator fileMenuSeparatorFive;
+        private ToolStripMenuItem cutEntryMenuItem;
+        private ToolStripMenuItem pasteEntryMenuItem;
+        private DatabaseObjects.Task selectedTask;
+        private List<JobTrackingControls.Calendar.TimeEntryView> timeEntryViews;
+        private EventCurrentTaskChangedEventHandler currentTaskChangedHandler;
+        private CalendarColor calendarColor;
+        private TreeNode currentNode;
+        private JobTrackingControls.Calendar.TimeEntryView draggedEntryView;
+        private JobTrackingControls.Calendar.TimeEntryView clipboardTimeEntryView;
+        /// <summary>
+        /// This field is internal rather than private, so other types in the assembly can read or
+        /// replace the active entry.
+        /// </summary>
+        internal DatabaseObjects.TimeEntry activeTimeEntry;
+        private DatabaseObjects.Task pendingTask;
+        private Control activeControl;
+        private DataAccess.TaskStatusFilter currentStatusFilter;
+        private JobTrackingControls.Calendar.TimeEntryView editingEntryView;
+        private bool isLoading;
+        private bool isSaving;
+
+        /// <summary>
+        /// These collections are created with the form, so code in this class can use them without
+        /// a null check.
+        /// </summary>
+        private DatabaseObjects.Tasks tasks = new DatabaseObjects.Tasks();
+        private DatabaseObjects.Tasks reminderTasks = new DatabaseObjects.Tasks();
+
+        private App.TimeEntryCollection timeEntries = new App.TimeEntryCollection();
+        private DatabaseObjects.ActivityTypes activityTypes = new DatabaseObjects.ActivityTypes();
+        private App.ListBoxSynchronizer listBoxSynchronizer = new App.ListBoxSynchronizer();
+
+        /// <summary>
+        /// InitializeComponent runs first so that the designer-created controls exist before
+        /// SetControlTags works on them. timeEntryViews is assigned only after that call, so any
+        /// handler raised while InitializeComponent runs still sees it as null.
+        /// </summary>
+        public EnterTime()
+        {
+            InitializeComponent();
+            timeEntryViews = new List<JobTrackingControls.Calendar.TimeEntryView>();
+            SetControlTags();
+        }
+
+        /// <summary>
+        /// Field initializers run before the constructor body, even though this one is declared
+        /// after it. currentDate is therefore already set while InitializeComponent runs. It holds
+        /// the local time of construction, including the time of day, and is not trimmed to
+        /// midnight.
+        /// </summary>
+        private DateTime currentDate = DateTime.Now;
+        
+        /// <summary>
+        /// components is disposed only when disposing is true. On the finalizer path, other managed
+        /// objects may already be finalized and must not be touched. base.Dispose is called in both
+        /// cases so the control tree and window handle are released.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
