@@ -774,7 +774,7 @@ namespace DataAccess
 
                 {
 
-                    case DataAccessSortOrder.ASC:
+                    case DataAccessSortOrder.SortOrderAsc:
 
 
 
@@ -940,7 +940,7 @@ namespace DataAccess
 
                 {
 
-                    case DataAccessSortOrder.ASC:
+                    case DataAccessSortOrder.SortOrderAsc:
 
 
 
@@ -2988,7 +2988,7 @@ namespace DataAccess
 
                 {
 
-                    case DataAccessSortOrder.ASC:
+                    case DataAccessSortOrder.SortOrderAsc:
 
                         sb.Append(" ASC ");
 

@@ -126,7 +126,7 @@ namespace TaskTracker.DatabaseObjects
 			
 				retVal = DataAccess.DataAccess.SelectAll(ActivityType.TABLE_NAME,
 					new string[] {ActivityType.FieldNames.ttp_Name},
-					new DataAccess.DataAccessSortOrder[]{DataAccess.DataAccessSortOrder.ASCENDING});
+					new DataAccess.DataAccessSortOrder[]{DataAccess.DataAccessSortOrder.SortOrderAsc});
 			//Return the new object
 
             return retVal;

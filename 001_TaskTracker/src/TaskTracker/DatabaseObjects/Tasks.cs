@@ -500,7 +500,7 @@ namespace TaskTracker.DatabaseObjects
                     }
                 case DataAccess.TaskStatusFilter.Open:
                     {
-                        TasksDataSet = DataAccess.DataAccess.SelectAllWhereSorted("Tasks", "Status", (int)TaskStatus.Open, "Name", DataAccess.DataAccessSortOrder.Asc);
+                        TasksDataSet = DataAccess.DataAccess.SelectAllWhereSorted("Tasks", "Status", (int)TaskStatus.Open, "Name", DataAccess.DataAccessSortOrder.SortOrderAsc);
                         break;
                     }
 
@@ -511,7 +511,7 @@ namespace TaskTracker.DatabaseObjects
                         // parent.
                         string[] Columns = { "Status", "ParentID" };
                         string[] Filters = { "3", System.Int32.MinValue.ToString() };
-                        TasksDataSet = DataAccess.DataAccess.SelectAllWhereSorted("Tasks", Columns, Filters, "Name", DataAccess.DataAccessSortOrder.Asc);
+                        TasksDataSet = DataAccess.DataAccess.SelectAllWhereSorted("Tasks", Columns, Filters, "Name", DataAccess.DataAccessSortOrder.SortOrderAsc);
                         break;
                     }
 
@@ -519,7 +519,7 @@ namespace TaskTracker.DatabaseObjects
                     {
                         string[] Columns = { "Status", "ParentID" };
                         string[] Filters = { "2", System.Int32.MinValue.ToString() };
-                        TasksDataSet = DataAccess.DataAccess.SelectAllWhereSorted("Tasks", Columns, Filters, "Name", DataAccess.DataAccessSortOrder.Asc);
+                        TasksDataSet = DataAccess.DataAccess.SelectAllWhereSorted("Tasks", Columns, Filters, "Name", DataAccess.DataAccessSortOrder.SortOrderAsc);
                         break;
                     }
 
