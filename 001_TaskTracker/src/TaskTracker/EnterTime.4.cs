@@ -87,10 +87,9 @@ namespace TaskTracker
                 if (!activityTypes.ContainsKey(f.CurrentTask.TaskType))
                     ReloadActivityTypes();
                 ReloadTasks();
-                // The parent is read before RebuildTaskTree replaces the nodes. SelectTaskNode
-                // then finds its new node by ID, and Expand relies on currentNode being that
-                // selected node.
-                Task Parent = (Task)currentNode.Tag;
+                // SelectTaskNode finds the parent's new node by ID, and Expand relies on
+                // currentNode being that selected node.
+                Task Parent = parentTask;
                 RebuildTaskTree();
                 SelectTaskNode(Parent);
                 currentNode.Expand();
@@ -118,7 +117,7 @@ namespace TaskTracker
                 if (!activityTypes.ContainsKey(f.CurrentTask.TaskType))
                     ReloadActivityTypes();
                 ReloadTasks();
-                Task Parent = (Task)currentNode.Tag;
+                Task Parent = parentTask;
                 RebuildTaskTree();
                 SelectTaskNode(Parent);
                 currentNode.Expand();
@@ -162,7 +161,7 @@ namespace TaskTracker
                 if (!activityTypes.ContainsKey(f.CurrentTask.TaskType))
                     ReloadActivityTypes();
                 ReloadTasks();
-                Task Parent = (Task)currentNode.Tag;
+                Task Parent = parentTask;
                 RebuildTaskTree();
                 SelectTaskNode(Parent);
                 currentNode.Expand();
@@ -321,7 +320,7 @@ namespace TaskTracker
         /// </summary>
         internal void StartTimer(Task t, string description, int type)
         {
-            if (t.Status != TaskStatus.Completed && t.Status != TaskStatus.Canceled)
+            if (!t.IsOpen)
             {
                 DialogResult result = MessageBox.Show("You cannot Clock in on a Completed or Canceled Task", "Unable to Clock In", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -497,6 +496,8 @@ namespace TaskTracker
                     break;
                 }
                 found = FindAndSelectTaskNode(node, t);
+                if (found)
+                    break;
             }
             return found;
         }

@@ -156,6 +156,7 @@ namespace TaskTracker
                 int tempIndex = currentTasksListBox.SelectedIndex;
                 currentTasksListBox.Items.RemoveAt(tempIndex);
                 currentTasksListBox.Items.Insert(tempIndex - 1, tempTask);
+                listBoxSynchronizer.ListBoxSynch(currentTasksListBox, tasks);
             }
         }
 
@@ -169,6 +170,7 @@ namespace TaskTracker
                 int tempIndex = currentTasksListBox.SelectedIndex;
                 currentTasksListBox.Items.RemoveAt(tempIndex);
                 currentTasksListBox.Items.Insert(tempIndex + 1, tempTask);
+                listBoxSynchronizer.ListBoxSynch(currentTasksListBox, tasks);
             }
         }
 

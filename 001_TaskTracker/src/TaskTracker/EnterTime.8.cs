@@ -229,8 +229,7 @@ namespace TaskTracker
             }
             if (ReminderTasks.Count > 0)
             {
-                // ShowReminders runs in DoWork, on the worker's background thread rather than the
-                // UI thread.
+                // DoWork hands ShowReminders to the UI thread and waits for the dialog to close.
                 reminderWorker.RunWorkerAsync(ReminderTasks);
             }
         }
@@ -279,7 +278,7 @@ namespace TaskTracker
 
         private void OnReminderWork(object sender, DoWorkEventArgs e)
         {
-            ShowReminders((ArrayList)e.Argument);
+            Invoke((MethodInvoker)delegate { ShowReminders((ArrayList)e.Argument); });
         }
 
         private void StartSelectedTask(object sender, EventArgs e)

@@ -624,7 +624,7 @@ namespace TaskTracker.Forms
 			this.buttonClear.TabIndex = 27;
 			this.buttonClear.Text = "Clear";
 			this.buttonClear.UseVisualStyleBackColor = true;
-			this.buttonClear.Click += new System.EventHandler(this.buttonOpen_Click);
+			this.buttonClear.Click += new System.EventHandler(this.buttonClear_Click);
 			// 
 			// buttonStart
 			// 
