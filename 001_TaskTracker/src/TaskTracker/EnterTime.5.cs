@@ -343,7 +343,8 @@ namespace TaskTracker
 
 		protected override bool ProcessKeyPreview(ref Message keyMessage)
 		{
-			switch(keyMessage.WParam.ToInt32())
+			// Only WM_KEYDOWN (0x100) steps the date; key-up and character messages carry the same codes.
+			switch(keyMessage.Msg == 0x100 ? keyMessage.WParam.ToInt32() : 0)
 			{ 
 				case ((int)Keys.Left):
 					// The arrow keys step the date only while the calendar has focus, so they

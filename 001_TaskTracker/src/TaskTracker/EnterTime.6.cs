@@ -85,8 +85,11 @@ namespace TaskTracker
 				TimeEntry te = (TimeEntry)draggedEntryView.Tag;
 				TimeSpan duration = te.EndTime.Subtract(te.StartTime);
 				if(duration.TotalMinutes <= 4)
+				{
 					MessageBox.Show(App.StringTable.GetString(10881), App.StringTable.GetString(10988), 
 						MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					return;
+				}
 
 				// The copy is taken before EndTime is shortened, so secondHalf keeps the original
 				// end time.
