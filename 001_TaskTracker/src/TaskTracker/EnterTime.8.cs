@@ -82,7 +82,7 @@ namespace TaskTracker
                 DialogResult r = NewTimeEntryDialog.ShowDialog();
                 if (DialogResult.OK == NewTimeEntryDialog.DialogResult)
                 {
-                    RefreshCalendarEntries();
+                    LoadTimeEntriesForView();
                 }
                 // A form shown with ShowDialog is not disposed when it closes, so dispose it here.
                 NewTimeEntryDialog.Dispose();
@@ -414,7 +414,7 @@ namespace TaskTracker
             bool AnythingChanged = false;
             string[] AcceptableActivityList = new string[] { Properties.Resources.UNVERIFIED };
 
-            // BuildPieSlices replaces the array. Each item has the form "color%name%amount", where
+            // BuildPieSlices replaces the array. Each item has the form "color|percent%  name", where
             // color is an ARGB integer.
             Slice[] slices = BuildPieSlices(ref AcceptableActivityList);
             dateHeader.Text = Properties.Resources.TIME_ENTRIES_FOR + calendarDayView.SelectedDate.Date.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern);
@@ -437,7 +437,7 @@ namespace TaskTracker
 
                 for (int pc = 0; pc <= AcceptableActivityList.GetUpperBound(0); pc++)
                 {
-                    string[] acParts = AcceptableActivityList[pc].Split('%');
+                    string[] acParts = AcceptableActivityList[pc].Split('|', '%');
                     int rowindex = entryGrid.Rows.Add(string.Empty, acParts[1], acParts[2].Trim());
                     // Int32.Parse throws on a bad color here, while the update path below uses
                     // TryParse and keeps the old color.
@@ -467,7 +467,7 @@ namespace TaskTracker
                 //  Update only what's changed in the colors
                 for (int pc = 0; pc <= AcceptableActivityList.GetUpperBound(0); pc++)
                 {
-                    string[] acParts = AcceptableActivityList[pc].Split('%');
+                    string[] acParts = AcceptableActivityList[pc].Split('|', '%');
                     if (entryGrid.Rows[pc].Cells[1].Value.ToString() != acParts[1])
                     {
                         entryGrid.Rows[pc].Cells[1].Value = acParts[1];
