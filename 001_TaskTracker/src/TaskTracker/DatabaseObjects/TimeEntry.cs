@@ -134,7 +134,7 @@ namespace TaskTracker.DatabaseObjects
          */
         private static string QuoteValue(string strValue)
         {
-            string strQuote = StringTable.GetString(20316);
+            string strQuote = "'";
             if (string.IsNullOrEmpty(strQuote))
             {
                 return strValue;
