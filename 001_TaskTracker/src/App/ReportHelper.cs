@@ -8,6 +8,9 @@ namespace App
 {
     internal static class ReportHelper
     {
+        /// <summary>The Label of the text runs the per-task reports patch.</summary>
+        public const string DefaultReportDataSetName = "ProjectDataSet";
+
         /// <summary>
         /// Find the xml fragments within the <paramref name="ReportDoc"/> to 
         /// update.
@@ -53,16 +56,17 @@ namespace App
         public static void ConfigureReport(Microsoft.Reporting.WinForms.ReportViewer reportViewer, string ReportName, DataSet dsReportData, string DataSourceTableName, List<ReportUpdateDefinition> ReportUpdates)
         {
             var xrPoo = new XmlDocument();
-            // EmbeddedFile, namespace name must match reportName Namespace
-            var stmReport = UiHelpers.GetEmbeddedFile(StringTable.Get(10165), StringTable.Get(23458) + ReportName + ".rdlc");
+            // ReportName is the definition's own manifest resource name
+            var stmReport = UiHelpers.GetEmbeddedFile(typeof(ReportHelper), ReportName);
+            var reportPath = Path.Combine(Path.GetTempPath(), ReportName);
             xrPoo.Load(stmReport);
             // update the values in the report doc
             ReportHelper.UpdateReportControlValues(ref xrPoo, ReportUpdates);
             // The old file is removed first, so the viewer never reads a definition left from a
             // previous call.
-            if (File.Exists(StringTable.Get(23510)))
-                File.Delete(StringTable.Get(23510));
-            xrPoo.Save(StringTable.Get(23510));
+            if (File.Exists(reportPath))
+                File.Delete(reportPath);
+            xrPoo.Save(reportPath);
 
             // Re-initializes the control to its initial state.
             reportViewer.Reset();
@@ -83,7 +87,7 @@ namespace App
             // The embedded resource is cleared so the edited file at ReportPath is the definition
             // that gets loaded.
             report.ReportEmbeddedResource = null;       // removed absolute report definition so it is using the custom MODIFIED report defnition
-            report.ReportPath = StringTable.Get(23510);
+            report.ReportPath = reportPath;
 
             // This is added after Reset, so the viewer holds only this one data source.
             report.DataSources.Add(DataSource);
