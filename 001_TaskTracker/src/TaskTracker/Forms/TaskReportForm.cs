@@ -177,7 +177,7 @@ namespace TaskTracker.Forms
 				{
 					string userName = string.Empty;
 					Settings settings = new Settings();
-					settings = (Settings)(DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), Application.UserAppDataPath + "/Settings.Prefs"));
+					settings = (Settings)(DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), Application.UserAppDataPath + "/settings.xml"));
 
 					// An empty saved user name falls back to the Windows account name.
 					if ( string.IsNullOrEmpty(settings.UserName) )
@@ -208,7 +208,7 @@ namespace TaskTracker.Forms
 					ReportUpdateDefinition param2 = new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "User", userName);
 					parameters.Add(param2);
 
-					ReportHelper.ConfigureReport(reportViewer, "ActivityTasksByTaskID", dataSet, "ProjectDataSet_GetActivityTasksByTaskID", parameters);
+					ReportHelper.ConfigureReport(reportViewer, "TaskTracker.Reports.ActivityTasksByTaskID.rdlc", dataSet, "ProjectDataSet_GetActivityTasksByTaskID", parameters);
 
 					reportViewer.RefreshReport();
 				}
@@ -224,7 +224,7 @@ namespace TaskTracker.Forms
 			taskIDs.Add(dialogTask.ID);
 			DataAccess.DataAccess.GetTaskChildren(ref taskIDs, dialogTask.ID);
 
-			DataSet dataSet = DataAccess.DataAccess.GetReportTimeEntriesByTaskID((int[])(taskIDs.ToArray(typeof(int))), startDate, endDate);
+			DataSet dataSet = DataAccess.DataAccess.GetTimeEntriesByTaskIDReportFormat((int[])(taskIDs.ToArray(typeof(int))), startDate, endDate);
 
 			if ( dataSet != null )
 			{
@@ -238,7 +238,7 @@ namespace TaskTracker.Forms
 
 				string userName = string.Empty;
 				Settings settings = new Settings();
-				settings = (Settings)(DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), Application.UserAppDataPath + "/Settings.Prefs"));
+				settings = (Settings)(DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), Application.UserAppDataPath + "/settings.xml"));
 
 				if ( string.IsNullOrEmpty(settings.UserName) )
 				{
@@ -257,7 +257,7 @@ namespace TaskTracker.Forms
 				ReportUpdateDefinition param2 = new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "User", userName);
 				parameters.Add(param2);
 
-				ReportHelper.ConfigureReport(reportViewer, "TaskDetails", dataSet, "ProjectDataSet_GetReportTimeEntriesByTaskID", parameters);
+				ReportHelper.ConfigureReport(reportViewer, "TaskTracker.Reports.TaskDetails.rdlc", dataSet, "ProjectDataSet_GetReportTimeEntriesByTaskID", parameters);
 
 				reportViewer.RefreshReport();
 			}
