@@ -257,7 +257,7 @@ namespace TaskTracker.Forms
             // TRC
             // 
             this.TRC.Dock = System.Windows.Forms.DockStyle.Top;
-            this.TRC.LayoutOrientation = JobTrackingControls.TimeRangeControl.LayoutDirection.VERTICAL;
+            this.TRC.LayoutOrientation = JobTrackingControls.TimeRangeControl.LayoutDirection.Vertical;
             this.TRC.Location = new System.Drawing.Point(0, 0);
             this.TRC.Name = "TRC";
             this.TRC.Size = new System.Drawing.Size(199, 156);
@@ -390,9 +390,7 @@ namespace TaskTracker.Forms
 
         public void ShowPageSetupDialog()
         {
-            // Clicks the item named "Print" in the viewer's own menu strip rather than opening a
-            // page setup dialog directly.
-            this.SetEnabledByFullName(this.reportViewer, "Print", 0);
+            this.reportViewer.PageSetupDialog();
         }
 
         #endregion
@@ -416,7 +414,7 @@ namespace TaskTracker.Forms
             string rootDir = "Report Output";
             string filter = "PDF Files (*.pdf)|*.pdf";
             bool canSave = false;
-            string fileName = this.GetFileName(outputFile, rootDir, filter, ref canSave);
+            string fileName = this.GetFileName(outputFile, filter, rootDir, ref canSave);
             if (!canSave)
                 return;
             Microsoft.Reporting.WinForms.Warning[] warnings;
@@ -451,7 +449,7 @@ namespace TaskTracker.Forms
             string rootDir = "Report Output";
             string filter = "Excel Files|*.xls";
             bool canSave = false;
-            string fileName = this.GetFileName(outputFile, rootDir, filter, ref canSave);
+            string fileName = this.GetFileName(outputFile, filter, rootDir, ref canSave);
             if (!canSave)
                 return;
             Microsoft.Reporting.WinForms.Warning[] warnings;
@@ -727,7 +725,7 @@ namespace TaskTracker.Forms
             DataSet reportData = DataAccess.DataAccess.GetSummaryTimeSpent(startDate, endDate, this.ShowDetailsCheckBox.Checked, activityTypes);
             string timeUser = string.Empty;
             Settings settings = new Settings();
-            settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\user.config");
+            settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\settings.xml");
             if (string.IsNullOrEmpty(settings.UserName))
                 timeUser = WindowsIdentity.GetCurrent().Name.ToString();
             else
@@ -765,7 +763,7 @@ namespace TaskTracker.Forms
             DataSet reportData = DataAccess.DataAccess.GetTimeSpentByActivity(startDate, endDate, activityTypes);
             string timeUser = string.Empty;
             Settings settings = new Settings();
-            settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\user.config");
+            settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\settings.xml");
             if (string.IsNullOrEmpty(settings.UserName))
                 timeUser = WindowsIdentity.GetCurrent().Name.ToString();
             else
@@ -798,7 +796,7 @@ namespace TaskTracker.Forms
             string[] activityTypes = this.ActivityTypeList();
             string timeUser = string.Empty;
             Settings settings = new Settings();
-            settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\user.config");
+            settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\settings.xml");
             if (string.IsNullOrEmpty(settings.UserName))
                 timeUser = WindowsIdentity.GetCurrent().Name.ToString();
             else
@@ -831,7 +829,7 @@ namespace TaskTracker.Forms
             string[] activityTypes = this.ActivityTypeList();
             string timeUser = string.Empty;
             Settings settings = new Settings();
-            settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\user.config");
+            settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\settings.xml");
             if (string.IsNullOrEmpty(settings.UserName))
                 timeUser = WindowsIdentity.GetCurrent().Name.ToString();
             else
@@ -846,7 +844,7 @@ namespace TaskTracker.Forms
                 // the other three are.
                 App.ReportHelper.ConfigureReport(this.reportViewer, "TaskTracker.Reports.EstimateAccuracyByTask.rdlc", reportData, "ReportDataSet", updates);
                 this.reportViewer.RefreshReport();
-                this.mReportOutFileName = "ByTimeEntry_" + dateRange.Replace("/", "_").Replace(":", "_").Replace("-", "_");
+                this.mReportOutFileName = "EstimateAccuracyByTask_" + dateRange.Replace("/", "_").Replace(":", "_").Replace("-", "_");
             }
         }
 
