@@ -13,7 +13,7 @@ namespace JobTrackingControls {
         public enum LayoutDirection { Horizontal, Vertical };
         LayoutDirection fLayoutOrienation = LayoutDirection.Horizontal;
         private string fMinDateString = "3/8/1998";
-        private string fMaxDateString = "3/8/1998";
+        private string fMaxDateString = "1/1/2100";
 
         /// <summary>
         /// The order here must match the item order in InitializeSelections, because SelectedIndex
