@@ -152,7 +152,6 @@ namespace TaskTracker.Forms
          // okButton
          // 
          this.okButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-         this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.okButton.Location = new System.Drawing.Point(144, 286);
          this.okButton.Name = "okButton";
          this.okButton.Size = new System.Drawing.Size(75, 23);
@@ -670,10 +669,10 @@ namespace TaskTracker.Forms
                return;
             }
 
-            // saved is set before Close so that FormClosing does not ask about changes that have
-            // just been stored.
+            // saved is set before the dialog closes with OK so that FormClosing does not ask about
+            // changes that have just been stored.
             saved = true;
-            this.Close();
+            DialogResult = DialogResult.OK;
          }
          else
          {
