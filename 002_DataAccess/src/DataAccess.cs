@@ -2284,7 +2284,7 @@ namespace DataAccess
 
                 {
 
-                    sSQL = "SELECT TimeStart, TimeEnd, TimeDiff, TimeEntry.Notes, Task.ParentID, Task.[Desc] AS TaskDescription, TaskParent.[Desc] AS ParentDescription FROM ((TimeEntry LEFT JOIN Task ON TimeEntry.TaskID = Task.ID) LEFT JOIN Task AS TaskParent ON Task.ParentID = TaskParent.ID) WHERE TimeEntry.Notes LIKE '%" + SafeText + "%'";
+                    sSQL = "SELECT TimeEntry.ID AS TimeEntryID, TimeEntry.TaskID, TimeStart, TimeEnd, TimeDiff, TimeEntry.Notes, Task.ParentID, Task.[Desc] AS TaskDescription, TaskParent.[Desc] AS ParentDescription FROM ((TimeEntry LEFT JOIN Task ON TimeEntry.TaskID = Task.ID) LEFT JOIN Task AS TaskParent ON Task.ParentID = TaskParent.ID) WHERE TimeEntry.Notes LIKE '%" + SafeText + "%'";
 
                 }
 
@@ -2292,7 +2292,7 @@ namespace DataAccess
 
                 {
 
-                    sSQL = "SELECT TimeStart, TimeEnd, TimeDiff, TimeEntry.Notes, Task.ParentID, Task.[Desc] AS TaskDescription, TaskParent.[Desc] AS ParentDescription FROM ((TimeEntry LEFT JOIN Task ON TimeEntry.TaskID = Task.ID) LEFT JOIN Task AS TaskParent ON Task.ParentID = TaskParent.ID) WHERE LCASE(TimeEntry.Notes) LIKE '%" + SafeText + "%'";
+                    sSQL = "SELECT TimeEntry.ID AS TimeEntryID, TimeEntry.TaskID, TimeStart, TimeEnd, TimeDiff, TimeEntry.Notes, Task.ParentID, Task.[Desc] AS TaskDescription, TaskParent.[Desc] AS ParentDescription FROM ((TimeEntry LEFT JOIN Task ON TimeEntry.TaskID = Task.ID) LEFT JOIN Task AS TaskParent ON Task.ParentID = TaskParent.ID) WHERE LCASE(TimeEntry.Notes) LIKE '%" + SafeText + "%'";
 
                 }
 
@@ -2352,7 +2352,7 @@ namespace DataAccess
 
                 {
 
-                    sSQL = "SELECT Task.CompletedDate, Task.ParentID, Task.[Desc] AS TaskDescription, ParentTask.[Desc] AS ParentDescription, Task.Notes";
+                    sSQL = "SELECT Task.ID AS TaskID, Task.CompletedDate, Task.ParentID, Task.[Desc] AS TaskDescription, ParentTask.[Desc] AS ParentDescription, Task.Notes";
 
                     sSQL += " FROM Task LEFT JOIN Task AS ParentTask ON Task.ParentID = ParentTask.ID";
 
@@ -2364,7 +2364,7 @@ namespace DataAccess
 
                 {
 
-                    sSQL = "SELECT Task.CompletedDate, Task.ParentID, Task.[Desc] AS TaskDescription, ParentTask.[Desc] AS ParentDescription, Task.Notes";
+                    sSQL = "SELECT Task.ID AS TaskID, Task.CompletedDate, Task.ParentID, Task.[Desc] AS TaskDescription, ParentTask.[Desc] AS ParentDescription, Task.Notes";
 
                     sSQL += " FROM Task LEFT JOIN Task AS ParentTask ON Task.ParentID = ParentTask.ID";
 
