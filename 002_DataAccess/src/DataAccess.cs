@@ -1634,7 +1634,7 @@ namespace DataAccess
 
                 sSQL += @" FROM [viewTimeSpentByTask] INNER JOIN Task on viewTimeSpentByTask.ParentTaskID = Task.ID";
 
-                sSQL += @" WHERE ActivityID IN({2})";
+                sSQL += @" WHERE viewTimeSpentByTask.ActivityID IN({2})";
 
 
 
@@ -1756,7 +1756,7 @@ namespace DataAccess
 
                 sSQL += @" FROM [viewTimeSpentByTask] inner join TaskView";
 
-                sSQL += @" ON viewTimeSpentByTask.ParentTaskID = TaskView.[Parent.ID]";
+                sSQL += @" ON viewTimeSpentByTask.ParentTaskID = TaskView.[Parent.ID] AND viewTimeSpentByTask.TaskID = TaskView.[Task.ID]";
 
                 sSQL += @" WHERE ActivityID IN({2})";
 
@@ -2530,11 +2530,11 @@ namespace DataAccess
 
 
 
-                string sSQL = "SELECT timeentry.ID, Task.ParentID, Task.Desc, Task.Completed, Task.CreatedDate, timeentry.TimeStart, timeentry.TimeEnd, Task.Notes ";
+                string sSQL = "SELECT timeentry.ID, timeentry.TaskID, Task.ParentID, Task.Desc, Task.Completed, Task.CreatedDate, timeentry.TimeStart, timeentry.TimeEnd, Task.Notes ";
 
                 sSQL += " FROM Timeentry LEFT JOIN Task on Task.ID = timeentry.TaskID";
 
-                sSQL += " WHERE timeentry.TimeStart >=  Date() - " + MaxDays.ToString() + " ORDER BY timeentry.TimeStart";
+                sSQL += " WHERE timeentry.TimeStart >=  Date() - " + MaxDays.ToString() + " ORDER BY timeentry.TimeStart DESC";
 
 
 
@@ -2612,7 +2612,7 @@ namespace DataAccess
 
             {
 
-                string sSQL = "DELETE FROM ToDo WHERE [ForDate] = #" + date.ToShortDateString() + "# AND TaskID = " + TaskId.ToString();
+                string sSQL = "DELETE FROM ToDo WHERE [ForDate] >= #" + date.ToShortDateString() + "# AND TaskID = " + TaskId.ToString();
 
                 OleDbCommand cmd = new OleDbCommand(sSQL.ToString(), _conn);
 
@@ -3032,11 +3032,9 @@ namespace DataAccess
 
                 {
 
-                    string s = FieldValues[i].Substring(1, FieldValues[i].Length - 2);
+                    //a quoted value is already a literal: the caller has doubled the quotes inside it
 
-                    s = s.Replace("'", "''");
-
-                    FieldValues[i] = "'" + s + "'";
+                    continue;
 
                 }
 
