@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;
-using System.Web;
-using System.Web.UI;
-using System.Web.UI.WebControls;
 using System.Text;
 using System.IO;
 using System.Diagnostics;
@@ -829,7 +826,7 @@ namespace App
                     // For a KeyOnly result the raw text becomes the key. Every character not
                     // listed in AllowedChars is dropped first, so text pasted or loaded from a
                     // file is reduced to key characters.
-                    validator.Key =
+                    validator.LicenseKey =
                         KeepAllowedChars(
                         keyTextBox.Text);
                 }
@@ -837,14 +834,14 @@ namespace App
                 // Session is swapped only when the new validator reports no status flags. The old
                 // session is released first. On any other status the existing Session stays in
                 // place and the error below is shown.
-                if (validator.Status ==
+                if (validator.LicenseStatus ==
                     PropertyFlags.None)
                 {
                     Session.Release();
                     Session = validator;
                 }
 
-                if (validator.Status !=
+                if (validator.LicenseStatus !=
                     PropertyFlags.None)
                 {
                     errorLabel.Text = StringTable.GetString(98847);

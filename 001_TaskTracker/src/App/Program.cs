@@ -5,7 +5,6 @@ using LogWriter;
 using TaskTracker;
 using TaskTracker.Forms;
 using DataAccess;
-using TaskTrackerControls;
 
 
 namespace App
@@ -50,7 +49,7 @@ namespace App
             }
 
             // Even a valid licence shows the form when activation is still required.
-            if(validator.LicenseState != LicenseStates.Valid ||
+            if(validator.LicenseStatus != PropertyFlags.None ||
                 validator.ActivationRequired())
             {
                 ActivationForm activationForm = new ActivationForm(validator);

@@ -217,7 +217,7 @@ namespace TaskTracker.Forms
             LicenseValidator l = new LicenseValidator(DisplayMode.Compact, sFile, rInfo);
 
             // If there's a problem reading it, let them know
-            if (!l.ReadLicense())
+            if (!l.ValidateLicense())
             {
                 m_lblLicense.Text = "--Problem Reading License--";
             }

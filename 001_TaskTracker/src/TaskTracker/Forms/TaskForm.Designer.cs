@@ -753,7 +753,7 @@ namespace TaskTracker.Forms
 			LoadTimeSettings();
 
 			m_oTasks = new TaskTracker.DatabaseObjects.Tasks();
-			m_oTasks.LoadTasksFromDB(DataAccess.TaskStatusFilter.InProgress);
+			m_oTasks.LoadTasksFromDB(DataAccess.TaskStatusFilter.Open);
 
 		}
 
@@ -1237,7 +1237,7 @@ namespace TaskTracker.Forms
 					bool blnFailed = false;
 
 					LicenseValidator oActObj = new LicenseValidator(DisplayMode.Compact, UiHelpers.LicenseKeyFile(), UiHelpers.ValidationKey());
-					if (oActObj.ValidateActivationKey() == false)
+					if (oActObj.ValidateLicense() == false)
 						blnFailed = true;
 					else if (oActObj.LicenseStatus != PropertyFlags.None)
 						blnFailed = true;

@@ -91,9 +91,9 @@ namespace TaskTracker.Forms
 																  UiHelpers.LicenseKeyFile(),
 																  UiHelpers.ValidationKey());
 
-				if ( validator.Validate() )
+				if ( validator.ValidateLicense() )
 				{
-					if ( validator.LicenseType != PropertyFlags.VALID_LICENSE )
+					if ( validator.LicenseStatus != PropertyFlags.None )
 					{
 						validate = false;
 					}
@@ -103,7 +103,7 @@ namespace TaskTracker.Forms
 					validate = false;
 				}
 
-				// When the check fails or the license type is not VALID_LICENSE, only the reminder
+				// When the check fails or the license status reports a problem, only the reminder
 				// is shown and the report is left as it was.
 				if ( !validate )
 				{

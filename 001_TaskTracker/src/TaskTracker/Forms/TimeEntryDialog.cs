@@ -303,7 +303,7 @@ namespace TaskTracker.Forms
          activityTypes.LoadActivityTypesFromDB();
          // Only active tasks are loaded. An entry whose task is not active has no matching item in
          // the combo box.
-         tasks.LoadTasksFromDB(TaskStatusFilter.ACTIVE);
+         tasks.LoadTasksFromDB(TaskStatusFilter.Open);
 
          // Both combo boxes must be filled before SetFormByCurrentTimeEntryValues picks items in
          // them by ID.
@@ -556,7 +556,7 @@ namespace TaskTracker.Forms
             {
                // The list is reloaded so that the new task shows up, and then it is selected by
                // its new ID.
-               tasks.LoadTasksFromDB(TaskStatusFilter.ACTIVE);
+               tasks.LoadTasksFromDB(TaskStatusFilter.Open);
                // This lets the caller know that the task list changed while the dialog was open.
                addedTask = true;
 
@@ -636,9 +636,9 @@ namespace TaskTracker.Forms
 
             // Saving is blocked if validation fails or if any flag is reported, even when
             // validation succeeds.
-            if (!validator.Validate())
+            if (!validator.ValidateLicense())
                savePermission = false;
-            else if (validator.Flags != PropertyFlags.None)
+            else if (validator.LicenseStatus != PropertyFlags.None)
                savePermission = false;
 
             if (!savePermission)
