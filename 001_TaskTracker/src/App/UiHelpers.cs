@@ -16,6 +16,11 @@ namespace App
 		public const int CbShowDropDown = 0x014F;
 		public const int CbGetDroppedState = 0x0157;
 
+		/// <summary>
+		/// The date format of report ranges and report file names: the short date.
+		/// </summary>
+		public const string DefDate = "d";
+
 		[DllImport("User32.dll")]
 		public static extern Int32 SendMessage(
 			int hWnd, // handle to destination window
