@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DataAccess;
-using TaskTrackerControls;
 using JobTrackingControls;
 using JobTrackingControls.Calendar;
 using LogWriter;

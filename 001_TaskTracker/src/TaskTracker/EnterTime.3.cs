@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Globalization;
 using System.Windows.Forms;
-using System.Web.Mail;
 using System.Collections.Generic;
 using App;
 using DataAccess;
@@ -41,13 +40,13 @@ namespace TaskTracker
 			switch(((ParentForm)ParentForm).ProgramSettings.DefaultTaskFilter)
 			{
 				case TaskTracker.DatabaseObjects.Settings.TaskFilter.OpenWithAllSubTasks:
-					SelectFilterItem(DataAccess.TaskStatusFilter.OpenTasksWithAllSubtasks);
+					SelectFilterItem(DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks);
 					break;
 				case TaskTracker.DatabaseObjects.Settings.TaskFilter.OpenWithFinishedSubTasks:
-					SelectFilterItem(DataAccess.TaskStatusFilter.OpenTasksWithFinishedSubtasks);
+					SelectFilterItem(DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks);
 					break;
 				default:
-					SelectFilterItem(DataAccess.TaskStatusFilter.OpenTasks);
+					SelectFilterItem(DataAccess.TaskStatusFilter.Open);
 					break;
 			}
 			ReloadData();
@@ -233,7 +232,7 @@ namespace TaskTracker
 		{
 			availableList.Items.Clear();
 			Tasks recentTasks = new Tasks();
-			recentTasks.LoadRecentTasksFromDB(DataAccess.TaskStatusFilter.AllTasks,30,20);
+			recentTasks.LoadRecentTasksFromDB(DataAccess.TaskStatusFilter.All,30,20);
 			foreach(Task task in recentTasks)
 			{
 				availableList.Items.Add(task);

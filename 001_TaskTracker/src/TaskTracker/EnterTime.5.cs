@@ -12,7 +12,7 @@ namespace TaskTracker
 	{ 
 		/// <summary>
 		/// Root tasks match only on their own status. Inherited statuses count only for child
-		/// tasks. A child task never matches CancelledOnly or CompletedOnly.
+		/// tasks. A child task never matches CancelledTopLevel or FinishedTopLevel.
 		/// </summary>
 		private bool MatchesStatusFilter(TaskTracker.DatabaseObjects.Task task, DataAccess.TaskStatusFilter statusFilter)
 		{
@@ -21,30 +21,30 @@ namespace TaskTracker
 				returnVal = true;
 			else if (!task.HasParent)
 			{
-				if (statusFilter == DataAccess.TaskStatusFilter.CancelledOnly && task.Status == TaskTracker.DatabaseObjects.TaskStatus.Cancelled)
+				if (statusFilter == DataAccess.TaskStatusFilter.CancelledTopLevel && task.Status == TaskTracker.DatabaseObjects.TaskStatus.Cancelled)
 				{
 					returnVal = true;
 				}
-				else if (statusFilter == DataAccess.TaskStatusFilter.CompletedOnly && task.Status == TaskTracker.DatabaseObjects.TaskStatus.Finished)
+				else if (statusFilter == DataAccess.TaskStatusFilter.FinishedTopLevel && task.Status == TaskTracker.DatabaseObjects.TaskStatus.Finished)
 				{
 					returnVal = true;
 				}
-				else if ((statusFilter == DataAccess.TaskStatusFilter.OpenOnly ||
-					statusFilter == DataAccess.TaskStatusFilter.OpenCompleted ||
-					statusFilter == DataAccess.TaskStatusFilter.OpenCompletedCancelled) &&
+				else if ((statusFilter == DataAccess.TaskStatusFilter.Open ||
+					statusFilter == DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks ||
+					statusFilter == DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks) &&
 					(task.Status == TaskTracker.DatabaseObjects.TaskStatus.Open ||
 					task.Status == TaskTracker.DatabaseObjects.TaskStatus.OpenPartiallyCompleted))
 				{
 					returnVal = true;
 				}
 			}
-			else if (statusFilter == DataAccess.TaskStatusFilter.OpenOnly &&
+			else if (statusFilter == DataAccess.TaskStatusFilter.Open &&
 				(task.Status == TaskTracker.DatabaseObjects.TaskStatus.Open ||
 				task.Status == TaskTracker.DatabaseObjects.TaskStatus.OpenPartiallyCompleted))
 			{
 				returnVal = true;
 			}
-			else if (statusFilter == DataAccess.TaskStatusFilter.OpenCompleted &&
+			else if (statusFilter == DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks &&
 				(task.Status == TaskTracker.DatabaseObjects.TaskStatus.Open ||
 				task.Status == TaskTracker.DatabaseObjects.TaskStatus.OpenPartiallyCompleted ||
 				task.Status == TaskTracker.DatabaseObjects.TaskStatus.Finished ||
@@ -52,7 +52,7 @@ namespace TaskTracker
 			{
 				returnVal = true;
 			}
-			else if (statusFilter == DataAccess.TaskStatusFilter.OpenCompletedCancelled &&
+			else if (statusFilter == DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks &&
 				(task.Status == TaskTracker.DatabaseObjects.TaskStatus.Open ||
 				task.Status == TaskTracker.DatabaseObjects.TaskStatus.OpenPartiallyCompleted ||
 				task.Status == TaskTracker.DatabaseObjects.TaskStatus.Finished ||

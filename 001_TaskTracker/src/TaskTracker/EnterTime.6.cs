@@ -147,16 +147,16 @@ namespace TaskTracker
 						tv.SelectedNode = newNode;
 
 						selectedTask = (TaskTracker.DatabaseObjects.Task) tv.SelectedNode.Tag;
-						// A click on the icon toggles the status. Open or reopened tasks are
-						// finished; finished, inherited-finished, cancelled or inactive tasks are
+						// A click on the icon toggles the status. Open or partly completed tasks are
+						// finished; finished, inherited-finished, cancelled or inherited-cancelled tasks are
 						// reopened. Any other status is left as it is.
 						if(selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.Open ||
-							selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.Reopened)
+							selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.OpenPartiallyCompleted)
 							FinishTask();
 						else if(selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.Finished ||
 							selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.FinishedByInheritance ||
 							selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.Cancelled ||
-							selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.Inactive)
+							selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.CancelledByInheritance)
 								ReopenTask();
 					}
 					else

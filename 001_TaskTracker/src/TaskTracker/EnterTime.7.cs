@@ -135,9 +135,9 @@ namespace TaskTracker
         {
             selectedTask = (Task)currentTasksListBox.SelectedItem;
             TaskTracker.DatabaseObjects.TaskStatus status = selectedTask.Status;
-            // Only Closed tasks are blocked from editing. Every other status goes on to
+            // Only tasks that are not open are blocked from editing. Every other status goes on to
             // EditCurrentTask.
-            if (status == TaskTracker.DatabaseObjects.TaskStatus.Closed)
+            if (!selectedTask.IsOpen)
             {
                 DialogResult result = MessageBox.Show("A closed or completed task cannot be assigned", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;

@@ -10,11 +10,8 @@ using DataAccess;
 using JobTrackingControls;
 using JobTrackingControls.Calendar;
 using TaskTracker.Forms;
-using TaskTracker.Printing;
-using TaskTrackerControls;
 using TaskTracker.DatabaseObjects;
 using LogWriter;
-using System.Web;
 
 namespace TaskTracker
 {

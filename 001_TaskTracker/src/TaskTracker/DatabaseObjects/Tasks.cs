@@ -1,11 +1,9 @@
 using System;
-using System.Web;
 using System.Collections;
 using System.Collections.Generic;
 using TaskTracker.DatabaseObjects;
 using System.Windows.Forms;
 using System.Data;
-using TaskTracker.TaskStoreAppLogic;
 using LogWriter;
 
 namespace TaskTracker.DatabaseObjects
@@ -405,8 +403,8 @@ namespace TaskTracker.DatabaseObjects
         /// <summary>
         /// Tasks without a parent and child tasks follow different rules. The Cancelled and
         /// Finished filters never accept a child, so under them the tree shows roots only. Under
-        /// OpenNow a child also passes when finished, directly or by inheritance. Under
-        /// OpenOrPartiallyCompleted it also passes when cancelled directly, but not when cancelled
+        /// OpenwithFinishedSubTasks a child also passes when finished, directly or by inheritance. Under
+        /// OpenWithFinishedAndCancelledSubTasks it also passes when cancelled directly, but not when cancelled
         /// by inheritance.
         /// </summary>
         public bool CheckTaskStatus(Task SelectedTask, DataAccess.TaskStatusFilter StatusFilter)
@@ -420,14 +418,14 @@ namespace TaskTracker.DatabaseObjects
             }
             else if (!SelectedTask.HasParent)
             {
-                if (StatusFilter == DataAccess.TaskStatusFilter.Cancelled && SelectedTask.Status == TaskStatus.Cancelled)
+                if (StatusFilter == DataAccess.TaskStatusFilter.CancelledTopLevel && SelectedTask.Status == TaskStatus.Cancelled)
                     AddTask = true;
                 else
-                    if (StatusFilter == DataAccess.TaskStatusFilter.Finished && SelectedTask.Status == TaskStatus.Finished)
+                    if (StatusFilter == DataAccess.TaskStatusFilter.FinishedTopLevel && SelectedTask.Status == TaskStatus.Finished)
                         AddTask = true;
                     else
-                        if (StatusFilter == DataAccess.TaskStatusFilter.Open || StatusFilter == DataAccess.TaskStatusFilter.OpenOrPartiallyCompleted ||
-                            StatusFilter == DataAccess.TaskStatusFilter.OpenNow)
+                        if (StatusFilter == DataAccess.TaskStatusFilter.Open || StatusFilter == DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks ||
+                            StatusFilter == DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks)
                         {
                             if (SelectedTask.Status == TaskStatus.Open || SelectedTask.Status == TaskStatus.OpenPartiallyCompleted)
                                 AddTask = true;
@@ -442,7 +440,7 @@ namespace TaskTracker.DatabaseObjects
                     AddTask = true;
                 }
                 else
-                    if (StatusFilter == DataAccess.TaskStatusFilter.OpenNow && (
+                    if (StatusFilter == DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks && (
                         SelectedTask.Status == TaskStatus.Open ||
                         SelectedTask.Status == TaskStatus.OpenPartiallyCompleted ||
                         SelectedTask.Status == TaskStatus.Finished ||
@@ -451,7 +449,7 @@ namespace TaskTracker.DatabaseObjects
                         AddTask = true;
                     }
                     else
-                        if (StatusFilter == DataAccess.TaskStatusFilter.OpenOrPartiallyCompleted)
+                        if (StatusFilter == DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks)
                         {
                             if (SelectedTask.Status == TaskStatus.Open || SelectedTask.Status == TaskStatus.OpenPartiallyCompleted ||
                                 SelectedTask.Status == TaskStatus.Finished || SelectedTask.Status == TaskStatus.FinishedByInheritance ||
@@ -504,7 +502,7 @@ namespace TaskTracker.DatabaseObjects
                         break;
                     }
 
-                case DataAccess.TaskStatusFilter.Cancelled:
+                case DataAccess.TaskStatusFilter.CancelledTopLevel:
                     {
                         // Only rows whose ParentID is Int32.MinValue. This matches
                         // CheckTaskStatus, which accepts this filter only for tasks without a
@@ -515,7 +513,7 @@ namespace TaskTracker.DatabaseObjects
                         break;
                     }
 
-                case DataAccess.TaskStatusFilter.Finished:
+                case DataAccess.TaskStatusFilter.FinishedTopLevel:
                     {
                         string[] Columns = { "Status", "ParentID" };
                         string[] Filters = { "2", System.Int32.MinValue.ToString() };
@@ -523,16 +521,16 @@ namespace TaskTracker.DatabaseObjects
                         break;
                     }
 
-                // The status list here includes both cancelled statuses. OpenNow's list below has
+                // The status list here includes both cancelled statuses. OpenwithFinishedSubTasks's list below has
                 // only the open and finished ones.
-                case DataAccess.TaskStatusFilter.OpenOrPartiallyCompleted:
+                case DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks:
                     {
                         TasksDataSet = DataAccess.DataAccess.GetOpenTopLevelTasksWithChildren(new int[]{(int)TaskStatus.Open, (int)TaskStatus.Cancelled,
                             (int)TaskStatus.Finished, (int)TaskStatus.FinishedByInheritance, (int)TaskStatus.CancelledByInheritance});
                         break;
                     }
 
-                case DataAccess.TaskStatusFilter.OpenNow:
+                case DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks:
                     {
                         TasksDataSet = DataAccess.DataAccess.GetOpenTopLevelTasksWithChildren(new int[]{(int)TaskStatus.Open, (int)TaskStatus.Finished,
                             (int)TaskStatus.FinishedByInheritance});

@@ -169,7 +169,7 @@ namespace TaskTracker.Forms
             LoadReminderTimesDLB();
             // This task set is only used to check for open subtasks. The listed items come from
             // DialogTasks.
-            tasks.LoadTasksFromDB(TaskStatusFilter.Undone);
+            tasks.LoadTasksFromDB(TaskStatusFilter.Open);
             LoadListBox();
         }
 

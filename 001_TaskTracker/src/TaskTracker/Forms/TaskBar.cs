@@ -5,7 +5,6 @@ using App;
 using DataAccess;
 using TaskTracker.DatabaseObjects;
 using TaskTracker.Forms;
-using TaskTrackerControls;
 using ShellLib;
 
 namespace TaskTracker.Forms
@@ -61,7 +60,7 @@ namespace TaskTracker.Forms
 			}
 			// Tasks load first because the combo fills and UpdateCurrentTaskDisplay all read from
 			// them.
-			tasks.LoadTasksFromDB( TaskStatusFilter.Current );
+			tasks.LoadTasksFromDB( TaskStatusFilter.Open );
 			activityTypes.LoadActivityTypesFromDB();
 			activityTypes.FillActivityTypeCombo(activityTypeComboBox);
 			FillBasicTasksCombo();
@@ -119,7 +118,7 @@ namespace TaskTracker.Forms
 			basicTasksComboBox.Items.Clear();
 			foreach (Task task in tasks)
 			{
-				if (tasks.CheckTaskStatus(task, TaskStatusFilter.Active))
+				if (tasks.CheckTaskStatus(task, TaskStatusFilter.Open))
 				{
 					if (task.Basic)
 					{
@@ -133,7 +132,7 @@ namespace TaskTracker.Forms
 		{
 			Tasks recentTasks = new Tasks();
 			recentTasksComboBox.Items.Clear();
-			recentTasks.LoadRecentTasksFromDB( TaskStatusFilter.Current, 30, 20);
+			recentTasks.LoadRecentTasksFromDB( TaskStatusFilter.Open, 30, 20);
 			foreach (Task t in recentTasks)
 			{
 				int index = recentTasksComboBox.Items.Add(t);
