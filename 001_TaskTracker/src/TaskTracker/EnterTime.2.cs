@@ -1662,7 +1662,7 @@ namespace TaskTracker
 			this.Controls.Add(mainSplitContainer);
 			this.Controls.Add(mainMenuStrip);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-			this.Icon = (System.Drawing.Icon)resources.GetObject(StringTable.Get(1023));
+			this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
 			this.KeyPreview = true;
 			this.Name = StringTable.Get(9890);
 			this.ShowIcon = false;

@@ -300,10 +300,10 @@ namespace TaskTracker
 				// Clearing first fixes the image indexes to the add order: 0 done, 1 started, 2
 				// stopped, 3 selected. GetStatusCode results are used as these indexes.
 				iconList.Images.Clear();
-				iconList.Images.Add(new Bitmap(UiHelpers.GetEmbeddedFile("TaskTracker.default_checkpoint","done")));
-				iconList.Images.Add(new Bitmap(UiHelpers.GetEmbeddedFile("TaskTracker.default_checkpoint","started")));
-				iconList.Images.Add(new Bitmap(UiHelpers.GetEmbeddedFile("TaskTracker.default_checkpoint","stopped")));
-				iconList.Images.Add(new Bitmap(UiHelpers.GetEmbeddedFile("TaskTracker.default_checkpoint","selected")));
+				iconList.Images.Add(new Bitmap(UiHelpers.GetEmbeddedFile("TaskTracker","done")));
+				iconList.Images.Add(new Bitmap(UiHelpers.GetEmbeddedFile("TaskTracker","started")));
+				iconList.Images.Add(new Bitmap(UiHelpers.GetEmbeddedFile("TaskTracker","stopped")));
+				iconList.Images.Add(new Bitmap(UiHelpers.GetEmbeddedFile("TaskTracker","selected")));
 			}
 			catch(Exception err)
 			{

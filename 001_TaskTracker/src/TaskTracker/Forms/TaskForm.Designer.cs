@@ -1649,8 +1649,8 @@ namespace TaskTracker.Forms
 			{
 				imageListExpandCompactSprite.Images.Clear();
 
-				imageListExpandCompactSprite.Images.Add("EXPAND", new Bitmap(UiHelpers.GetEmbeddedFile("Unity Tasks.Resources.EssentialObjectsSprite.bmp", "Unity Tasks.Resources.EssentialObjectsSpriteMask.bmp")));
-				imageListExpandCompactSprite.Images.Add("COMPACT", new Bitmap(UiHelpers.GetEmbeddedFile("Unity Tasks.Resources.EssentialObjectsSprite.bmp", "Unity Tasks.Resources.EssentialObjectsSpriteMask2.bmp")));
+				imageListExpandCompactSprite.Images.Add("EXPAND", new Bitmap(UiHelpers.GetEmbeddedFile("TaskTracker", "Unity Tasks.Resources.EssentialObjectsSpriteMask.bmp")));
+				imageListExpandCompactSprite.Images.Add("COMPACT", new Bitmap(UiHelpers.GetEmbeddedFile("TaskTracker", "Unity Tasks.Resources.EssentialObjectsSpriteMask2.bmp")));
 			}
 			catch (Exception ex)
 			{
