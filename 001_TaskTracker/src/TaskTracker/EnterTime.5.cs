@@ -295,10 +295,10 @@ namespace TaskTracker
 
 		private void SetControlTags()
 		{
-			listSplitContainer.Tag = "SplitterTag";
-			mainSplitContainer.Tag = "SplitterTag";
-			rightSplitContainer.Tag = "SplitterTag";
-			contentSplitter.Tag = "SplitterTag";
+			listSplitContainer.Tag = App.PanelSettingsManager.TrackPanelSettingsMarker;
+			mainSplitContainer.Tag = App.PanelSettingsManager.TrackPanelSettingsMarker;
+			rightSplitContainer.Tag = App.PanelSettingsManager.TrackPanelSettingsMarker;
+			contentSplitter.Tag = App.PanelSettingsManager.TrackPanelSettingsMarker;
 		}
 
 		internal void SetWorkingHours(int workDayStartMinute, int workDayEndMinute)

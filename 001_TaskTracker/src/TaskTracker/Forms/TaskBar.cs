@@ -53,7 +53,7 @@ namespace TaskTracker.Forms
 			// found here.
 			for (int i = 0; i <= Owner.MdiChildren.GetUpperBound(0); i++)
 			{
-				if (Owner.MdiChildren[i].Name == "EnterTime")
+				if (Owner.MdiChildren[i] is EnterTime)
 				{
 					enterTimeForm = (EnterTime) Owner.MdiChildren[i];
 				}
