@@ -49,8 +49,8 @@ namespace TaskTracker.Forms
 		private void TaskBar_Load(object sender, System.EventArgs e)
 		{
 			// Owner must be set before Load. SwitchToTask, endButton_Click and the activity type
-			// change all call enterTimeForm, so they rely on an MDI child named "EnterTime" being
-			// found here.
+			// change all call enterTimeForm, so they rely on the EnterTime MDI child being found
+			// here.
 			for (int i = 0; i <= Owner.MdiChildren.GetUpperBound(0); i++)
 			{
 				if (Owner.MdiChildren[i] is EnterTime)
