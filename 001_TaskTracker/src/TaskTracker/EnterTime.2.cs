@@ -449,7 +449,7 @@ namespace TaskTracker
 			// 
 			activityList.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			activityList.ContextMenuStrip = listContextMenu;
-			activityList.DisplayMember = StringTable.Get(1486);
+			activityList.DisplayMember = "Name";
 			activityList.Dock = System.Windows.Forms.DockStyle.Fill;
 			activityList.FormattingEnabled = true;
 			activityList.Location = new System.Drawing.Point(0, 20);
@@ -561,7 +561,7 @@ namespace TaskTracker
 			// 
 			availableList.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			availableList.ContextMenuStrip = gridContextMenu;
-			availableList.DisplayMember = StringTable.Get(1486);
+			availableList.DisplayMember = "Name";
 			availableList.Dock = System.Windows.Forms.DockStyle.Fill;
 			availableList.FormattingEnabled = true;
 			availableList.Location = new System.Drawing.Point(0, 20);
@@ -622,7 +622,7 @@ namespace TaskTracker
 			currentTasksListBox.AllowDrop = true;
 			currentTasksListBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			currentTasksListBox.ContextMenuStrip = treeContextMenu;
-			currentTasksListBox.DisplayMember = StringTable.Get(1486);
+			currentTasksListBox.DisplayMember = "Name";
 			currentTasksListBox.Dock = System.Windows.Forms.DockStyle.Fill;
 			currentTasksListBox.FormattingEnabled = true;
 			currentTasksListBox.Location = new System.Drawing.Point(0, 20);
