@@ -482,7 +482,7 @@ namespace TaskTracker.Forms
         {
 
             this.ActivityCheckBox.Items.Clear();
-            this.ActivityCheckBox.DisplayMember = "Name";
+            this.ActivityCheckBox.DisplayMember = "ActivityTypeName";
             this.ActivityCheckBox.ValueMember = "ID";
             ActivityTypes aArray = new ActivityTypes();
             aArray.LoadActivityTypesFromDB();
