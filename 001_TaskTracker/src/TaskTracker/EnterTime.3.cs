@@ -281,8 +281,8 @@ namespace TaskTracker
 			activityList.Items.Clear();
 			foreach(Task task in tasks)
 			{
-				// Finished basic tasks are left out of the list.
-				if(task.Basic && task.Status!=TaskStatus.Finished)
+				// Finished and cancelled (deleted) basic tasks are left out of the list.
+				if(task.Basic && task.IsOpen)
 				{
 					activityList.Items.Add(task);
 				}
