@@ -19,7 +19,6 @@ namespace TaskTracker.Forms
         private IContainer components = null;
         private Label searchTextLabel;
         private TextBox searchTextBox;
-        private CheckBox matchCaseCheckBox;
         private GroupBox searchTypeGroupBox;
         private RadioButton activitiesRadioButton;
         private RadioButton tasksRadioButton;
@@ -56,7 +55,6 @@ namespace TaskTracker.Forms
         {
             this.searchTextLabel = new System.Windows.Forms.Label();
             this.searchTextBox = new System.Windows.Forms.TextBox();
-            this.matchCaseCheckBox = new System.Windows.Forms.CheckBox();
             this.searchTypeGroupBox = new System.Windows.Forms.GroupBox();
             this.activitiesRadioButton = new System.Windows.Forms.RadioButton();
             this.tasksRadioButton = new System.Windows.Forms.RadioButton();
@@ -91,18 +89,8 @@ namespace TaskTracker.Forms
                 | System.Windows.Forms.AnchorStyles.Right)));
             this.searchTextBox.Location = new System.Drawing.Point(89, 11);
             this.searchTextBox.Name = "searchTextBox";
-            this.searchTextBox.Size = new System.Drawing.Size(372, 20);
+            this.searchTextBox.Size = new System.Drawing.Size(468, 20);
             this.searchTextBox.TabIndex = 1;
-            // 
-            // matchCaseCheckBox
-            // 
-            this.matchCaseCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.matchCaseCheckBox.Location = new System.Drawing.Point(467, 12);
-            this.matchCaseCheckBox.Name = "matchCaseCheckBox";
-            this.matchCaseCheckBox.Size = new System.Drawing.Size(90, 18);
-            this.matchCaseCheckBox.TabIndex = 2;
-            this.matchCaseCheckBox.Text = "Match case";
-            this.matchCaseCheckBox.UseVisualStyleBackColor = true;
             // 
             // searchTypeGroupBox
             // 
@@ -276,7 +264,6 @@ namespace TaskTracker.Forms
             this.Controls.Add(this.fromDateTimePicker);
             this.Controls.Add(this.fromLabel);
             this.Controls.Add(this.searchTypeGroupBox);
-            this.Controls.Add(this.matchCaseCheckBox);
             this.Controls.Add(this.searchTextBox);
             this.Controls.Add(this.searchTextLabel);
             this.MinimizeBox = false;
@@ -342,7 +329,8 @@ namespace TaskTracker.Forms
 
             if (resultsSearchType == SearchType.Tasks)
             {
-                DataSet ds = DataAccess.DataAccess.GetTasksContainingText(searchTextBox.Text, start, end, matchCaseCheckBox.Checked);
+                // LIKE ignores case in the database either way, so no case-sensitive search is offered.
+                DataSet ds = DataAccess.DataAccess.GetTasksContainingText(searchTextBox.Text, start, end, false);
                 if (ds != null && ds.Tables.Count > 0)
                 {
                     foreach (DataRow row in ds.Tables[0].Rows)
@@ -357,7 +345,7 @@ namespace TaskTracker.Forms
             }
             else
             {
-                DataSet ds = DataAccess.DataAccess.GetTimeEntriesContainingText(searchTextBox.Text, start, end, matchCaseCheckBox.Checked);
+                DataSet ds = DataAccess.DataAccess.GetTimeEntriesContainingText(searchTextBox.Text, start, end, false);
                 if (ds != null && ds.Tables.Count > 0)
                 {
                     foreach (DataRow row in ds.Tables[0].Rows)
