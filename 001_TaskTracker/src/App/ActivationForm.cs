@@ -750,7 +750,6 @@ namespace App
         {
             System.Windows.Forms.OpenFileDialog dialog =
                 new System.Windows.Forms.OpenFileDialog();
-            dialog.Filter = StringTable.GetString(98449);
             if (dialog.ShowDialog(this) ==
                 System.Windows.Forms.DialogResult.OK)
             {

@@ -84,6 +84,8 @@ namespace TaskTracker.Forms
             // The designer only sets the initial checked states. Load replaces them from the
             // settings file.
             InitializeComponent();
+            // Cancel asks before it closes, so the button itself must not close the dialog.
+            m_btnCancel.DialogResult = DialogResult.None;
         }
 
         /// <summary>
@@ -119,6 +121,7 @@ namespace TaskTracker.Forms
             DataAccess.DataAccess.SaveObjectToFile(m_settings, m_settings.GetType(), m_settingsFile);
 
             // Exit the form
+            DialogResult = DialogResult.OK;
             Close();
         }
 
