@@ -10,7 +10,7 @@ namespace App
     /// <summary>
     /// Keeps the to-do list of one date in step with the ToDo table (ForDate, TaskID), in list order.
     /// </summary>
-    internal class ListBoxSynchronizer
+    public class ListBoxSynchronizer
     {
         private const string TableName = "ToDo";
         private DateTime listDate = DateTime.Now.Date;
