@@ -43,6 +43,14 @@ namespace TaskTracker.Forms
         private JobTrackingControls.TimeRangeControl TRC;
         private Win.SplitContainer splitContainer1;
         private Win.CheckBox UserLimit;
+        private Win.MenuStrip reportMenu;
+        private Win.ToolStripMenuItem fileMenu;
+        private Win.ToolStripMenuItem printMenuItem;
+        private Win.ToolStripMenuItem printPreviewMenuItem;
+        private Win.ToolStripMenuItem pageSetupMenuItem;
+        private Win.ToolStripMenuItem exportPdfMenuItem;
+        private Win.ToolStripMenuItem exportExcelMenuItem;
+        private Win.ToolStripSeparator fileMenuSeparator;
         private ReportType _ReportType;
         /// <summary>
         /// True only while SetReportTypeAndRunReport is choosing the combo item itself, so the
@@ -106,6 +114,14 @@ namespace TaskTracker.Forms
             this.TRC = new JobTrackingControls.TimeRangeControl();
             this.ViewOptionsPanel = new System.Windows.Forms.Panel();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+            this.reportMenu = new System.Windows.Forms.MenuStrip();
+            this.fileMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.printMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.printPreviewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pageSetupMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportPdfMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportExcelMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.fileMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
             ((System.ComponentModel.ISupportInitialize)(this.reportDataSetBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.TimeSpentRepDS)).BeginInit();
             this.OptionsPanel.SuspendLayout();
@@ -295,6 +311,72 @@ namespace TaskTracker.Forms
             this.splitContainer1.SplitterDistance = 203;
             this.splitContainer1.TabIndex = 6;
             // 
+            // reportMenu (merged into the main window's File menu while the report is the active child)
+            // 
+            this.reportMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileMenu});
+            this.reportMenu.Name = "reportMenu";
+            this.reportMenu.Visible = false;
+            // 
+            // fileMenu
+            // 
+            this.fileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.printMenuItem,
+            this.printPreviewMenuItem,
+            this.pageSetupMenuItem,
+            this.exportPdfMenuItem,
+            this.exportExcelMenuItem,
+            this.fileMenuSeparator});
+            this.fileMenu.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
+            this.fileMenu.Name = "fileMenu";
+            this.fileMenu.Text = "&File";
+            // 
+            // printMenuItem
+            // 
+            this.printMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+            this.printMenuItem.MergeIndex = 0;
+            this.printMenuItem.Name = "printMenuItem";
+            this.printMenuItem.Text = "&Print...";
+            this.printMenuItem.Click += new System.EventHandler(this.printMenuItem_Click);
+            // 
+            // printPreviewMenuItem
+            // 
+            this.printPreviewMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+            this.printPreviewMenuItem.MergeIndex = 1;
+            this.printPreviewMenuItem.Name = "printPreviewMenuItem";
+            this.printPreviewMenuItem.Text = "Print Pre&view...";
+            this.printPreviewMenuItem.Click += new System.EventHandler(this.printPreviewMenuItem_Click);
+            // 
+            // pageSetupMenuItem
+            // 
+            this.pageSetupMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+            this.pageSetupMenuItem.MergeIndex = 2;
+            this.pageSetupMenuItem.Name = "pageSetupMenuItem";
+            this.pageSetupMenuItem.Text = "Page Set&up...";
+            this.pageSetupMenuItem.Click += new System.EventHandler(this.pageSetupMenuItem_Click);
+            // 
+            // exportPdfMenuItem
+            // 
+            this.exportPdfMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+            this.exportPdfMenuItem.MergeIndex = 3;
+            this.exportPdfMenuItem.Name = "exportPdfMenuItem";
+            this.exportPdfMenuItem.Text = "Export as P&DF...";
+            this.exportPdfMenuItem.Click += new System.EventHandler(this.exportPdfMenuItem_Click);
+            // 
+            // exportExcelMenuItem
+            // 
+            this.exportExcelMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+            this.exportExcelMenuItem.MergeIndex = 4;
+            this.exportExcelMenuItem.Name = "exportExcelMenuItem";
+            this.exportExcelMenuItem.Text = "Export as &Excel...";
+            this.exportExcelMenuItem.Click += new System.EventHandler(this.exportExcelMenuItem_Click);
+            // 
+            // fileMenuSeparator
+            // 
+            this.fileMenuSeparator.MergeAction = System.Windows.Forms.MergeAction.Insert;
+            this.fileMenuSeparator.MergeIndex = 5;
+            this.fileMenuSeparator.Name = "fileMenuSeparator";
+            // 
             // ReportForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -302,6 +384,8 @@ namespace TaskTracker.Forms
             this.ClientSize = new System.Drawing.Size(806, 530);
             this.ControlBox = false;
             this.Controls.Add(this.splitContainer1);
+            this.Controls.Add(this.reportMenu);
+            this.MainMenuStrip = this.reportMenu;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MinimizeBox = false;
@@ -879,6 +963,31 @@ namespace TaskTracker.Forms
             // The stored Value is unboxed as int before it is cast to the enum.
             this._ReportType = (ReportType)(int)((NamedInteger)this.ReportName.SelectedItem).Value;
             this.SetParameterPanelMode();
+        }
+
+        private void printMenuItem_Click(object sender, EventArgs e)
+        {
+            this.ShowPrintDialog();
+        }
+
+        private void printPreviewMenuItem_Click(object sender, EventArgs e)
+        {
+            this.ShowPrintPreviewDialog();
+        }
+
+        private void pageSetupMenuItem_Click(object sender, EventArgs e)
+        {
+            this.ShowPageSetupDialog();
+        }
+
+        private void exportPdfMenuItem_Click(object sender, EventArgs e)
+        {
+            this.ExportAsPdf();
+        }
+
+        private void exportExcelMenuItem_Click(object sender, EventArgs e)
+        {
+            this.ExportAsExcel();
         }
 
         private void ReportButton_Click(object sender, EventArgs e)
