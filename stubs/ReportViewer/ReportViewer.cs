@@ -152,6 +152,7 @@ namespace Microsoft.Reporting.WinForms
         public void RefreshReport()
         {
             grid.DataSource = localReport.Data;
+            grid.AutoResizeColumns();
         }
 
         public DialogResult PrintDialog()
