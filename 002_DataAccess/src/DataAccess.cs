@@ -1164,7 +1164,7 @@ namespace DataAccess
 
                 string sSQL = "SELECT * FROM " + Tablename;
 
-                sSQL += " WHERE " + StartField + " > '" + EscapeQuotes(StartValue) + "' AND " + EndField + " < '" + EscapeQuotes(EndValue) + "' ";
+                sSQL += " WHERE " + StartField + " >= '" + EscapeQuotes(StartValue) + "' AND " + EndField + " <= '" + EscapeQuotes(EndValue) + "' ";
 
                 sSQL += GetOrderByString(OrderBy, SortOrder);
 
