@@ -124,15 +124,16 @@ namespace TaskTracker.Forms
 		private void settingsMenuItem_Click(object sender, EventArgs e)
 		{
 			SettingsForm settingsForm = new SettingsForm();
-			settingsForm.ShowDialog();
-			// OK saves the dialog's settings and Cancel leaves the file's, so either way the dialog
-			// now holds the settings in force.
-			programSettings = settingsForm.ProgramSettings;
+			// OK has saved the changed settings to the file; they take effect in EnterTime now.
+			if (settingsForm.ShowDialog() == DialogResult.OK)
+			{
+				programSettings = settingsForm.ProgramSettings;
+				enterTime.SetCalendarColorSetting((CalendarColor)programSettings.CalColorMode);
+				enterTime.SetCalendarDaysToShow(programSettings.CalendarShowWeekends);
+				enterTime.SetWorkingHours(programSettings.WorkingHourStartMinute, programSettings.WorkingHourEndMinute);
+				enterTime.ReloadData();
+			}
 			settingsForm.Dispose();
-			enterTime.SetCalendarColorSetting((CalendarColor)programSettings.CalColorMode);
-			enterTime.SetCalendarDaysToShow(programSettings.CalendarShowWeekends);
-			enterTime.SetWorkingHours(programSettings.WorkingHourStartMinute, programSettings.WorkingHourEndMinute);
-			enterTime.ReloadData();
 		}
 
 		private void taskBarMenuItem_Click(object sender, EventArgs e)

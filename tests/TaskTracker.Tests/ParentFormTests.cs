@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using TaskTracker.DatabaseObjects;
+using TaskTracker.Forms;
+using Xunit;
+using Task = TaskTracker.DatabaseObjects.Task;
+
+namespace TaskTracker.Tests
+{
+    /// <summary>
+    /// The main window behind the licence check. On Mono, Application.UserAppDataPath lies under
+    /// XDG_CONFIG_HOME, so a fresh folder there gives the window a fresh settings file and database.
+    /// </summary>
+    [Collection("Database")]
+    public class ParentFormTests : IDisposable
+    {
+        private readonly string savedConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string configHome = Path.Combine(Path.GetTempPath(), "tt-parent-" + Guid.NewGuid().ToString("N"));
+
+        public ParentFormTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", savedConfigHome);
+            Directory.Delete(configHome, true);
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void MainWindowOpensAFreshDatabaseAndShowsEnterTimeWithActivityTypesAndTasks()
+        {
+            using (ParentForm main = new ParentForm())
+            {
+                // The constructor has created and opened the database; it gets a type and two tasks.
+                ActivityType type = new ActivityType();
+                type.ActivityTypeName = "Writing";
+                type.Save();
+                Task project = new Task();
+                project.Name = "Quarterly report";
+                project.TaskType = type.ID;
+                project.Save();
+                Task phone = new Task();
+                phone.Name = "Phone";
+                phone.Basic = true;
+                phone.TaskType = type.ID;
+                phone.Save();
+
+                main.Show();
+                Application.DoEvents();
+
+                EnterTime enterTime = Assert.IsType<EnterTime>(main.ActiveMdiChild);
+                Assert.True(enterTime.Visible);
+                Assert.Equal(FormWindowState.Maximized, enterTime.WindowState);
+                ActivityType listed = (ActivityType)Assert.Single(Field<ComboBox>(enterTime, "activityTypeBox").Items);
+                Assert.Equal(type.ID, listed.ID);
+                TreeNode node = (TreeNode)Assert.Single(Field<TreeView>(enterTime, "taskTree").Nodes);
+                Assert.Equal(project.ID, ((Task)node.Tag).ID);
+                Task basic = (Task)Assert.Single(Field<ListBox>(enterTime, "activityList").Items);
+                Assert.Equal(phone.ID, basic.ID);
+                main.Close();
+            }
+        }
+    }
+}
