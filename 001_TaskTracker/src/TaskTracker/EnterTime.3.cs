@@ -206,6 +206,7 @@ namespace TaskTracker
 		private void RebuildTaskTree()
 		{
 			taskTree.Nodes.Clear();
+			taskTree.SelectedNode = null;
 			foreach(Task task in tasks)
 			{
 				// Only root extended tasks are added here, and PopulateTaskNodes adds children
