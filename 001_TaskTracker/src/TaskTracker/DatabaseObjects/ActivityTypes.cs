@@ -85,7 +85,7 @@ namespace TaskTracker.DatabaseObjects
         public void FillActivityTypeCombo(ComboBox ActivityCombo)
         {
             ActivityCombo.Items.Clear();
-            ActivityCombo.DisplayMember = "Name";
+            ActivityCombo.DisplayMember = "ActivityTypeName";
 
             foreach (ActivityType activityType in mdictTaskTypes.Values)
                 ActivityCombo.Items.Add(activityType);
