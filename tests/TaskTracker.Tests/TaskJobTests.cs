@@ -160,8 +160,10 @@ namespace TaskTracker.Tests
         public void NewTaskAndSubtaskAreSavedAndShownInTheTreeUnderTheFilter()
         {
             Color parentColor = Color.FromArgb(255, 200, 40, 40);
+            string typeShown = null;
             Task garden = NewTaskInTree("Garden", tf =>
             {
+                typeShown = Get<ComboBox>(tf, "comboBoxType").Text;
                 Get<TextBox>(tf, "textBoxDescription").Text = "Spring work";
                 Get<Panel>(tf, "panelColorChoose").BackColor = parentColor;
                 Get<NumericUpDown>(tf, "numericUpDownHours").Value = 3;
@@ -170,6 +172,7 @@ namespace TaskTracker.Tests
             Tree.SelectedNode = Node("Garden");
             Run(() => Click("OnTreeNodeDoubleClick"), SaveTaskForm("Weed beds", tf => shownForChild = Get<Panel>(tf, "panelColorChoose").BackColor));
 
+            Assert.Equal("Work", typeShown);
             Task savedParent = Load(garden.ID);
             Assert.Equal("Spring work", savedParent.Description);
             Assert.Equal(180, savedParent.TimeEstimateMinutes);

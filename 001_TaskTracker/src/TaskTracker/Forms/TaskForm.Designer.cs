@@ -363,7 +363,7 @@ namespace TaskTracker.Forms
 			// 
 			// comboBoxType
 			// 
-			this.comboBoxType.DisplayMember = "Name";
+			this.comboBoxType.DisplayMember = "ActivityTypeName";
 			this.comboBoxType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxType.FormattingEnabled = true;
 			this.comboBoxType.Location = new System.Drawing.Point(92, 207);
