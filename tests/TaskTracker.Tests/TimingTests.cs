@@ -258,9 +258,11 @@ namespace TaskTracker.Tests
         {
             SaveEntry(report, writing, Tuesday.AddHours(9), 60);
             Show(Tuesday);
+            string typeShown = null;
             Answering(() => Mouse("OnMouseDoubleClick", At(Tuesday.AddHours(9).AddMinutes(20)), MouseButtons.Left, 2),
                 dialog =>
                 {
+                    typeShown = Control<ComboBox>(dialog, "taskTypeComboBox").Text;
                     // A harmless mistake first: the end before the start.
                     DateTimePicker end = Control<DateTimePicker>(dialog, "endDateTimePicker");
                     end.Value = Tuesday.AddHours(8);
@@ -275,6 +277,7 @@ namespace TaskTracker.Tests
                 dialog => Control<Button>(dialog, "cancelButton").PerformClick());
 
             // Under Mono, Cancel after an edit also asks whether to save changes; Yes closes without saving.
+            Assert.Equal("Writing", typeShown);
             Assert.Equal(new[] { "Entry Error", "Application License" }, boxes.Take(2));
             DataRow row = Assert.Single(Entries());
             Assert.Equal(Tuesday.AddHours(10).AddSeconds(-1), Convert.ToDateTime(row["tey_EndTime"]));

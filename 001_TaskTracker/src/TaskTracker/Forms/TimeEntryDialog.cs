@@ -90,7 +90,7 @@ namespace TaskTracker.Forms
          // 
          this.taskTypeComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-         this.taskTypeComboBox.DisplayMember = "Name";
+         this.taskTypeComboBox.DisplayMember = "ActivityTypeName";
          this.taskTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
          this.taskTypeComboBox.FormattingEnabled = true;
          this.taskTypeComboBox.Location = new System.Drawing.Point(89, 96);
