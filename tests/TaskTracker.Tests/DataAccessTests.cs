@@ -18,22 +18,11 @@ namespace TaskTracker.Tests
     public class DataAccessTests : IDisposable
     {
         private static readonly DateTime Day = new DateTime(2024, 3, 4);
-        private readonly string dir;
-        private readonly string dbFile;
-
-        public DataAccessTests()
-        {
-            dir = Path.Combine(Path.GetTempPath(), "tt-db-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            dbFile = Path.Combine(dir, "TaskTracker.db");
-            DA.SetConnectionString(dbFile, "", "");
-            DA.OpenConnection();
-        }
+        private readonly FreshDatabase db = new FreshDatabase("tt-db-");
 
         public void Dispose()
         {
-            DA.CloseConnection();
-            Directory.Delete(dir, true);
+            db.Dispose();
         }
 
         private static int SaveTask(string name, int parentId, int status, bool basic, int activityId, int estimateMinutes, DateTime reminder)
@@ -238,10 +227,10 @@ namespace TaskTracker.Tests
 
             Assert.True(DA.PerformDBMaintenance());
 
-            string copy = Path.Combine(dir, "DBBackup1", "TaskTracker.db");
+            string copy = Path.Combine(db.Folder, "DBBackup1", "TaskTracker.db");
             Assert.True(File.Exists(copy));
-            Assert.True(Directory.Exists(Path.Combine(dir, "DBBackup2")));
-            Assert.Equal(new FileInfo(dbFile).Length, new FileInfo(copy).Length);
+            Assert.True(Directory.Exists(Path.Combine(db.Folder, "DBBackup2")));
+            Assert.Equal(new FileInfo(db.FilePath).Length, new FileInfo(copy).Length);
             Assert.Equal(id, (int)Rows(DA.SelectAllWhere("Tasks", "TaskID", id))[0]["TaskID"]);
         }
     }

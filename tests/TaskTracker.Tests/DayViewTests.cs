@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using JobTrackingControls.Calendar;
 using Xunit;
+using static TaskTracker.Tests.TestSupport;
 
 namespace TaskTracker.Tests
 {
@@ -55,7 +56,7 @@ namespace TaskTracker.Tests
         private static void Mouse(DayView dayView, string handler, int x, int y, int clicks = 1)
         {
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, clicks, x, y, 0);
-            typeof(DayView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dayView, new object[] { e });
+            Call(dayView, handler, e);
         }
 
         [Fact]

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using TaskTracker.DatabaseObjects;
 using TaskTracker.Forms;
 using Xunit;
+using static TaskTracker.Tests.TestSupport;
 using Task = TaskTracker.DatabaseObjects.Task;
 
 namespace TaskTracker.Tests
@@ -15,31 +16,21 @@ namespace TaskTracker.Tests
     [Collection("Database")]
     public class DialogTests : IDisposable
     {
-        private readonly string dir;
+        private readonly FreshDatabase db;
 
         public DialogTests()
         {
-            dir = Path.Combine(Path.GetTempPath(), "tt-dialogs-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            DataAccess.DataAccess.SetConnectionString(Path.Combine(dir, "TaskTracker.db"), "", "");
-            DataAccess.DataAccess.OpenConnection();
+            db = new FreshDatabase("tt-dialogs-");
         }
 
         public void Dispose()
         {
-            DataAccess.DataAccess.CloseConnection();
-            Directory.Delete(dir, true);
+            db.Dispose();
         }
 
         private static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Call(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { form, EventArgs.Empty });
         }
 
         // Answers Yes to every message box the action shows and returns their captions.
@@ -101,7 +92,7 @@ namespace TaskTracker.Tests
             Field<RadioButton>(form, typeRadioButton).Checked = true;
             Field<DateTimePicker>(form, "fromDateTimePicker").Value = day;
             Field<DateTimePicker>(form, "toDateTimePicker").Value = day;
-            Call(form, "searchButton_Click");
+            Call(form, "searchButton_Click", form, EventArgs.Empty);
             return form;
         }
 
@@ -110,7 +101,7 @@ namespace TaskTracker.Tests
             ListView results = Field<ListView>(form, "resultsListView");
             Assert.Single(results.Items);
             results.Items[0].Selected = true;
-            Call(form, "okButton_Click");
+            Call(form, "okButton_Click", form, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, form.DialogResult);
             return form.SelectedItemID;
         }
@@ -141,7 +132,7 @@ namespace TaskTracker.Tests
             Field<TextBox>(form, "nameTextBox").Text = "Meetings";
             Field<TextBox>(form, "descriptionTextBox").Text = "calls and meetings";
             Field<Panel>(form, "colorPanel").BackColor = Color.Orange;
-            Call(form, "okButton_Click");
+            Call(form, "okButton_Click", form, EventArgs.Empty);
 
             Assert.Equal(DialogResult.OK, form.DialogResult);
             ActivityTypes types = new ActivityTypes();
@@ -165,7 +156,7 @@ namespace TaskTracker.Tests
             foreach (ListViewItem item in list.Items.Cast<ListViewItem>().ToList())
             {
                 item.Selected = true;
-                AnswerYes(() => Call(form, "deleteButton_Click"));
+                AnswerYes(() => Call(form, "deleteButton_Click", form, EventArgs.Empty));
             }
 
             ActivityTypes types = new ActivityTypes();
@@ -187,7 +178,7 @@ namespace TaskTracker.Tests
             Assert.Equal(new[] { "Water plants" }, list.Items.Cast<Task>().Select(t => t.Name));
 
             list.SelectedIndex = 0;
-            Call(form, "restoreButton_Click");
+            Call(form, "restoreButton_Click", form, EventArgs.Empty);
 
             Assert.Equal(DialogResult.OK, form.DialogResult);
             Assert.Equal(TaskStatus.Open, new Tasks().GetTask(task.ID).Status);

@@ -15,17 +15,14 @@ namespace TaskTracker.Tests
     [Collection("Database")]
     public class ListBoxSynchronizerTests : IDisposable
     {
-        private readonly string dir;
+        private readonly FreshDatabase db;
         private readonly Tasks tasks = new Tasks();
         private readonly Task first;
         private readonly Task second;
 
         public ListBoxSynchronizerTests()
         {
-            dir = Path.Combine(Path.GetTempPath(), "tt-todo-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            DataAccess.DataAccess.SetConnectionString(Path.Combine(dir, "TaskTracker.db"), "", "");
-            DataAccess.DataAccess.OpenConnection();
+            db = new FreshDatabase("tt-todo-");
             Save("First");
             Save("Second");
             tasks.LoadTasksFromDB(DataAccess.TaskStatusFilter.All);
@@ -35,8 +32,7 @@ namespace TaskTracker.Tests
 
         public void Dispose()
         {
-            DataAccess.DataAccess.CloseConnection();
-            Directory.Delete(dir, true);
+            db.Dispose();
         }
 
         private static void Save(string name)

@@ -16,18 +16,16 @@ namespace TaskTracker.Tests
     [Collection("Database")]
     public class ParentFormTests : IDisposable
     {
-        private readonly string savedConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly string configHome = Path.Combine(Path.GetTempPath(), "tt-parent-" + Guid.NewGuid().ToString("N"));
+        private readonly FreshConfigHome configHome;
 
         public ParentFormTests()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+            configHome = new FreshConfigHome("tt-parent-");
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", savedConfigHome);
-            Directory.Delete(configHome, true);
+            configHome.Dispose();
         }
 
         private static T Field<T>(object form, string name)

@@ -11,6 +11,7 @@ using Microsoft.Reporting.WinForms;
 using TaskTracker.DatabaseObjects;
 using TaskTracker.Forms;
 using Xunit;
+using static TaskTracker.Tests.TestSupport;
 using Task = TaskTracker.DatabaseObjects.Task;
 
 namespace TaskTracker.Tests
@@ -23,7 +24,7 @@ namespace TaskTracker.Tests
     public class ReportTests : IDisposable
     {
         private static readonly DateTime Day = new DateTime(2024, 3, 4);
-        private readonly string dir;
+        private readonly FreshDatabase db;
         private readonly ActivityType coding, meetings;
         private readonly Task website;
 
@@ -31,10 +32,7 @@ namespace TaskTracker.Tests
         // On Day: Layout 2 h coding, Review 30 min meetings, Email 15 min meetings; 30 days earlier: Layout 3 h coding.
         public ReportTests()
         {
-            dir = Path.Combine(Path.GetTempPath(), "tt-reports-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            DataAccess.DataAccess.SetConnectionString(Path.Combine(dir, "TaskTracker.db"), "", "");
-            DataAccess.DataAccess.OpenConnection();
+            db = new FreshDatabase("tt-reports-");
             coding = SaveActivityType("Coding");
             meetings = SaveActivityType("Meetings");
             website = SaveTask("Website", int.MinValue, coding, false, 60);
@@ -49,8 +47,7 @@ namespace TaskTracker.Tests
 
         public void Dispose()
         {
-            DataAccess.DataAccess.CloseConnection();
-            Directory.Delete(dir, true);
+            db.Dispose();
         }
 
         private static ActivityType SaveActivityType(string name)
@@ -89,12 +86,6 @@ namespace TaskTracker.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        private static void Call(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { form, EventArgs.Empty });
-        }
-
         // The bound table as key → value column in the given unit (3600 for seconds to hours), rounded.
         private static Dictionary<string, double> Bound(Form form, Func<DataRow, object> key, string value, double unit = 1)
         {
@@ -118,7 +109,7 @@ namespace TaskTracker.Tests
             Field<DateTimePicker>(range, "dtpEndDate").Value = Day;
             ComboBox kinds = Field<ComboBox>(form, "ReportName");
             kinds.SelectedItem = kinds.Items.Cast<NamedInteger>().Single(i => i.Value == (int)kind);
-            Call(form, "ReportButton_Click");
+            Call(form, "ReportButton_Click", form, EventArgs.Empty);
             return form;
         }
 
@@ -130,7 +121,7 @@ namespace TaskTracker.Tests
                 form.ReportType = kind;
                 form.Show();
                 Field<ComboBox>(Field<TimeRangeControl>(form, "timeRange"), "cbxDateRange").SelectedIndex = (int)TimeRangeControl.DefinedEntries.All;
-                Call(form, "reportViewer_Load");
+                Call(form, "reportViewer_Load", form, EventArgs.Empty);
                 return Bound(form, key, "TimeSpent", 3600);
             }
         }

@@ -7,6 +7,7 @@ using JobTrackingControls.Calendar;
 using TaskTracker.DatabaseObjects;
 using TaskTracker.Forms;
 using Xunit;
+using static TaskTracker.Tests.TestSupport;
 using Task = TaskTracker.DatabaseObjects.Task;
 
 namespace TaskTracker.Tests
@@ -19,19 +20,17 @@ namespace TaskTracker.Tests
     [Collection("Database")]
     public class SettingsTaskBarActivationTests : IDisposable
     {
-        private readonly string savedConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly string configHome = Path.Combine(Path.GetTempPath(), "tt-settings-" + Guid.NewGuid().ToString("N"));
+        private readonly FreshConfigHome configHome;
         private static readonly Assembly App = typeof(ParentForm).Assembly;
 
         public SettingsTaskBarActivationTests()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+            configHome = new FreshConfigHome("tt-settings-");
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", savedConfigHome);
-            Directory.Delete(configHome, true);
+            configHome.Dispose();
         }
 
         private static T Field<T>(object form, string name)
@@ -197,8 +196,7 @@ namespace TaskTracker.Tests
                 // The user picks another type from the list and closes it.
                 ComboBox types = Field<ComboBox>(bar, "activityTypeComboBox");
                 types.SelectedIndex = IndexOfID(types, meeting.ID);
-                bar.GetType().GetMethod("activityTypeComboBox_DropDownClosed", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(bar, new object[] { types, EventArgs.Empty });
+                Call(bar, "activityTypeComboBox_DropDownClosed", types, EventArgs.Empty);
                 running = Field<TimeEntry>(enterTime, "activeTimeEntry");
                 Assert.Equal(new[] { phone.ID, meeting.ID }, new[] { running.TaskID, running.TaskType });
                 Assert.Equal("Meeting", types.GetItemText(types.SelectedItem));
@@ -244,8 +242,8 @@ namespace TaskTracker.Tests
         [Fact]
         public void ActivationLoadsAKeyFromAFile()
         {
-            string keyFile = Path.Combine(configHome, "key.txt");
-            Directory.CreateDirectory(configHome);
+            string keyFile = Path.Combine(configHome.Folder, "key.txt");
+            Directory.CreateDirectory(configHome.Folder);
             File.WriteAllText(keyFile, "FILE-KEY-9999");
             object session;
             using (Form form = NewActivationForm(out session))

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using TaskTracker.DatabaseObjects;
 using TaskTracker.Forms;
 using Xunit;
+using static TaskTracker.Tests.TestSupport;
 using Task = TaskTracker.DatabaseObjects.Task;
 
 namespace TaskTracker.Tests
@@ -20,15 +21,14 @@ namespace TaskTracker.Tests
     public class TaskJobTests : IDisposable
     {
         private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
-        private readonly string savedConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly string configHome = Path.Combine(Path.GetTempPath(), "tt-tasks-" + Guid.NewGuid().ToString("N"));
+        private readonly FreshConfigHome configHome;
         private readonly ParentForm main;
         private readonly EnterTime et;
         private readonly ActivityType type = new ActivityType();
 
         public TaskJobTests()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+            configHome = new FreshConfigHome("tt-tasks-");
             main = new ParentForm();
             type.ActivityTypeName = "Work";
             type.Save();
@@ -41,18 +41,12 @@ namespace TaskTracker.Tests
         {
             main.Close();
             main.Dispose();
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", savedConfigHome);
-            Directory.Delete(configHome, true);
+            configHome.Dispose();
         }
 
         private static T Get<T>(object o, string field)
         {
             return (T)o.GetType().GetField(field, Any).GetValue(o);
-        }
-
-        private static object Call(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethods(Any).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(o, args);
         }
 
         private void Click(string handler)
@@ -242,7 +236,7 @@ namespace TaskTracker.Tests
         [Fact]
         public void FilesOrTextDroppedOnTheNewTaskButtonBecomeANewTask()
         {
-            string file = Path.Combine(configHome, "Paint fence.txt");
+            string file = Path.Combine(configHome.Folder, "Paint fence.txt");
             File.WriteAllText(file, "two coats");
             Tree.SelectedNode = null;
             Run(() => Drop(new DataObject(DataFormats.FileDrop, new[] { file })), SaveTaskForm(null));
@@ -448,7 +442,7 @@ namespace TaskTracker.Tests
             Task shed = new Task();
             shed.Name = "Shed";
             shed.TaskType = type.ID;
-            shed.RelatedFiles = Path.Combine(configHome, "missing.txt");
+            shed.RelatedFiles = Path.Combine(configHome.Folder, "missing.txt");
             shed.Save();
             int selected = -1;
             List<string> shown = Run(() =>

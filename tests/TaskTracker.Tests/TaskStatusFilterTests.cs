@@ -16,14 +16,11 @@ namespace TaskTracker.Tests
     [Collection("Database")]
     public class TaskStatusFilterTests : IDisposable
     {
-        private readonly string dir;
+        private readonly FreshDatabase db;
 
         public TaskStatusFilterTests()
         {
-            dir = Path.Combine(Path.GetTempPath(), "tt-filter-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            DataAccess.DataAccess.SetConnectionString(Path.Combine(dir, "TaskTracker.db"), "", "");
-            DataAccess.DataAccess.OpenConnection();
+            db = new FreshDatabase("tt-filter-");
 
             int project = Save("Project", int.MinValue, TaskStatus.Open);
             Save("Finished step", project, TaskStatus.Finished);
@@ -35,8 +32,7 @@ namespace TaskTracker.Tests
 
         public void Dispose()
         {
-            DataAccess.DataAccess.CloseConnection();
-            Directory.Delete(dir, true);
+            db.Dispose();
         }
 
         private static int Save(string name, int parentId, TaskStatus status)

@@ -10,6 +10,7 @@ using JobTrackingControls.Calendar;
 using TaskTracker.DatabaseObjects;
 using TaskTracker.Forms;
 using Xunit;
+using static TaskTracker.Tests.TestSupport;
 using Task = TaskTracker.DatabaseObjects.Task;
 
 namespace TaskTracker.Tests
@@ -22,8 +23,7 @@ namespace TaskTracker.Tests
     public class TimingTests : IDisposable
     {
         private static readonly DateTime Tuesday = new DateTime(2024, 3, 5);
-        private readonly string savedConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly string configHome = Path.Combine(Path.GetTempPath(), "tt-timing-" + Guid.NewGuid().ToString("N"));
+        private readonly FreshConfigHome configHome;
         private readonly ParentForm main;
         private readonly EnterTime enterTime;
         private readonly DayView calendar;
@@ -35,7 +35,7 @@ namespace TaskTracker.Tests
 
         public TimingTests()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+            configHome = new FreshConfigHome("tt-timing-");
             main = new ParentForm();
             writing = SaveType("Writing", Color.Red);
             meeting = SaveType("Meeting", Color.Blue);
@@ -53,8 +53,7 @@ namespace TaskTracker.Tests
         {
             main.Close();
             main.Dispose();
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", savedConfigHome);
-            Directory.Delete(configHome, true);
+            configHome.Dispose();
         }
 
         private static ActivityType SaveType(string name, Color color)
@@ -96,12 +95,6 @@ namespace TaskTracker.Tests
         private T Field<T>(string name)
         {
             return (T)typeof(EnterTime).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(enterTime);
-        }
-
-        private object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance)
-                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
         }
 
         private void Handler(string method)
