@@ -377,7 +377,7 @@ namespace TaskTracker.Tests
         }
 
         [Fact]
-        public void ADueReminderPopsUpAtTheMinuteCheckAndTheSnoozedTaskStarts()
+        public void ADueReminderPopsUpAtTheMinuteCheckAndTheTaskTakenOnStarts()
         {
             Action<TaskForm> remindNow = tf =>
             {
@@ -386,9 +386,12 @@ namespace TaskTracker.Tests
             };
             Task garden = NewTaskInTree("Garden", remindNow);
             Task shed = NewTaskInTree("Shed", remindNow);
+            Task bill = NewTaskInTree("Pay bill", remindNow);
 
             bool onUiThread = false;
+            bool snoozeOffered = false;
             List<string> listed = null;
+            DateTime before = DateTime.Now;
             Run(() =>
             {
                 DateTime end = DateTime.Now.AddSeconds(70);
@@ -402,17 +405,24 @@ namespace TaskTracker.Tests
                 onUiThread = !f.InvokeRequired;
                 ListBox tasksDue = Get<ListBox>(f, "lbTasks");
                 listed = tasksDue.Items.Cast<Task>().Select(t => t.Name).OrderBy(n => n).ToList();
-                tasksDue.SelectedItem = tasksDue.Items.Cast<Task>().First(t => t.ID == garden.ID);
+                Func<Task, Task> item = task => tasksDue.Items.Cast<Task>().First(t => t.ID == task.ID);
+                tasksDue.SelectedItem = item(garden);
                 Call(f, "btnIWillDoIt_Click", f, EventArgs.Empty);
-                tasksDue.SelectedIndex = 0;
+                tasksDue.SelectedItem = item(shed);
+                snoozeOffered = Get<Button>(f, "btnSnooze").Enabled;
                 Call(f, "btnSnooze_Click", f, EventArgs.Empty);
+                tasksDue.SelectedItem = item(bill);
+                Call(f, "btnImFinished_Click", f, EventArgs.Empty);
             });
 
             Assert.True(onUiThread);
-            Assert.Equal(new[] { "Garden", "Shed" }, listed);
+            Assert.Equal(new[] { "Garden", "Pay bill", "Shed" }, listed);
+            Assert.True(snoozeOffered);
             Assert.True(Load(garden.ID).Reminder > DateTime.Now);
             Assert.True(Load(shed.ID).Reminder > DateTime.Now);
-            Assert.Equal(shed.ID, Get<TimeEntry>(et, "activeTimeEntry").TaskID);
+            Assert.Equal(garden.ID, Get<TimeEntry>(et, "activeTimeEntry").TaskID);
+            Assert.Equal(TaskStatus.Finished, Load(bill.ID).Status);
+            Assert.InRange(Load(bill.ID).DateCompleted, before.AddSeconds(-1), DateTime.Now);
         }
 
         [Fact]

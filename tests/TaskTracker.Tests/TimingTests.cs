@@ -32,6 +32,7 @@ namespace TaskTracker.Tests
         private readonly Task phone;
         private readonly Task report;
         private readonly List<string> boxes = new List<string>();
+        private DialogResult answer = DialogResult.Yes;
 
         public TimingTests()
         {
@@ -128,7 +129,7 @@ namespace TaskTracker.Tests
             Mouse("OnMouseUp", At(time), MouseButtons.Right);
         }
 
-        // Runs the action while a timer answers its modal windows: message boxes get Yes (their captions are
+        // Runs the action while a timer answers its modal windows: message boxes get answer (their captions are
         // kept in boxes), and each other modal window gets the next of the steps.
         private void Answering(Action action, params Action<Form>[] steps)
         {
@@ -143,7 +144,7 @@ namespace TaskTracker.Tests
                 if (top.GetType().Name == "MessageBoxForm")
                 {
                     boxes.Add(top.Text);
-                    top.DialogResult = DialogResult.Yes;
+                    top.DialogResult = answer;
                 }
                 else if (pending.Count > 0 && !"busy".Equals(top.Tag))
                 {
@@ -269,12 +270,35 @@ namespace TaskTracker.Tests
                 },
                 dialog => Control<Button>(dialog, "cancelButton").PerformClick());
 
-            // Under Mono, Cancel after an edit also asks whether to save changes; Yes closes without saving.
+            // Under Mono, Cancel after an edit also asks whether to save changes; Yes tries the save, which the
+            // licence refuses again, and Cancel still closes without saving.
             Assert.Equal("Writing", typeShown);
             Assert.Equal(new[] { "Entry Error", "Application License" }, boxes.Take(2));
             DataRow row = Assert.Single(Entries());
             Assert.Equal(Tuesday.AddHours(10).AddSeconds(-1), Convert.ToDateTime(row["tey_EndTime"]));
             Assert.Equal("", row["tey_Description"]);
+        }
+
+        [Fact]
+        public void ClosingAnEditedEntryAsksToSaveYesTriesTheSaveAndNoClosesWithoutSaving()
+        {
+            SaveEntry(report, writing, Tuesday.AddHours(9), 60);
+            Show(Tuesday);
+            Answering(() => Mouse("OnMouseDoubleClick", At(Tuesday.AddHours(9).AddMinutes(20)), MouseButtons.Left, 2),
+                dialog =>
+                {
+                    Control<TextBox>(dialog, "descriptionTextBox").Text = "changed by user";
+                    dialog.Close();
+                },
+                dialog =>
+                {
+                    answer = DialogResult.No;
+                    dialog.Close();
+                });
+
+            // Yes goes through the Save button's save, which the licence refuses, so the dialog stays open.
+            Assert.Equal(new[] { "Save Data", "Application License", "Save Data" }, boxes);
+            Assert.Equal("", Assert.Single(Entries())["tey_Description"]);
         }
 
         [Fact]

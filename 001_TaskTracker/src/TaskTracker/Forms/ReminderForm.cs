@@ -155,7 +155,7 @@ namespace TaskTracker.Forms
         }
 
         /// <summary>
-        /// The task last snoozed on its own, or null if none was.
+        /// The task last taken on with "I will do it" (the first selected), or null if none was.
         /// </summary>
         public Task StartTask
         {
@@ -202,6 +202,7 @@ namespace TaskTracker.Forms
 
         private void btnIWillDoIt_Click(object sender, EventArgs e)
         {
+            task = (Task)lbTasks.SelectedItems[0];
             // Each pass removes the first selected item, and removing it also drops it from the
             // selection, so the loop ends once the selection is empty. An index-based loop would
             // skip items as the indices shift.
@@ -248,10 +249,8 @@ namespace TaskTracker.Forms
 
         private void lbTasks_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Single snooze is offered only for exactly one selected task. After one single snooze
-            // sets task, it stays disabled for the life of the form.
-            if(lbTasks.SelectedItems.Count == 1 &&
-                task == null)
+            // Single snooze is offered only for exactly one selected task.
+            if(lbTasks.SelectedItems.Count == 1)
             {
                 btnSnooze.Enabled = true;
             }
@@ -286,9 +285,9 @@ namespace TaskTracker.Forms
 
         private void btnSnooze_Click(object sender, EventArgs e)
         {
-            task = (Task)lbTasks.SelectedItems[0];
-            task.Reminder = DateTime.Now.AddMinutes(((NamedInteger)ddlSnoozeTimes.SelectedItem).Value);
-            int recordsAffected = task.Save();
+            Task snoozed = (Task)lbTasks.SelectedItems[0];
+            snoozed.Reminder = DateTime.Now.AddMinutes(((NamedInteger)ddlSnoozeTimes.SelectedItem).Value);
+            int recordsAffected = snoozed.Save();
             lbTasks.Items.Remove(lbTasks.SelectedItems[0]);
             if(lbTasks.Items.Count == 0)
             {
@@ -296,7 +295,7 @@ namespace TaskTracker.Forms
             }
             else
             {
-                MessageBox.Show("Snoozing task:" + Environment.NewLine + task.Name,
+                MessageBox.Show("Snoozing task:" + Environment.NewLine + snoozed.Name,
                                 "Snooze Performed", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 lblDueDate.Text = "Snooze Performed";
             }
@@ -327,6 +326,7 @@ namespace TaskTracker.Forms
                 // Finishing also clears the reminder, so a finished task is not reminded again.
                 myTempReminder.Reminder = DateTime.MaxValue;
                 myTempReminder.Status = TaskStatus.Finished;
+                myTempReminder.DateCompleted = DateTime.Now;
                 int recordsAffected = myTempReminder.Save();
                 lbTasks.Items.Remove(lbTasks.SelectedItems[0]);
             }

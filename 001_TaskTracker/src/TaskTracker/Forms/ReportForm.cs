@@ -617,11 +617,11 @@ namespace TaskTracker.Forms
         /// This method generates the file name for the Save As dialog.
         /// </summary>
         /// <param name="defaultFileName">File name the dialog proposes.</param>
-        /// <param name="defaultExt">Default extension of the dialog.</param>
+        /// <param name="filter">Filter of the dialog; a name typed without an extension gets the filter's.</param>
         /// <param name="outputFolder">Folder below the report output folder that the dialog starts in.</param>
         /// <param name="canSave">Set to true when the user did not cancel the dialog.</param>
         /// <returns>The file name chosen in the dialog.</returns>
-        private string GetFileName(string defaultFileName, string defaultExt, string outputFolder,
+        private string GetFileName(string defaultFileName, string filter, string outputFolder,
             ref Boolean canSave)
         {
 
@@ -635,7 +635,7 @@ namespace TaskTracker.Forms
                 }
 
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
-                saveFileDialog.DefaultExt = defaultExt;
+                saveFileDialog.Filter = filter;
                 saveFileDialog.InitialDirectory = System.Windows.Forms.Application.UserAppDataPath + @"\Report Output\" + outputFolder;
                 saveFileDialog.FileName = defaultFileName;
                 DialogResult saveResult = saveFileDialog.ShowDialog();

@@ -783,7 +783,8 @@ namespace TaskTracker.Forms
       private void TimeEntryDialog_FormClosing(object sender, FormClosingEventArgs e)
       {
          // Only closes that bypass Save and Cancel reach this prompt, such as the title bar close
-         // box. Answering No cancels the close.
+         // box. Yes saves as the OK button does and keeps the dialog open if that save did not
+         // happen; No closes without saving.
          if (!saved)
          {
             if (TimeEntryHasChanged())
@@ -791,8 +792,11 @@ namespace TaskTracker.Forms
                DialogResult result = MessageBox.Show("The Time Entry has been modified.  Do you want to save changes?",
                   "Save Data", MessageBoxButtons.YesNo);
 
-               if (result == DialogResult.No)
-                  e.Cancel = true;
+               if (result == DialogResult.Yes)
+               {
+                  SaveEntry();
+                  e.Cancel = !saved;
+               }
             }
          }
 
