@@ -238,7 +238,7 @@ namespace TaskTracker.Forms
 			this.MainMenuStrip = this.mainMenu;
 			this.Name = "ParentForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Tag = "TRACKPANELSETTINGS";
+			this.Tag = App.PanelSettingsManager.TrackPanelSettingsMarker;
 			this.Text = "TaskTracker";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ParentForm_FormClosing);
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ParentForm_FormClosed);
