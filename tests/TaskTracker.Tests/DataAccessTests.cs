@@ -109,23 +109,6 @@ namespace TaskTracker.Tests
         }
 
         [Fact]
-        public void ToDoListsAreStoredPerDateAndAFinishedTaskLeavesTodayAndLater()
-        {
-            DateTime today = DateTime.Now.Date;
-            foreach (DateTime date in new[] { today.AddDays(-1), today, today.AddDays(1) })
-            {
-                DA.Insert("ToDo", new[] { "ForDate", "TaskID" }, new[] { "'" + date + "'", "7" });
-                DA.Insert("ToDo", new[] { "ForDate", "TaskID" }, new[] { "'" + date + "'", "8" });
-            }
-            Assert.Equal(new[] { 7, 8 }, Rows(DA.SelectAllWhere("ToDo", "ForDate", today.ToString())).Cast<DataRow>().Select(r => (int)r["TaskID"]));
-
-            DA.DeleteTaskFromFutureToDoLists(today, 7);
-            Assert.Equal(new[] { 7, 8, 8, 8 }, Rows(DA.SelectAll("ToDo")).Cast<DataRow>().Select(r => (int)r["TaskID"]));
-
-            Assert.Equal(2, DA.Delete("ToDo", "ForDate", today.AddDays(-1)));
-        }
-
-        [Fact]
         public void TaskTreeRemindersAndSubtaskColours()
         {
             int parent = SaveTask("Parent");
@@ -163,61 +146,6 @@ namespace TaskTracker.Tests
             SaveEntry(outside, 1, today.AddDays(-40).AddHours(9), today.AddDays(-40).AddHours(10));
 
             Assert.Equal(new[] { newer, older }, Rows(DA.GetRecentTasks(30)).Cast<DataRow>().Select(r => (int)r["TaskID"]));
-        }
-
-        // A parent with two children on two activities and a basic task, on one day:
-        // child 1 = 1 h coding, child 2 = 30 min meetings, basic = 15 min coding.
-        private int[] SaveReportData()
-        {
-            int coding = SaveActivity("Coding");
-            int meetings = SaveActivity("Meetings");
-            int parent = SaveTask("Parent", int.MinValue, 1, false, coding, 60, DateTime.MaxValue);
-            int child1 = SaveTask("Child 1", parent, 1, false, coding, 0, DateTime.MaxValue);
-            int child2 = SaveTask("Child 2", parent, 1, false, meetings, 0, DateTime.MaxValue);
-            int basic = SaveTask("Basic", int.MinValue, 1, true, coding, 0, DateTime.MaxValue);
-            SaveEntry(child1, coding, Day.AddHours(9), Day.AddHours(10));
-            SaveEntry(child2, meetings, Day.AddHours(10), Day.AddHours(10.5));
-            SaveEntry(basic, coding, Day.AddHours(11), Day.AddHours(11.25));
-            SaveEntry(child1, coding, Day.AddDays(1).AddHours(9), Day.AddDays(1).AddHours(10));
-            return new[] { coding, meetings, child1, child2 };
-        }
-
-        [Fact]
-        public void ReportFormReportsTotalTheHoursInTheRange()
-        {
-            int[] ids = SaveReportData();
-            string[] activities = { ids[0].ToString(), ids[1].ToString() };
-            DateTime end = Day.AddDays(1).AddSeconds(-1);
-
-            Dictionary<string, double> summary = Rows(DA.GetSummaryTimeSpent(Day, end, true, activities)).Cast<DataRow>()
-                .ToDictionary(r => (string)r["ParentTaskName"], r => (double)r["TimeSpent"]);
-            Assert.Equal(new Dictionary<string, double> { { "Parent", 1.5 }, { "Basic", 0.25 } }, summary);
-            Assert.Single(Rows(DA.GetSummaryTimeSpent(Day, end, false, activities)));
-
-            DataRow accuracy = Rows(DA.GetEstimateAccuracyByTask(Day, end, false, activities))[0];
-            Assert.Equal(new object[] { "Parent", 1.0, 1.5 }, accuracy.ItemArray);
-
-            Dictionary<int, double> byActivity = Rows(DA.GetTimeSpentByActivity(Day, end, activities)).Cast<DataRow>()
-                .ToDictionary(r => (int)r["ActivityID"], r => (double)r["TimeSpent"]);
-            Assert.Equal(new Dictionary<int, double> { { ids[0], 1.25 }, { ids[1], 0.5 } }, byActivity);
-
-            Dictionary<string, string> byEntry = Rows(DA.GetTimeEntries(Day, end, true, activities)).Cast<DataRow>()
-                .ToDictionary(r => (string)r["Task"], r => r["Activity"] + "/" + r["ParentTaskName"] + "/" + r["TimeSpent"]);
-            Assert.Equal(new Dictionary<string, string> { { "Child 1", "Coding/Parent/1" }, { "Child 2", "Meetings/Parent/0.5" }, { "Basic", "Coding/Basic/0.25" } }, byEntry);
-        }
-
-        [Fact]
-        public void TaskReportSumsSecondsPerActivity()
-        {
-            int[] ids = SaveReportData();
-            int[] tasks = { ids[2], ids[3] };
-            DateTime end = Day.AddDays(1).AddSeconds(-1);
-            Dictionary<int, int> expected = new Dictionary<int, int> { { ids[0], 3600 }, { ids[1], 1800 } };
-
-            Assert.Equal(expected, Rows(DA.GetTaskTimeSpentGroupedByActivity(tasks, Day, end)).Cast<DataRow>()
-                .ToDictionary(r => (int)r["ActivityID"], r => (int)r["TimeSpent"]));
-            Assert.Equal(expected, Rows(DA.GetReportTimeEntriesByTaskID(tasks, Day, end)).Cast<DataRow>()
-                .ToDictionary(r => (int)r["ActivityID"], r => (int)r["TimeSpent"]));
         }
 
         [Fact]

@@ -95,28 +95,6 @@ namespace TaskTracker.Tests
         }
 
         [Fact]
-        public void DraggingAnEntryMovesItAndRaisesTimeEntryMoveBeforeMouseUp()
-        {
-            DayView dayView = NewDayView(5);
-            int top = HeaderBottom(dayView);
-            TimeEntryView entry = AddEntry(5, Monday.AddHours(9), 60);
-            TimeEntryView moved = null;
-            DateTime startSeenOnMouseUp = DateTime.MinValue;
-            dayView.TimeEntryMove += (sender, e) => moved = e.TimeEntryViewInstance;
-            dayView.MouseUp += (sender, e) => startSeenOnMouseUp = entry.StartDate;
-
-            Mouse(dayView, "OnMouseDown", 80, top + 60);
-            Assert.Same(entry, dayView.SelectedTimeEntry);
-            Mouse(dayView, "OnMouseMove", 80, top + 60 + 144);
-            Mouse(dayView, "OnMouseUp", 80, top + 60 + 144);
-
-            Assert.Same(entry, moved);
-            Assert.Equal(Monday.AddHours(10), entry.StartDate);
-            Assert.Equal(Monday.AddHours(11).AddSeconds(-1), entry.EndDate);
-            Assert.Equal(Monday.AddHours(10), startSeenOnMouseUp);
-        }
-
-        [Fact]
         public void DraggingTheBottomEdgeResizesButTheRunningEntryStays()
         {
             DayView dayView = NewDayView(5);

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -13,19 +11,42 @@ using Task = TaskTracker.DatabaseObjects.Task;
 
 namespace TaskTracker.Tests
 {
+    /// <summary>
+    /// The search and activity-type dialogs, opened from EnterTime's own menu items as ParentForm hosts it over a
+    /// fresh per-user folder.
+    /// </summary>
     [Collection("Database")]
     public class DialogTests : IDisposable
     {
-        private readonly FreshDatabase db;
+        private static readonly DateTime Day = new DateTime(2024, 3, 5, 9, 0, 0);
+        private readonly FreshConfigHome configHome;
+        private readonly ParentForm main;
+        private readonly EnterTime et;
+        private readonly ActivityType support, travel;
+        private readonly Task report, lunch;
+        private readonly TimeEntry printer;
 
         public DialogTests()
         {
-            db = new FreshDatabase("tt-dialogs-");
+            configHome = new FreshConfigHome("tt-dialogs-");
+            main = new ParentForm();
+            support = SaveActivityType("Support");
+            travel = SaveActivityType("Travel");
+            report = SaveTask("Quarterly report", false, support.ID);
+            lunch = SaveTask("Team lunch", true, support.ID);
+            printer = SaveEntry(report, Day, "called the printer vendor");
+            SaveEntry(lunch, Day.AddDays(1), "printer jammed again");
+            SaveEntry(report, Day.AddHours(2), "proofread tables");
+            main.Show();
+            Application.DoEvents();
+            et = (EnterTime)main.ActiveMdiChild;
         }
 
         public void Dispose()
         {
-            db.Dispose();
+            main.Close();
+            main.Dispose();
+            configHome.Dispose();
         }
 
         private static T Field<T>(object form, string name)
@@ -33,32 +54,11 @@ namespace TaskTracker.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        // Answers Yes to every message box the action shows and returns their captions.
-        private static List<string> AnswerYes(Action action)
-        {
-            List<string> captions = new List<string>();
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    captions.Add(box.Text);
-                    box.DialogResult = DialogResult.Yes;
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-            return captions;
-        }
-
-        private static Task SaveTask(string name, bool basic, TaskStatus status, int activityTypeId)
+        private static Task SaveTask(string name, bool basic, int activityTypeId)
         {
             Task task = new Task();
             task.Name = name;
             task.Basic = basic;
-            task.Status = status;
             task.TaskType = activityTypeId;
             task.Save();
             return task;
@@ -84,104 +84,97 @@ namespace TaskTracker.Tests
             return entry;
         }
 
-        private static SearchForm Search(string text, string typeRadioButton, DateTime day)
+        private void ClickMenu(string item, Action<Form> dialog)
         {
-            SearchForm form = new SearchForm();
-            form.Show();
-            Field<TextBox>(form, "searchTextBox").Text = text;
-            Field<RadioButton>(form, typeRadioButton).Checked = true;
-            Field<DateTimePicker>(form, "fromDateTimePicker").Value = day;
-            Field<DateTimePicker>(form, "toDateTimePicker").Value = day;
-            Call(form, "searchButton_Click", form, EventArgs.Empty);
-            return form;
+            Run(() => Field<ToolStripMenuItem>(et, item).PerformClick(), dialog);
         }
 
-        private static int OpenOnlyResult(SearchForm form)
+        private string[] TypesListed()
         {
-            ListView results = Field<ListView>(form, "resultsListView");
-            Assert.Single(results.Items);
-            results.Items[0].Selected = true;
-            Call(form, "okButton_Click", form, EventArgs.Empty);
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-            return form.SelectedItemID;
+            return Field<ComboBox>(et, "activityTypeBox").Items.Cast<ActivityType>().Select(t => t.ActivityTypeName).OrderBy(n => n).ToArray();
+        }
+
+        // Searches from EnterTime's search item, opens the only result and returns how many were found and
+        // what EnterTime then opened: the task in TaskForm or the entry in TimeEntryDialog.
+        private string SearchAndOpen(string text, string typeRadioButton)
+        {
+            int found = -1;
+            string opened = null;
+            ClickMenu("reportMenuPrint", f =>
+            {
+                if (f is SearchForm)
+                {
+                    Field<TextBox>(f, "searchTextBox").Text = text;
+                    Field<RadioButton>(f, typeRadioButton).Checked = true;
+                    Field<DateTimePicker>(f, "fromDateTimePicker").Value = Day;
+                    Field<DateTimePicker>(f, "toDateTimePicker").Value = Day;
+                    Call(f, "searchButton_Click", f, EventArgs.Empty);
+                    ListView results = Field<ListView>(f, "resultsListView");
+                    found = results.Items.Count;
+                    results.Items[0].Selected = true;
+                    Call(f, "okButton_Click", f, EventArgs.Empty);
+                }
+                else if (f is TaskForm)
+                {
+                    opened = "task " + ((TaskForm)f).CurrentTask.ID;
+                    Abandon(f);
+                }
+                else
+                {
+                    opened = "entry " + ((TimeEntryDialog)f).DialogTimeEntry.ID;
+                    Field<Button>(f, "cancelButton").PerformClick();
+                }
+            });
+            Assert.Equal(1, found);
+            return opened;
         }
 
         [Fact]
-        public void SearchFindsTasksAndEntriesByTextAndHandsBackTheirIds()
+        public void SearchOpensTheTaskOrEntryFoundByText()
         {
-            Task report = SaveTask("Quarterly report", false, TaskStatus.Open, SaveActivityType("Writing").ID);
-            Task lunch = SaveTask("Team lunch", true, TaskStatus.Open, report.TaskType);
-            DateTime day = new DateTime(2024, 3, 5, 9, 0, 0);
-            TimeEntry printer = SaveEntry(report, day, "called the printer vendor");
-            SaveEntry(lunch, day.AddDays(1), "printer jammed again");
-            SaveEntry(report, day.AddHours(2), "proofread tables");
-
-            Assert.Equal(report.ID, OpenOnlyResult(Search("quarterly", "tasksRadioButton", day)));
-            Assert.Equal(lunch.ID, OpenOnlyResult(Search("jammed", "activitiesRadioButton", day)));
-            SearchForm dates = Search("printer", "datesRadioButton", day.Date);
-            Assert.Equal(printer.ID, OpenOnlyResult(dates));
-            Assert.Equal(SearchType.Dates, dates.SelectedSearchType);
+            Assert.Equal("task " + report.ID, SearchAndOpen("quarterly", "tasksRadioButton"));
+            Assert.Equal("task " + lunch.ID, SearchAndOpen("jammed", "activitiesRadioButton"));
+            Assert.Equal("entry " + printer.ID, SearchAndOpen("printer", "datesRadioButton"));
         }
 
         [Fact]
-        public void ActivityTypeFormSavesTheTypeOnOk()
+        public void ANewActivityTypeIsSavedAndListed()
         {
-            ActivityTypeForm form = new ActivityTypeForm();
-            form.CurrentTaskType = new ActivityType();
-            form.Show();
-            Field<TextBox>(form, "nameTextBox").Text = "Meetings";
-            Field<TextBox>(form, "descriptionTextBox").Text = "calls and meetings";
-            Field<Panel>(form, "colorPanel").BackColor = Color.Orange;
-            Call(form, "okButton_Click", form, EventArgs.Empty);
+            ClickMenu("fileMenuProperties", f =>
+            {
+                Field<TextBox>(f, "nameTextBox").Text = "Meetings";
+                Field<TextBox>(f, "descriptionTextBox").Text = "calls and meetings";
+                Field<Panel>(f, "colorPanel").BackColor = Color.Orange;
+                Call(f, "okButton_Click", f, EventArgs.Empty);
+            });
 
-            Assert.Equal(DialogResult.OK, form.DialogResult);
             ActivityTypes types = new ActivityTypes();
             types.LoadActivityTypesFromDB();
-            ActivityType saved = types.Single();
-            Assert.Equal("Meetings", saved.ActivityTypeName);
+            ActivityType saved = types.Single(t => t.ActivityTypeName == "Meetings");
             Assert.Equal("calls and meetings", saved.Description);
             Assert.Equal(Color.Orange.ToArgb(), saved.ActivityTypeColor);
+            Assert.Equal(new[] { "Meetings", "Support", "Travel" }, TypesListed());
         }
 
         [Fact]
-        public void AllActivityTypesFormDeletesOnlyTypesNothingUses()
+        public void OnlyActivityTypesNothingUsesAreDeleted()
         {
-            ActivityType used = SaveActivityType("Support");
-            ActivityType unused = SaveActivityType("Travel");
-            SaveTask("Hotline", true, TaskStatus.Open, used.ID);
-            AllActivityTypesForm form = new AllActivityTypesForm();
-            form.Show();
-            ListView list = Field<ListView>(form, "activityTypesListView");
-
-            foreach (ListViewItem item in list.Items.Cast<ListViewItem>().ToList())
+            ClickMenu("fileMenuExit", f =>
             {
-                item.Selected = true;
-                AnswerYes(() => Call(form, "deleteButton_Click", form, EventArgs.Empty));
-            }
+                ListView list = Field<ListView>(f, "activityTypesListView");
+                foreach (ListViewItem item in list.Items.Cast<ListViewItem>().ToList())
+                {
+                    item.Selected = true;
+                    Call(f, "deleteButton_Click", f, EventArgs.Empty);
+                }
+                f.Close();
+            });
 
             ActivityTypes types = new ActivityTypes();
             types.LoadActivityTypesFromDB();
-            Assert.True(types.ContainsKey(used.ID));
-            Assert.False(types.ContainsKey(unused.ID));
-            Assert.True(form.ActivityTypeChanged);
-            form.Dispose();
-        }
-
-        [Fact]
-        public void DeletedSimpleTasksRestoresThePickedTask()
-        {
-            Task task = SaveTask("Water plants", true, TaskStatus.Cancelled, SaveActivityType("Home").ID);
-            SaveTask("Old project", false, TaskStatus.Cancelled, task.TaskType);
-            DeletedSimpleTasks form = new DeletedSimpleTasks();
-            form.Show();
-            ListBox list = Field<ListBox>(form, "lbTasks");
-            Assert.Equal(new[] { "Water plants" }, list.Items.Cast<Task>().Select(t => t.Name));
-
-            list.SelectedIndex = 0;
-            Call(form, "restoreButton_Click", form, EventArgs.Empty);
-
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-            Assert.Equal(TaskStatus.Open, new Tasks().GetTask(task.ID).Status);
+            Assert.True(types.ContainsKey(support.ID));
+            Assert.False(types.ContainsKey(travel.ID));
+            Assert.Equal(new[] { "Support" }, TypesListed());
         }
     }
 }

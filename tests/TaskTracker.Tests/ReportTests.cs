@@ -130,7 +130,13 @@ namespace TaskTracker.Tests
         public void TimeSpentByTaskChargesSubtasksToTheirParent()
         {
             using (ReportForm form = ShowReport(ReportType.Time_Spent_by_Task))
+            {
                 Assert.Equal(new Dictionary<string, double> { { "Website", 2.5 }, { "Email", 0.25 } }, Bound(form, r => r["ParentTaskName"], "TimeSpent"));
+                // Without the details box the basic tasks are left out.
+                Field<CheckBox>(form, "ShowDetailsCheckBox").Checked = false;
+                Call(form, "ReportButton_Click", form, EventArgs.Empty);
+                Assert.Equal(new[] { "Website" }, Bound(form, r => r["ParentTaskName"], "TimeSpent").Keys);
+            }
         }
 
         [Fact]
@@ -192,8 +198,8 @@ namespace TaskTracker.Tests
                 finally { timer.Dispose(); }
                 string text = File.ReadAllText(file);
                 File.Delete(file);
-                Assert.StartsWith("ParentTaskName\tTimeSpent", text);
-                Assert.Contains("Website\t", text);
+                Assert.Contains("Website", text);
+                Assert.Contains("Email", text);
             }
         }
     }

@@ -55,34 +55,6 @@ namespace TaskTracker.Tests
         }
 
         /// <summary>
-        /// Runs the action while a timer answers each modal form it opens: message boxes with Yes,
-        /// any other form by the given handler (later, on the UI thread). Returns what was shown.
-        /// </summary>
-        private static List<string> Run(Action action, Action<Form> dialog = null)
-        {
-            List<string> shown = new List<string>();
-            HashSet<Form> seen = new HashSet<Form>();
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !seen.Contains(f)).ToList())
-                {
-                    seen.Add(f);
-                    shown.Add(f.GetType().Name + ": " + f.Text);
-                    if (f.GetType().Name == "MessageBoxForm")
-                        f.DialogResult = DialogResult.Yes;
-                    else if (dialog != null)
-                        f.BeginInvoke((MethodInvoker)delegate { dialog(f); });
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-            return shown;
-        }
-
-        /// <summary>
         /// Types a name into TaskForm, lets the test set more fields, and clicks OK.
         /// </summary>
         private static Action<Form> SaveTaskForm(string name, Action<TaskForm> more = null)
@@ -98,15 +70,6 @@ namespace TaskTracker.Tests
                 if (tf.Visible)
                     Abandon(tf);
             };
-        }
-
-        /// <summary>
-        /// Leaves TaskForm with Cancel, without its question about discarding edits.
-        /// </summary>
-        private static void Abandon(Form tf)
-        {
-            tf.GetType().GetField("m_bDialogResultExternallySet", Any).SetValue(tf, true);
-            Call(tf, "buttonCancel_Click", tf, EventArgs.Empty);
         }
 
         private TreeView Tree { get { return Get<TreeView>(et, "taskTree"); } }
@@ -277,11 +240,19 @@ namespace TaskTracker.Tests
             Assert.Equal(TaskStatus.Cancelled, Load(email.ID).Status);
             Assert.Null(Listed(BasicList, "Email"));
 
+            Task old = new Task();
+            old.Name = "Old project";
+            old.TaskType = type.ID;
+            old.Status = TaskStatus.Cancelled;
+            old.Save();
+            string[] deleted = null;
             Run(() => Click("OnDeletedTasksClick"), f =>
             {
+                deleted = Get<ListBox>(f, "lbTasks").Items.Cast<Task>().Select(t => t.Name).ToArray();
                 Get<ListBox>(f, "lbTasks").SelectedIndex = 0;
                 Call(f, "restoreButton_Click", f, EventArgs.Empty);
             });
+            Assert.Equal(new[] { "Email" }, deleted);
             Assert.Equal(TaskStatus.Open, Load(email.ID).Status);
             Assert.NotNull(Listed(BasicList, "Email"));
         }
@@ -319,10 +290,10 @@ namespace TaskTracker.Tests
 
         private ListBox ToDoList { get { return Get<ListBox>(et, "currentTasksListBox"); } }
 
-        private static int[] ToDoInDatabase()
+        private static int[] ToDoInDatabase(int daysFromToday = 0)
         {
             App.ListBoxSynchronizer stored = new App.ListBoxSynchronizer();
-            stored.LoadToDoListFromDB(DateTime.Now.Date);
+            stored.LoadToDoListFromDB(DateTime.Now.Date.AddDays(daysFromToday));
             return stored.GetTaskIDList();
         }
 
@@ -333,6 +304,13 @@ namespace TaskTracker.Tests
             Task shed = NewTaskInTree("Shed");
             Run(() => Click("OnPreviousDayClick"), SaveTaskForm("Phone calls"));
             Task phone = Listed(BasicList, "Phone calls");
+
+            // Tomorrow's list holds the garden, apart from today's.
+            DateTimePicker date = Get<DateTimePicker>(et, "datePicker");
+            date.Value = DateTime.Today.AddDays(1);
+            Tree.SelectedNode = Node("Garden");
+            Click("OnReloadClick");
+            date.Value = DateTime.Today;
 
             Tree.SelectedNode = Node("Garden");
             Click("OnReloadClick");
@@ -362,6 +340,12 @@ namespace TaskTracker.Tests
             ToDoList.SelectedIndex = 1;
             Click("RemoveSelectedTask");
             Assert.Equal(new[] { shed.ID, garden.ID }, ToDoInDatabase());
+            // A finished task leaves today's list and later ones.
+            Assert.Equal(new[] { garden.ID }, ToDoInDatabase(1));
+            Tree.SelectedNode = Node("Garden");
+            Run(() => Click("OnNodeSelectionShowDetails"));
+            Assert.Equal(new[] { shed.ID }, ToDoInDatabase());
+            Assert.Empty(ToDoInDatabase(1));
             Run(() => Click("ClearAllTasks"));
             Assert.Empty(ToDoInDatabase());
         }
@@ -440,10 +424,11 @@ namespace TaskTracker.Tests
         public void FindAndSelectTaskNodeReportsANodeFoundBeforeLaterSiblings()
         {
             Task garden = NewTaskInTree("Garden");
-            Task weeds = NewSubtask(garden, "Weed beds");
-            NewSubtask(weeds, "Hedge");
+            // The tree lists siblings by name, so Shed comes after Borders, the subtask that holds Hedge.
+            Task borders = NewSubtask(garden, "Borders");
+            Task hedge = NewSubtask(borders, "Hedge");
             NewSubtask(garden, "Shed");
-            Assert.True((bool)Call(et, "FindAndSelectTaskNode", Node("Garden"), Load(weeds.ID)));
+            Assert.True((bool)Call(et, "FindAndSelectTaskNode", Node("Garden"), Load(hedge.ID)));
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace TaskTracker.Tests
 {
@@ -14,6 +16,43 @@ namespace TaskTracker.Tests
         public static string NewTempPath(string prefix)
         {
             return Path.Combine(Path.GetTempPath(), prefix + Guid.NewGuid().ToString("N"));
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers each modal form it opens: message boxes with Yes,
+        /// any other form by the given handler (later, on the UI thread). Returns what was shown.
+        /// </summary>
+        public static List<string> Run(Action action, Action<Form> dialog = null)
+        {
+            List<string> shown = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !seen.Contains(f)).ToList())
+                {
+                    seen.Add(f);
+                    shown.Add(f.GetType().Name + ": " + f.Text);
+                    if (f.GetType().Name == "MessageBoxForm")
+                        f.DialogResult = DialogResult.Yes;
+                    else if (dialog != null)
+                        f.BeginInvoke((MethodInvoker)delegate { dialog(f); });
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return shown;
+        }
+
+        /// <summary>
+        /// Leaves TaskForm with Cancel, without its question about discarding edits.
+        /// </summary>
+        public static void Abandon(Form tf)
+        {
+            tf.GetType().GetField("m_bDialogResultExternallySet", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tf, true);
+            Call(tf, "buttonCancel_Click", tf, EventArgs.Empty);
         }
 
         // Calls the private instance method of that name that takes as many arguments (e.g. an event handler).
