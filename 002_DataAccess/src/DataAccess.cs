@@ -194,6 +194,10 @@ namespace DataAccess
 
                 _dbPath = System.IO.Path.GetDirectoryName(_dbFilename);
 
+                _dbUsername = Username;
+
+                _dbPassword = Password;
+
                 _dbConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + _dbFilename + ";User ID=" + _dbUsername + ";Password=" + _dbPassword;
 
             }
@@ -366,7 +370,7 @@ namespace DataAccess
 
             {
 
-                string sSQL = "DELETE FROM " + Tablename + " WHERE " + Field + " = #" + Value.ToShortDateString() + " " + Value.ToShortTimeString() + "#";
+                string sSQL = "DELETE FROM " + Tablename + " WHERE " + Field + " = #" + Value.ToString(_DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture) + "#";
 
                 OleDbCommand cmd = new OleDbCommand(sSQL, _conn);
 
@@ -1814,6 +1818,10 @@ namespace DataAccess
 
             DataSet ds = RunSQLStatement(sSQL);
 
+            // A query that failed gives an empty DataSet: there are no children to add.
+
+            if (ds.Tables.Count == 0) return;
+
 
 
             foreach (DataRow dr in ds.Tables[0].Rows)
@@ -2106,7 +2114,7 @@ namespace DataAccess
 
                 string sSQL = @"SELECT";
 
-                sSQL += " SUM(CASE WHEN TimeDiff IS NULL THEN DATEDIFF('s',[TimeStart],[TimeEnd]) ELSE TimeDiff END) AS TimeSpent";
+                sSQL += " SUM(IIF(TimeDiff IS NULL, DATEDIFF('s',[TimeStart],[TimeEnd]), TimeDiff)) AS TimeSpent";
 
                 sSQL += " FROM timeentry";
 
@@ -2152,7 +2160,7 @@ namespace DataAccess
 
 
 
-                string sSQL = "SELECT TimeStart, TimeEnd, CASE WHEN TimeDiff IS NULL THEN DATEDIFF('s',[TimeStart],[TimeEnd]) ELSE TimeDiff END AS TimeSpent FROM timeentry INNER JOIN Task ON timeentry.TaskID = Task.ID WHERE (TimeStart >= #{0}# AND TimeEnd <= #{1}#) AND Task.ParentID = " + TaskID.ToString();
+                string sSQL = "SELECT TimeStart, TimeEnd, IIF(TimeDiff IS NULL, DATEDIFF('s',[TimeStart],[TimeEnd]), TimeDiff) AS TimeSpent FROM timeentry INNER JOIN Task ON timeentry.TaskID = Task.ID WHERE (TimeStart >= #{0}# AND TimeEnd <= #{1}#) AND Task.ParentID = " + TaskID.ToString();
 
                 sSQL = string.Format(sSQL, Start.ToString(_DateTimeFormat), End.ToString(_DateTimeFormat));
 
@@ -2292,7 +2300,7 @@ namespace DataAccess
 
                 {
 
-                    sSQL = "SELECT TimeEntry.ID AS TimeEntryID, TimeEntry.TaskID, TimeStart, TimeEnd, TimeDiff, TimeEntry.Notes, Task.ParentID, Task.[Desc] AS TaskDescription, TaskParent.[Desc] AS ParentDescription FROM ((TimeEntry LEFT JOIN Task ON TimeEntry.TaskID = Task.ID) LEFT JOIN Task AS TaskParent ON Task.ParentID = TaskParent.ID) WHERE LCASE(TimeEntry.Notes) LIKE '%" + SafeText + "%'";
+                    sSQL = "SELECT TimeEntry.ID AS TimeEntryID, TimeEntry.TaskID, TimeStart, TimeEnd, TimeDiff, TimeEntry.Notes, Task.ParentID, Task.[Desc] AS TaskDescription, TaskParent.[Desc] AS ParentDescription FROM ((TimeEntry LEFT JOIN Task ON TimeEntry.TaskID = Task.ID) LEFT JOIN Task AS TaskParent ON Task.ParentID = TaskParent.ID) WHERE LCASE(TimeEntry.Notes) LIKE '%" + SafeText.ToLower() + "%'";
 
                 }
 
@@ -2368,7 +2376,7 @@ namespace DataAccess
 
                     sSQL += " FROM Task LEFT JOIN Task AS ParentTask ON Task.ParentID = ParentTask.ID";
 
-                    sSQL += " WHERE (LCASE(Task.Notes) LIKE '%" + SafeText + "%' OR LCASE(Task.[Desc]) LIKE '%" + SafeText + "%')";
+                    sSQL += " WHERE (LCASE(Task.Notes) LIKE '%" + SafeText.ToLower() + "%' OR LCASE(Task.[Desc]) LIKE '%" + SafeText.ToLower() + "%')";
 
                 }
 
@@ -3284,11 +3292,13 @@ namespace DataAccess
 
 
 
-                        CopyDatabaseFile();
+                        // The size is recorded only after a compaction that worked.
+
+                        success = CopyDatabaseFile();
 
 
 
-                        if (System.IO.File.Exists(_dbFilename))
+                        if (success && System.IO.File.Exists(_dbFilename))
 
                         {
 

@@ -81,6 +81,9 @@ namespace System.Data.OleDb
 
         private static string TranslateCode(string code)
         {
+            // Jet has no CASE expression (its form is IIF), so a query with one fails here as it does there.
+            if (Regex.IsMatch(code, @"\bCASE\b", RegexOptions.IgnoreCase))
+                throw new InvalidOperationException("Jet SQL has no CASE expression: " + code);
             code = Regex.Replace(code, @"@@IDENTITY", "last_insert_rowid()", RegexOptions.IgnoreCase);
             code = Regex.Replace(code, @"\bDate\(\)\s*-\s*(\d+)", "datetime('now','localtime','start of day','-$1 days')", RegexOptions.IgnoreCase);
             code = Regex.Replace(code, @"\bDate\(\)", "datetime('now','localtime','start of day')", RegexOptions.IgnoreCase);

@@ -149,11 +149,39 @@ namespace TaskTracker.Tests
         }
 
         [Fact]
+        public void TimeSpentAndTimeEntriesOfATaskAreThoseOfItsSubtasks()
+        {
+            int parent = SaveTask("Parent");
+            int child = SaveTask("Child", parent);
+            SaveEntry(child, 1, Day.AddHours(9), Day.AddHours(10));
+            SaveEntry(parent, 1, Day.AddHours(11), Day.AddHours(12));
+
+            Assert.Equal(3600, Convert.ToInt32(Rows(DA.GetTaskTimeSpent(parent))[0]["TimeSpent"]));
+            DataRow entry = Assert.Single(Rows(DA.GetTaskTimeEntries(parent, Day, Day.AddDays(1))).Cast<DataRow>());
+            Assert.Equal(Day.AddHours(9), (DateTime)entry["TimeStart"]);
+            Assert.Equal(3600, Convert.ToInt32(entry["TimeSpent"]));
+        }
+
+        [Fact]
+        public void ARowIsDeletedByItsTimeToTheSecond()
+        {
+            DateTime time = Day.AddHours(9).AddMinutes(30);
+            DA.Insert("ToDo", new[] { "ForDate", "TaskID" }, new[] { "'" + time + "'", "1" });
+            DA.Insert("ToDo", new[] { "ForDate", "TaskID" }, new[] { "'" + time.AddSeconds(15) + "'", "2" });
+
+            Assert.Equal(1, DA.Delete("ToDo", "ForDate", time.AddSeconds(15)));
+            Assert.Equal(1, (int)Assert.Single(Rows(DA.SelectAll("ToDo")).Cast<DataRow>())["TaskID"]);
+        }
+
+        [Fact]
         public void MaintenanceCopiesTheDatabaseIntoTheFirstBackupFolder()
         {
             int id = SaveTask("Kept");
 
-            Assert.True(DA.PerformDBMaintenance());
+            // The copy is made, but compaction (Jet's JRO engine) cannot run here, so maintenance reports
+            // failure and keeps no size record of a compaction that did not happen.
+            Assert.False(DA.PerformDBMaintenance());
+            Assert.False(File.Exists(Path.Combine(db.Folder, "compressanddcompress.tmp")));
 
             string copy = Path.Combine(db.Folder, "DBBackup1", "TaskTracker.db");
             Assert.True(File.Exists(copy));
