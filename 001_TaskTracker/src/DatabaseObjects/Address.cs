@@ -1,3 +1,4 @@
+using System.Linq;
 namespace DatabaseObjects
 {
     /// <summary>
@@ -146,7 +147,9 @@ namespace DatabaseObjects
             // Zero, negatives and the int.MinValue default all count as new rows.
             if (add_ID < 1)
             {
-                RetVal = DataAccess.DataAccess.Insert(TheTableName, TheFieldNames, TheFieldValues);
+                // The key column is left out, so the database gives the new row its key.
+                RetVal = DataAccess.DataAccess.Insert(TheTableName, TheFieldNames.Where(n => n != TheKeyFieldName).ToArray(),
+                    TheFieldValues.Where((v, i) => TheFieldNames[i] != TheKeyFieldName).ToArray());
                 // A result below 1 keeps the record in the insert state, so the next Save inserts
                 // again.
                 add_ID = RetVal;

@@ -1,3 +1,4 @@
+using System.Linq;
 namespace DatabaseObjects
 {
     /// <summary>
@@ -121,7 +122,9 @@ namespace DatabaseObjects
             }
             else
             {
-                RetVal = DataAccess.DataAccess.Insert(TheTableName, TheFieldNames, TheFieldValues);
+                // The key column is left out, so the database gives the new row its key.
+                RetVal = DataAccess.DataAccess.Insert(TheTableName, TheFieldNames.Where(n => n != TheKeyFieldName).ToArray(),
+                    TheFieldValues.Where((v, i) => TheFieldNames[i] != TheKeyFieldName).ToArray());
                 // The returned value becomes the ID even if below 1, in which case the next Save
                 // inserts again.
                 com_ID = RetVal;

@@ -1,3 +1,4 @@
+using System.Linq;
 namespace DatabaseObjects
 {
     /// <summary>
@@ -107,7 +108,9 @@ namespace DatabaseObjects
             }
             else
             {
-                RetVal = DataAccess.DataAccess.Insert(TheTableName, TheFieldNames, TheFieldValues);
+                // The key column is left out, so the database gives the new row its key.
+                RetVal = DataAccess.DataAccess.Insert(TheTableName, TheFieldNames.Where(n => n != TheKeyFieldName).ToArray(),
+                    TheFieldValues.Where((v, i) => TheFieldNames[i] != TheKeyFieldName).ToArray());
                 // Keeping the new key makes a second Save update instead of inserting again,
                 // provided it is 1 or more.
                 cus_ID = RetVal;

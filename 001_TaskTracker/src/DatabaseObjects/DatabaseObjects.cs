@@ -1,6 +1,7 @@
 namespace DatabaseObjects
 {
     using System;
+    using System.Linq;
 
     /// <summary>
     /// One row of tbl_phone, keyed by phn_ID. Each field maps to one column and reaches DataAccess
@@ -138,8 +139,7 @@ namespace DatabaseObjects
             // ToString on a null Description or Number throws NullReferenceException before any
             // database call, so both must stay non-null.
             keyFieldValues[1] = this.descriptionField.ToString();
-            // The id is among the values even on insert, so Insert also receives the current id
-            // text; for a new record that is "-2147483648".
+            // The id is among the values; Save leaves it out when it inserts.
             keyFieldValues[2] = this.idField.ToString();
             keyFieldValues[3] = this.numberField.ToString();
             keyFieldValues[4] = this.orderPreferenceField.ToString();
@@ -165,7 +165,9 @@ namespace DatabaseObjects
             // updated in place. The int.MinValue default always takes the insert branch.
             if (this.idField < 1)
             {
-                result = DataAccess.DataAccess.Insert(TableName, keyFieldNames, keyFieldValues);
+                // The key column is left out, so the database gives the new row its key.
+                result = DataAccess.DataAccess.Insert(TableName, keyFieldNames.Where(n => n != KeyFieldName).ToArray(),
+                    keyFieldValues.Where((v, i) => keyFieldNames[i] != KeyFieldName).ToArray());
                 // Whatever Insert returns becomes the id, so a result below 1 leaves the record
                 // looking new and the next Save inserts it again.
                 this.idField = result;
@@ -341,7 +343,9 @@ namespace DatabaseObjects
 
             if (this.idField < 1)
             {
-                result = DataAccess.DataAccess.Insert(TableName, keyFieldNames, keyFieldValues);
+                // The key column is left out, so the database gives the new row its key.
+                result = DataAccess.DataAccess.Insert(TableName, keyFieldNames.Where(n => n != KeyFieldName).ToArray(),
+                    keyFieldValues.Where((v, i) => keyFieldNames[i] != KeyFieldName).ToArray());
                 this.idField = result;
             }
             else
@@ -479,7 +483,9 @@ namespace DatabaseObjects
 
             if (this.idField < 1)
             {
-                result = DataAccess.DataAccess.Insert(TableName, keyFieldNames, keyFieldValues);
+                // The key column is left out, so the database gives the new row its key.
+                result = DataAccess.DataAccess.Insert(TableName, keyFieldNames.Where(n => n != KeyFieldName).ToArray(),
+                    keyFieldValues.Where((v, i) => keyFieldNames[i] != KeyFieldName).ToArray());
                 // As in Phone, a returned value below 1 leaves the record treated as new on the
                 // next Save.
                 this.idField = result;

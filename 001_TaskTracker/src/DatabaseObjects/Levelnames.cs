@@ -1,3 +1,4 @@
+using System.Linq;
 namespace DatabaseObjects
 {
     /// <summary>
@@ -80,7 +81,9 @@ namespace DatabaseObjects
             }
             else
             {
-                RetVal = DataAccess.DataAccess.Insert(TheTableName, TheFieldNames, TheFieldValues);
+                // The key column is left out, so the database gives the new row its key.
+                RetVal = DataAccess.DataAccess.Insert(TheTableName, TheFieldNames.Where(n => n != TheKeyFieldName).ToArray(),
+                    TheFieldValues.Where((v, i) => TheFieldNames[i] != TheKeyFieldName).ToArray());
                 // A result below 1 leaves the row in the insert state for the next Save.
                 lvn_ID = RetVal;
             }

@@ -1,3 +1,4 @@
+using System.Linq;
 namespace DatabaseObjects
 {
     /// <summary>
@@ -141,7 +142,9 @@ namespace DatabaseObjects
             }
             else
             {
-                RetVal = DataAccess.DataAccess.Insert(TheTableName, TheFieldNames, TheFieldValues);
+                // The key column is left out, so the database gives the new row its key.
+                RetVal = DataAccess.DataAccess.Insert(TheTableName, TheFieldNames.Where(n => n != TheKeyFieldName).ToArray(),
+                    TheFieldValues.Where((v, i) => TheFieldNames[i] != TheKeyFieldName).ToArray());
                 // The Insert result becomes the ID; if it is below 1, the next Save inserts again.
                 per_ID = RetVal;
             }
