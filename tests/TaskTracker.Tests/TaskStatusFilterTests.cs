@@ -26,6 +26,7 @@ namespace TaskTracker.Tests
             Save("Finished step", project, TaskStatus.Finished);
             Save("Cancelled step", project, TaskStatus.Cancelled);
             Save("Open step", project, TaskStatus.Open);
+            Save("Partial step", project, TaskStatus.OpenPartiallyCompleted);
             Save("Done project", int.MinValue, TaskStatus.Finished);
             Save("Dropped project", int.MinValue, TaskStatus.Cancelled);
         }
@@ -59,13 +60,25 @@ namespace TaskTracker.Tests
 
         [Theory]
         [InlineData(TaskStatusFilter.Open, "Project:Open step")]
-        [InlineData(TaskStatusFilter.OpenwithFinishedSubTasks, "Project:Finished step,Open step")]
-        [InlineData(TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks, "Project:Cancelled step,Finished step,Open step")]
+        [InlineData(TaskStatusFilter.OpenwithFinishedSubTasks, "Project:Finished step,Open step,Partial step")]
+        [InlineData(TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks, "Project:Cancelled step,Finished step,Open step,Partial step")]
         [InlineData(TaskStatusFilter.FinishedTopLevel, "Done project:")]
         [InlineData(TaskStatusFilter.CancelledTopLevel, "Dropped project:")]
         public void EachFilterChoosesItsTasks(TaskStatusFilter filter, string expected)
         {
             Assert.Equal(new[] { expected }, Tree(filter));
+        }
+
+        [Fact]
+        public void ATaskRowThatCannotBeReadGivesNoTaskAndARefreshKeepsTheCachedOne()
+        {
+            int id = Save("Undated", int.MinValue, TaskStatus.Open);
+            Tasks tasks = new Tasks();
+            Task cached = tasks.GetTask(id);
+            DataAccess.DataAccess.Update("tbl_task", "tsk_ID", id.ToString(), new[] { "tsk_DateCompleted" }, new[] { "NULL" });
+
+            Assert.Same(cached, tasks.GetTask(id, true));
+            Assert.Null(new Tasks().GetTask(id));
         }
     }
 }

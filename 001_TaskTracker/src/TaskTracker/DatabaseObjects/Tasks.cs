@@ -92,16 +92,21 @@ namespace TaskTracker.DatabaseObjects
                 {
                     // The cached copy must go first, because AddTaskFromDataRow skips IDs already
                     // held and would keep the stale object.
-                    if (TaskDictionary.ContainsKey(TaskID))
+                    Task CachedTask;
+                    if (TaskDictionary.TryGetValue(TaskID, out CachedTask))
                         TaskDictionary.Remove(TaskID);
                     AddTasksToDictionary(TaskDataSet);
-                    return TaskDictionary[TaskID];
+                    // A row that cannot be read is skipped; the cached copy then stays.
+                    if (!TaskDictionary.ContainsKey(TaskID) && CachedTask != null)
+                        TaskDictionary.Add(TaskID, CachedTask);
+                    if (TaskDictionary.ContainsKey(TaskID))
+                        return TaskDictionary[TaskID];
                 }
             }
             else
                 return TaskDictionary[TaskID];
-            // Reached whenever the query returns no row, including on a refresh of an ID that is
-            // already cached.
+            // Reached whenever the query returns no row that can be read, including on a refresh
+            // of an ID that is already cached.
             return null;
         }
 
@@ -525,14 +530,14 @@ namespace TaskTracker.DatabaseObjects
                 // only the open and finished ones.
                 case DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks:
                     {
-                        TasksDataSet = DataAccess.DataAccess.GetOpenTopLevelTasksWithChildren(new int[]{(int)TaskStatus.Open, (int)TaskStatus.Cancelled,
+                        TasksDataSet = DataAccess.DataAccess.GetOpenTopLevelTasksWithChildren(new int[]{(int)TaskStatus.Open, (int)TaskStatus.OpenPartiallyCompleted, (int)TaskStatus.Cancelled,
                             (int)TaskStatus.Finished, (int)TaskStatus.FinishedByInheritance, (int)TaskStatus.CancelledByInheritance});
                         break;
                     }
 
                 case DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks:
                     {
-                        TasksDataSet = DataAccess.DataAccess.GetOpenTopLevelTasksWithChildren(new int[]{(int)TaskStatus.Open, (int)TaskStatus.Finished,
+                        TasksDataSet = DataAccess.DataAccess.GetOpenTopLevelTasksWithChildren(new int[]{(int)TaskStatus.Open, (int)TaskStatus.OpenPartiallyCompleted, (int)TaskStatus.Finished,
                             (int)TaskStatus.FinishedByInheritance});
                         break;
                     }
