@@ -70,10 +70,16 @@ namespace LogWriter
                 return;
             }
             // Only the innermost exception is written; outer wrapper messages and stacks are lost.
-            // A null argument throws here.
-            string sEntry = DateTime.Now.ToString(DateTimeFormatString) + Environment.NewLine + ErrorLogEntry.GetBaseException().ToString();
-            sw.WriteLine(sEntry);
-            sw.Close();
+            // A null argument throws here; the file is closed all the same.
+            try
+            {
+                string sEntry = DateTime.Now.ToString(DateTimeFormatString) + Environment.NewLine + ErrorLogEntry.GetBaseException().ToString();
+                sw.WriteLine(sEntry);
+            }
+            finally
+            {
+                sw.Close();
+            }
         }
 
         /// <summary>

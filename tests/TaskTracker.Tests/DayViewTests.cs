@@ -164,5 +164,12 @@ namespace TaskTracker.Tests
             Assert.Equal(Monday.AddDays(-1), resolved[0].StartDate);
             Assert.Equal(Monday.AddDays(6).AddTicks(-1), resolved[0].EndDate);
         }
+
+        [Fact]
+        public void APieWhoseSlicesAreAllZeroIsDrawnEmpty()
+        {
+            using (Bitmap pie = new JobTrackingControls.PieBitmap().Draw(Color.White, 50, 50, new JobTrackingControls.Slice[2]))
+                Assert.Equal(Color.White.ToArgb(), pie.GetPixel(25, 25).ToArgb());
+        }
     }
 }

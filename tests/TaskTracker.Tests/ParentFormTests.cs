@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -64,6 +65,47 @@ namespace TaskTracker.Tests
                 Assert.Equal(project.ID, ((Task)node.Tag).ID);
                 Task basic = (Task)Assert.Single(Field<ListBox>(enterTime, "activityList").Items);
                 Assert.Equal(phone.ID, basic.ID);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ANewTimeEntryWithNoTaskOrActivityTypeYetClosesWithoutQuestions()
+        {
+            using (ParentForm main = new ParentForm())
+            {
+                main.Show();
+                Application.DoEvents();
+                EnterTime enterTime = (EnterTime)main.ActiveMdiChild;
+                Exception error = null;
+                List<string> shown = TestSupport.Run(() => TestSupport.Call(enterTime, "OnNewTimeEntryClick", enterTime, EventArgs.Empty), f =>
+                {
+                    try { f.Close(); }
+                    catch (Exception e) { error = e; }
+                    // A close that failed lets the dialog go without its question.
+                    if (f.Visible)
+                    {
+                        f.GetType().GetField("saved", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, true);
+                        f.Close();
+                    }
+                });
+                Assert.Null(error);
+                Assert.StartsWith("TimeEntryDialog: ", Assert.Single(shown));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void AWindowLayoutFileThatCannotBeReadIsDroppedAndTheMainWindowOpens()
+        {
+            string layout = Path.Combine(Application.UserAppDataPath, "PanelSettings.xml");
+            File.WriteAllText(layout, "<?xml version=\"1.0\"?><FORMPANELSETTINGS><PANELS>");
+            using (ParentForm main = new ParentForm())
+            {
+                main.Show();
+                Application.DoEvents();
+                Assert.IsType<EnterTime>(main.ActiveMdiChild);
+                Assert.False(File.Exists(layout));
                 main.Close();
             }
         }

@@ -348,6 +348,11 @@ namespace TaskTracker.Tests
             Assert.Empty(ToDoInDatabase(1));
             Run(() => Click("ClearAllTasks"));
             Assert.Empty(ToDoInDatabase());
+
+            // With no task selected on the list, its menu's start and edit do nothing.
+            Click("UpdateSelectedTask");
+            Click("CheckTaskStatusBeforeEdit");
+            Assert.Null(Get<TimeEntry>(et, "activeTimeEntry"));
         }
 
         private void SaveEntry(Task task, int hour)
@@ -439,7 +444,11 @@ namespace TaskTracker.Tests
             shed.TaskType = type.ID;
             shed.RelatedFiles = Path.Combine(configHome.Folder, "missing.txt");
             shed.Save();
+            string copied = Path.Combine(configHome.Folder, "copied.txt");
+            File.WriteAllText(copied, "");
             int selected = -1;
+            Exception pasteError = null;
+            string[] pasted = null;
             List<string> shown = Run(() =>
             {
                 using (TaskForm tf = new TaskForm(false, false))
@@ -453,9 +462,45 @@ namespace TaskTracker.Tests
                 files.Items[0].Selected = true;
                 Get<Button>(f, "buttonClear").PerformClick();
                 selected = files.SelectedIndices.Count;
+                // Files copied by a program that does not say copy or move are pasted as copied.
+                Clipboard.SetDataObject(new DataObject(DataFormats.FileDrop, new[] { copied }));
+                try { Call(f, "ManageFilesPaste", f, EventArgs.Empty); }
+                catch (Exception e) { pasteError = e; }
+                pasted = files.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
                 Abandon(f);
             });
             Assert.Equal(0, selected);
+            Assert.Null(pasteError);
+            Assert.Equal(new[] { shed.RelatedFiles, copied }, pasted);
+            Assert.DoesNotContain(shown, s => s.StartsWith("MessageBoxForm"));
+        }
+
+        [Fact]
+        public void TaskFormShowsAnEstimateOfOverAHundredDaysWholeAndKeepsIt()
+        {
+            // 150 working days of the default 8 hours, 2 hours and 5 minutes.
+            Task survey = new Task();
+            survey.Name = "Survey";
+            survey.TaskType = type.ID;
+            survey.TimeEstimateMinutes = 150 * 480 + 125;
+            survey.Save();
+            decimal[] shownEstimate = null;
+            int kept = 0;
+            List<string> shown = Run(() =>
+            {
+                using (TaskForm tf = new TaskForm(false, false))
+                {
+                    tf.CurrentTask = Load(survey.ID);
+                    tf.ShowDialog();
+                }
+            }, f =>
+            {
+                shownEstimate = new[] { "numericUpDownDays", "numericUpDownHours", "numericUpDownMinutes" }.Select(n => Get<NumericUpDown>(f, n).Value).ToArray();
+                kept = (int)Call(f, "GetEstimatedTimeMinutes");
+                Abandon(f);
+            });
+            Assert.Equal(new[] { 150m, 2m, 5m }, shownEstimate);
+            Assert.Equal(survey.TimeEstimateMinutes, kept);
             Assert.DoesNotContain(shown, s => s.StartsWith("MessageBoxForm"));
         }
 

@@ -140,6 +140,8 @@ namespace App
 			// Starts the file through the shell verb and returns right away, without waiting for
 			// the process.
 			System.Diagnostics.Process process = Process.Start(startInfo);
+			if (process != null)
+				process.Dispose();
 
 		}
 		

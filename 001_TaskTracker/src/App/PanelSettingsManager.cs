@@ -37,14 +37,9 @@ namespace App
         /// <param name="form"></param>
         public void SavePanelSettings(Form form)
         {
-            //check to see if it should restore settings
-            if (IsTrackSettingsTag(form))
-            {
-                dcSplitContainers.Add(form.Name, form);
-            }
+            // The form and its own split containers, as for each MDI child below.
+            SaveChildFormPanelSettings(form);
 
-            // Only MDI children are scanned for split containers. The parent's own controls are
-            // not, though restore walks them.
             if (form.IsMdiContainer)
             {
                 foreach (Form f in form.MdiChildren)
@@ -72,7 +67,7 @@ namespace App
             //check to see if it should restore settings
             if (IsTrackSettingsTag( form))
             {
-                dcSplitContainers.Add(form.Name, form);
+                dcSplitContainers[form.Name] = form;
             }
             //aggregate all the current panel/controls in current form using form.controls array
             foreach (Control control in form.Controls)
@@ -82,7 +77,7 @@ namespace App
                 {
                     if (IsTrackSettingsTag(control))
                     {
-                        dcSplitContainers.Add(GetKeyName(form,control), control);
+                        dcSplitContainers[GetKeyName(form,control)] = control;
                     }
                     SaveChildPanelSettings(form, control);
                 }
@@ -99,7 +94,7 @@ namespace App
                 {
                     if (IsTrackSettingsTag(control))
                     {
-                        dcSplitContainers.Add(GetKeyName(form, control), control);
+                        dcSplitContainers[GetKeyName(form, control)] = control;
                     }
                     //recursively go through controls
                     SaveChildPanelSettings(form, control);
@@ -134,9 +129,8 @@ namespace App
             // write Forms and Panel headers with settings
             foreach (KeyValuePair<string, Object> kv in dcSplitContainers)
             {
-                // Only forms whose exact type is ParentForm are written. Other tracked forms, such
-                // as MDI children, stay in the dictionary but never reach the file.
-                if (kv.Value.GetType() == typeof(TaskTracker.Forms.ParentForm))
+                // Every tracked form is written, the parent and its MDI children alike.
+                if (kv.Value is Form)
                 {
                     // write element 2 - Attributes to store - Called "control" may be form
                     XmlElement xmlPanelElement = xmlSettinsDocument.CreateElement("", "CONTROL", "");
@@ -151,30 +145,34 @@ namespace App
                     xColTypeAttribute.Value = "FORM";
                     xmlPanelElement.Attributes.Append(xColTypeAttribute);
 
+                    // A minimized or maximized form is stored with its normal bounds, which restore
+                    // sets before the state.
+                    Form trackedForm = (Form)kv.Value;
+                    Rectangle normalBounds = trackedForm.WindowState == FormWindowState.Normal ? trackedForm.Bounds : trackedForm.RestoreBounds;
+
                     // write attribute width
                     XmlAttribute xFormWidthAttribute = xmlSettinsDocument.CreateAttribute("", "FORMWIDTH", "");
-                    xFormWidthAttribute.Value = ((Form)kv.Value).Width .ToString();
+                    xFormWidthAttribute.Value = normalBounds.Width.ToString();
                     xmlPanelElement.Attributes.Append(xFormWidthAttribute);
 
                     // write attribute height
                     XmlAttribute xFormHeightAttribute = xmlSettinsDocument.CreateAttribute("", "FORMHEIGHT", "");
-                    xFormHeightAttribute.Value = ((Form)kv.Value).Height.ToString();
+                    xFormHeightAttribute.Value = normalBounds.Height.ToString();
                     xmlPanelElement.Attributes.Append(xFormHeightAttribute);
 
                     // write attribute location X
                     XmlAttribute xFormLocationXAttribute = xmlSettinsDocument.CreateAttribute("", "FORMLOCATIONX", "");
-                    xFormLocationXAttribute.Value = ((Form)kv.Value).Location .X.ToString();
+                    xFormLocationXAttribute.Value = normalBounds.X.ToString();
                     xmlPanelElement.Attributes.Append(xFormLocationXAttribute);
 
                     // write attribute location Y
                     XmlAttribute xFormLocationYAttribute = xmlSettinsDocument.CreateAttribute("", "FORMLOCATIONY", "");
-                    xFormLocationYAttribute.Value = ((Form)kv.Value).Location.Y.ToString();
+                    xFormLocationYAttribute.Value = normalBounds.Y.ToString();
                     xmlPanelElement.Attributes.Append(xFormLocationYAttribute);
 
                     // write attribute state
                     XmlAttribute xFormStateAttribute = xmlSettinsDocument.CreateAttribute("", "FORMSTATE", "");
-                    // Stored as the enum's integer value. Width, height and location above are
-                    // read as they are now, so a maximized form saves its maximized bounds.
+                    // Stored as the enum's integer value.
                     xFormStateAttribute.Value = ((int)((Form)kv.Value).WindowState).ToString();
                     xmlPanelElement.Attributes.Append(xFormStateAttribute);
 
@@ -220,12 +218,12 @@ namespace App
             XmlDocument xmlSettingsDocument = new XmlDocument();
             // With no resolver, external DTDs and entities referenced by the file are not fetched.
             xmlSettingsDocument.XmlResolver = null;
-            xmlSettingsDocument.Load(strUserFilename);
-            // A missing attribute, a non-numeric value or a splitter distance outside the
-            // container's allowed range throws inside this block. The error is logged and the file
-            // deleted, so the next restore uses defaults.
+            // A file that is not well-formed XML, a missing attribute, a non-numeric value or a
+            // splitter distance outside the container's allowed range throws inside this block.
+            // The error is logged and the file deleted, so the next restore uses defaults.
             try
             {
+                xmlSettingsDocument.Load(strUserFilename);
                 if (IsTrackSettingsTag (form))
                 {
                     FormControlSettings objFormSettings = new FormControlSettings();

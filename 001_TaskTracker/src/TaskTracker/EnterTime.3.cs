@@ -133,6 +133,7 @@ namespace TaskTracker
 					}
 					break;
 			}
+			editTask.Dispose();
 		}
 
 		/// <summary>
@@ -354,6 +355,7 @@ namespace TaskTracker
 				tasks.LoadTasksFromDB(currentStatusFilter);
 				FillOpenTasksList();
 			}
+			editTask.Dispose();
 		}
 
 		/// <summary>
@@ -375,6 +377,7 @@ namespace TaskTracker
 				taskTree.ExpandAll();
 			}
 
+			editTask.Dispose();
 		}
 
 		/// <summary>
@@ -398,6 +401,7 @@ namespace TaskTracker
 				taskTree.ExpandAll();
 			}
 
+			editTask.Dispose();
 		}
 
 		/// <summary>
@@ -426,6 +430,7 @@ namespace TaskTracker
 				taskTree.ExpandAll();
 			}
 
+			editTask.Dispose();
 		}
 
 		/// <summary>
@@ -465,6 +470,7 @@ namespace TaskTracker
 				RebuildTaskTree();
 				taskTree.ExpandAll();
 			}
+			editTask.Dispose();
 		}
 
 		/// <summary>
@@ -503,6 +509,7 @@ namespace TaskTracker
 				RebuildTaskTree();
 				taskTree.ExpandAll();
 			}
+			editTask.Dispose();
 		}
 
 	}

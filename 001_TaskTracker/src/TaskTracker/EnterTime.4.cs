@@ -40,7 +40,7 @@ namespace TaskTracker
                 minute = 30;
             else if (dt.Minute >= 45 && dt.Minute < 60)
                 minute = 45;
-            DateTime d = new DateTime(currentDate.Year, currentDate.Month, currentDate.Day, currentDate.Hour, minute, 0);
+            DateTime d = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, minute, 0);
             Task newTask = new Task();
             newTask.Deadline = d;
             // The reminder is midnight of the deadline's day, so a 14:45 deadline reminds at 00:00

@@ -264,6 +264,7 @@ namespace TaskTracker
 				TaskTracker.Forms.TaskReportForm taskReportForm = new TaskTracker.Forms.TaskReportForm(selectedTask);
 				taskReportForm.ReportType = reportType;
 				System.Windows.Forms.DialogResult dialogResult = taskReportForm.ShowDialog();
+				taskReportForm.Dispose();
 			}
 		}
 
@@ -385,7 +386,7 @@ namespace TaskTracker
 					}
 				}
 			}
-
+			searchForm.Dispose();
 		}
 
 		private void UpdateToolbarState(object sender, System.EventArgs e)

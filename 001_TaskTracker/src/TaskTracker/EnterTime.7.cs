@@ -128,12 +128,16 @@ namespace TaskTracker
         private void UpdateSelectedTask(object sender, EventArgs e)
         {
             selectedTask = (Task)currentTasksListBox.SelectedItem;
-            StartTimer(selectedTask);
+            if (selectedTask != null)
+                StartTimer(selectedTask);
         }
 
         private void CheckTaskStatusBeforeEdit(object sender, EventArgs e)
         {
             selectedTask = (Task)currentTasksListBox.SelectedItem;
+            // With nothing selected on the list there is nothing to edit.
+            if (selectedTask == null)
+                return;
             TaskTracker.DatabaseObjects.TaskStatus status = selectedTask.Status;
             // Only tasks that are not open are blocked from editing. Every other status goes on to
             // EditCurrentTask.

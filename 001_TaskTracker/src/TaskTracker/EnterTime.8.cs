@@ -496,7 +496,11 @@ namespace TaskTracker
             {
                 PieBitmap pieBitmap = new PieBitmap();
                 Bitmap b = pieBitmap.Draw(calendarPanel.BackColor, 500, 500, slices);
+                // The pie it replaces was drawn here too, so it is let go.
+                Image oldPie = calendarPanel.BackgroundImage;
                 calendarPanel.BackgroundImage = (Image)b;
+                if (oldPie != null)
+                    oldPie.Dispose();
             }
         }
 

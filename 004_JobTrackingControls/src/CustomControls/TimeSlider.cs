@@ -22,7 +22,7 @@ namespace CustomControls
 		private int _movementRoom;				// pixels making up the mouse slider movable range
 		private System.TimeSpan _val;
 		private bool _dragging;
-		const string SHOW_AMPM = "HH:mm tt";
+		const string SHOW_AMPM = "hh:mm tt";
 		const string SHOW_MILITARY = "HH:mm";
 		string _timeFormat = SHOW_AMPM;
 		private bool _showam;

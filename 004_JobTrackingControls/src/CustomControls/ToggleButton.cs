@@ -136,10 +136,17 @@ namespace CustomControls
 
 			g.TextContrast=0;
 			g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-			g.DrawString(this.Text, this.Font, new System.Drawing.SolidBrush(this.ForeColor),txtX , txtY);
+			SolidBrush textBrush = new System.Drawing.SolidBrush(this.ForeColor);
+			g.DrawString(this.Text, this.Font, textBrush,txtX , txtY);
 			// The outline uses the same points as the fill, drawn two pixels wide in the text
 			// colour.
-			g.DrawLines(new Pen(new SolidBrush(this.ForeColor), 2), bevelPoints);
+			Pen outline = new Pen(textBrush, 2);
+			g.DrawLines(outline, bevelPoints);
+			outline.Dispose();
+			textBrush.Dispose();
+			b.Dispose();
+			bevelR.Dispose();
+			path.Dispose();
 		}
 
 	}

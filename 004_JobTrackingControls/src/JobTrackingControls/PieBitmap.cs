@@ -39,9 +39,8 @@ namespace JobTrackingControls
                 pieStart = pieEnd;
                 // Each end angle comes from the running total rather than summed sweeps, so the
                 // last slice ends at exactly 360°. For example, values 1, 1 and 2 end at 90°, 180°
-                // and 360°. A total of zero throws DivideByZeroException, but an empty array never
-                // reaches this line.
-                pieEnd = (float)(cumulativeSliceValue / total) * 360F;
+                // and 360°. Slices that add up to zero are drawn with no sweep.
+                pieEnd = total == 0 ? 0F : (float)(cumulativeSliceValue / total) * 360F;
                 SolidBrush myBrush = new SolidBrush(PieSlices[i].SliceColor);
                 myGraphics.FillPie(myBrush, 
                                    width * 0.1F,
@@ -52,6 +51,7 @@ namespace JobTrackingControls
                                    pieEnd - pieStart);
                 myBrush.Dispose();
             }
+            myGraphics.Dispose();
             return myBitmap;
         }
 	}

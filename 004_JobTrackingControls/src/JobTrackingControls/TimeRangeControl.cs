@@ -286,8 +286,8 @@ namespace JobTrackingControls {
                 this.lbl2End.Location = new System.Drawing.Point(337, 42);
                 this.dtpEndDate.Location = new System.Drawing.Point(373, 42);
             } else {
-                this.Height = 189;
-                this.Width = 164;
+                this.Height = 164;
+                this.Width = 189;
                 this.radRange.Location = new System.Drawing.Point(16, 18);
                 this.cbxDateRange.Location = new System.Drawing.Point(16, 44);
                 this.cbxDateRange.Width = 155;

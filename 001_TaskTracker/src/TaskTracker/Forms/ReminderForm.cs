@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DataAccess;
 using TaskTracker.DatabaseObjects;
@@ -261,9 +262,8 @@ namespace TaskTracker.Forms
 
             if(lbTasks.SelectedItems.Count >= 1)
             {
-                Task taskTemp = (Task)lbTasks.SelectedItems[0];
-                // Finishing is offered when the first selected task has no open subtasks.
-                if(!tasks.CheckForOpenChildren(taskTemp))
+                // Finishing is offered when no selected task has open subtasks.
+                if(!lbTasks.SelectedItems.Cast<Task>().Any(taskTemp => tasks.CheckForOpenChildren(taskTemp)))
                 {
                     btnImFinished.Enabled = true;
                 }

@@ -1036,6 +1036,8 @@ namespace TaskTracker.Forms
 		{
 			try
 			{
+				// The days box (100 at most by default) is raised to hold a longer estimate.
+				numericUpDownDays.Maximum = Math.Max(numericUpDownDays.Maximum, m_oTask.TimeEstimateMinutes / time_per_day_minutes);
 				numericUpDownDays.Value = (decimal)(m_oTask.TimeEstimateMinutes / time_per_day_minutes);
 
 				int remaining_seconds = m_oTask.TimeEstimateMinutes % time_per_day_minutes;
@@ -1166,7 +1168,7 @@ namespace TaskTracker.Forms
 			time_per_day_minutes = osettings.WorkingHourEndMinute - osettings.WorkingHourStartMinute - osettings.LunchMinutes;
 
 			// Sanity check for silly settings that will cause the app to break down
-			if (time_per_day_minutes < 0)
+			if (time_per_day_minutes <= 0)
 				time_per_day_minutes = 480;
 		}		
 		#endregion Code by hand
@@ -1545,7 +1547,8 @@ namespace TaskTracker.Forms
 
 				MemoryStream dropEffect = (MemoryStream)dobj.GetData("Preferred DropEffect", true);
 
-				int x = dropEffect.ReadByte();
+				// A source that does not say copy or move has its files copied.
+				int x = dropEffect == null ? 5 : dropEffect.ReadByte();
 
 				if ((x != 2) && (x != 5))
 					return;
@@ -1588,7 +1591,7 @@ namespace TaskTracker.Forms
 		
 		private void ManageFilesOpen(object sender, EventArgs e)
 		{
-			if (listViewFiles.SelectedItems[0] != null)
+			if (listViewFiles.SelectedItems.Count > 0)
 			{
 				// Handle URL's first
 				if (Uri.IsWellFormedUriString(listViewFiles.SelectedItems[0].Text, UriKind.Absolute))

@@ -495,13 +495,13 @@ namespace TaskTracker.Forms
       {
          bool changed = false;
 
-         // Both combo boxes need a selection here, because a null SelectedItem makes the .ID
-         // access throw. Times are compared as full DateTime values, including seconds.
+         // A combo box with no selection (no task or activity type to choose) counts as unchanged.
+         // Times are compared as full DateTime values, including seconds.
          if ((dialogTimeEntry.StartTime != startDateTimePicker.Value)
              || (dialogTimeEntry.EndTime != endDateTimePicker.Value)
              || (dialogTimeEntry.Description != descriptionTextBox.Text)
-             || (dialogTimeEntry.TaskID != ((Task)taskComboBox.SelectedItem).ID)
-             || (dialogTimeEntry.TaskType != ((ActivityType)taskTypeComboBox.SelectedItem).ID))
+             || (taskComboBox.SelectedItem != null && dialogTimeEntry.TaskID != ((Task)taskComboBox.SelectedItem).ID)
+             || (taskTypeComboBox.SelectedItem != null && dialogTimeEntry.TaskType != ((ActivityType)taskTypeComboBox.SelectedItem).ID))
          {
             changed = true;
          }
@@ -542,9 +542,9 @@ namespace TaskTracker.Forms
          if (popUpMenu.DialogResult != DialogResult.Cancel)
          {
             if (popUpMenu.Choice1.Checked)
-               basicTask.Basic = false;
-            else
                basicTask.Basic = true;
+            else
+               basicTask.Basic = false;
 
             TaskForm t = new TaskForm(((ParentForm)this.ParentForm).ProgramSettings.SubTaskColorLocked, false);
             t.ShowStartButton = false;
@@ -581,6 +581,7 @@ namespace TaskTracker.Forms
          if (result == DialogResult.OK)
          {
             activityTypes.LoadActivityTypesFromDB();
+            LoadActivityTypeComboBox();
             // This lets the caller know that the activity types changed while the dialog was open.
             addedActivityType = true;
          }

@@ -52,7 +52,12 @@ namespace JobTrackingControls.Calendar
         public string Title
         {
             get { return _title; }
-            set { _title = value; }
+            // As with StartDate, the value is stored before the hook runs.
+            set
+            {
+                _title = value;
+                OnTitleChanged();
+            }
         }
         public int ID
         {
