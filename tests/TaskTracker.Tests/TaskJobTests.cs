@@ -383,7 +383,8 @@ namespace TaskTracker.Tests
             DateTime before = DateTime.Now;
             Run(() =>
             {
-                DateTime end = DateTime.Now.AddSeconds(70);
+                // The check runs on a tick at second 0; a late tick can miss one, and the next minute's check catches it.
+                DateTime end = DateTime.Now.AddSeconds(130);
                 while (Get<TimeEntry>(et, "activeTimeEntry") == null && DateTime.Now < end)
                 {
                     Application.DoEvents();
