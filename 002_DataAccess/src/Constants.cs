@@ -13,7 +13,7 @@ namespace DataAccess
         /// <summary>
         /// Open tasks with finished subtasks; cancelled subtasks are covered by the next member.
         /// </summary>
-        OpenwithFinishedSubTasks,
+        OpenWithFinishedSubTasks,
         OpenWithFinishedAndCancelledSubTasks,
         FinishedTopLevel,
         CancelledTopLevel

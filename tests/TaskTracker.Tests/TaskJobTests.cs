@@ -146,7 +146,7 @@ namespace TaskTracker.Tests
             Assert.Equal(TaskStatus.Finished, Load(weeds.ID).Status);
             SelectFilter(DataAccess.TaskStatusFilter.Open);
             Assert.Null(Node("Weed beds"));
-            SelectFilter(DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks);
+            SelectFilter(DataAccess.TaskStatusFilter.OpenWithFinishedSubTasks);
             Assert.NotNull(Node("Weed beds"));
         }
 

@@ -60,7 +60,7 @@ namespace TaskTracker.Tests
 
         [Theory]
         [InlineData(TaskStatusFilter.Open, "Project:Open step")]
-        [InlineData(TaskStatusFilter.OpenwithFinishedSubTasks, "Project:Finished step,Open step,Partial step")]
+        [InlineData(TaskStatusFilter.OpenWithFinishedSubTasks, "Project:Finished step,Open step,Partial step")]
         [InlineData(TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks, "Project:Cancelled step,Finished step,Open step,Partial step")]
         [InlineData(TaskStatusFilter.FinishedTopLevel, "Done project:")]
         [InlineData(TaskStatusFilter.CancelledTopLevel, "Dropped project:")]

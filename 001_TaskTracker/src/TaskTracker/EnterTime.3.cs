@@ -43,7 +43,7 @@ namespace TaskTracker
 					SelectFilterItem(DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks);
 					break;
 				case TaskTracker.DatabaseObjects.Settings.TaskFilter.OpenWithFinishedSubTasks:
-					SelectFilterItem(DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks);
+					SelectFilterItem(DataAccess.TaskStatusFilter.OpenWithFinishedSubTasks);
 					break;
 				default:
 					SelectFilterItem(DataAccess.TaskStatusFilter.Open);

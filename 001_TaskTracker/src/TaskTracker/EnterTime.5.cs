@@ -30,7 +30,7 @@ namespace TaskTracker
 					returnVal = true;
 				}
 				else if ((statusFilter == DataAccess.TaskStatusFilter.Open ||
-					statusFilter == DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks ||
+					statusFilter == DataAccess.TaskStatusFilter.OpenWithFinishedSubTasks ||
 					statusFilter == DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks) &&
 					(task.Status == TaskTracker.DatabaseObjects.TaskStatus.Open ||
 					task.Status == TaskTracker.DatabaseObjects.TaskStatus.OpenPartiallyCompleted))
@@ -44,7 +44,7 @@ namespace TaskTracker
 			{
 				returnVal = true;
 			}
-			else if (statusFilter == DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks &&
+			else if (statusFilter == DataAccess.TaskStatusFilter.OpenWithFinishedSubTasks &&
 				(task.Status == TaskTracker.DatabaseObjects.TaskStatus.Open ||
 				task.Status == TaskTracker.DatabaseObjects.TaskStatus.OpenPartiallyCompleted ||
 				task.Status == TaskTracker.DatabaseObjects.TaskStatus.Finished ||

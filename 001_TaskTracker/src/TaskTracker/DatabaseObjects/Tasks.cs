@@ -408,7 +408,7 @@ namespace TaskTracker.DatabaseObjects
         /// <summary>
         /// Tasks without a parent and child tasks follow different rules. The Cancelled and
         /// Finished filters never accept a child, so under them the tree shows roots only. Under
-        /// OpenwithFinishedSubTasks a child also passes when finished, directly or by inheritance. Under
+        /// OpenWithFinishedSubTasks a child also passes when finished, directly or by inheritance. Under
         /// OpenWithFinishedAndCancelledSubTasks it also passes when cancelled directly, but not when cancelled
         /// by inheritance.
         /// </summary>
@@ -430,7 +430,7 @@ namespace TaskTracker.DatabaseObjects
                         AddTask = true;
                     else
                         if (StatusFilter == DataAccess.TaskStatusFilter.Open || StatusFilter == DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks ||
-                            StatusFilter == DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks)
+                            StatusFilter == DataAccess.TaskStatusFilter.OpenWithFinishedSubTasks)
                         {
                             if (SelectedTask.Status == TaskStatus.Open || SelectedTask.Status == TaskStatus.OpenPartiallyCompleted)
                                 AddTask = true;
@@ -445,7 +445,7 @@ namespace TaskTracker.DatabaseObjects
                     AddTask = true;
                 }
                 else
-                    if (StatusFilter == DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks && (
+                    if (StatusFilter == DataAccess.TaskStatusFilter.OpenWithFinishedSubTasks && (
                         SelectedTask.Status == TaskStatus.Open ||
                         SelectedTask.Status == TaskStatus.OpenPartiallyCompleted ||
                         SelectedTask.Status == TaskStatus.Finished ||
@@ -526,7 +526,7 @@ namespace TaskTracker.DatabaseObjects
                         break;
                     }
 
-                // The status list here includes both cancelled statuses. OpenwithFinishedSubTasks's list below has
+                // The status list here includes both cancelled statuses. OpenWithFinishedSubTasks's list below has
                 // only the open and finished ones.
                 case DataAccess.TaskStatusFilter.OpenWithFinishedAndCancelledSubTasks:
                     {
@@ -535,7 +535,7 @@ namespace TaskTracker.DatabaseObjects
                         break;
                     }
 
-                case DataAccess.TaskStatusFilter.OpenwithFinishedSubTasks:
+                case DataAccess.TaskStatusFilter.OpenWithFinishedSubTasks:
                     {
                         TasksDataSet = DataAccess.DataAccess.GetOpenTopLevelTasksWithChildren(new int[]{(int)TaskStatus.Open, (int)TaskStatus.OpenPartiallyCompleted, (int)TaskStatus.Finished,
                             (int)TaskStatus.FinishedByInheritance});
