@@ -548,7 +548,7 @@ namespace DataAccess
 
                 {
 
-                    sb.Append(FieldNames[i].ToString() + " = " + FieldValues[i].ToString());
+                    sb.Append(FieldNames[i] + " = " + FieldValues[i]);
 
                     if (i < FieldNames.GetUpperBound(0))
 
@@ -640,7 +640,7 @@ namespace DataAccess
 
                 {
 
-                    sb.Append(FieldNames[i].ToString() + " = " + FieldValues[i].ToString());
+                    sb.Append(FieldNames[i] + " = " + FieldValues[i]);
 
                     if (i < UB)
 
@@ -720,7 +720,7 @@ namespace DataAccess
 
 
 
-                int ret = adpt.Fill(ds);
+                adpt.Fill(ds);
 
 
 
@@ -856,7 +856,7 @@ namespace DataAccess
 
 
 
-                int ret = adpt.Fill(ds);
+                adpt.Fill(ds);
 
 
 
@@ -900,7 +900,7 @@ namespace DataAccess
 
 
 
-                int ret = adpt.Fill(ds);
+                adpt.Fill(ds);
 
 
 
@@ -1018,7 +1018,7 @@ namespace DataAccess
 
 
 
-                int ret = adpt.Fill(ds);
+                adpt.Fill(ds);
 
 
 
@@ -1062,7 +1062,7 @@ namespace DataAccess
 
 
 
-                int ret = adpt.Fill(ds);
+                adpt.Fill(ds);
 
 
 
@@ -1120,7 +1120,7 @@ namespace DataAccess
 
 
 
-                int ret = adpt.Fill(ds);
+                adpt.Fill(ds);
 
 
 
@@ -1180,7 +1180,7 @@ namespace DataAccess
 
 
 
-                int ret = adpt.Fill(ds);
+                adpt.Fill(ds);
 
 
 
@@ -1308,17 +1308,13 @@ namespace DataAccess
 
 
 
-                string sSQLnew = sSQL;
-
-
-
-                OleDbCommand cmd = new OleDbCommand(sSQLnew, _conn);
+                OleDbCommand cmd = new OleDbCommand(sSQL, _conn);
 
                 OleDbDataAdapter adpt = new OleDbDataAdapter(cmd);
 
 
 
-                int ret = adpt.Fill(ds);
+                adpt.Fill(ds);
 
 
 
@@ -1354,11 +1350,7 @@ namespace DataAccess
 
 
 
-                string sSQLnew = sSQL;
-
-
-
-                OleDbCommand cmd = new OleDbCommand(sSQLnew, _conn);
+                OleDbCommand cmd = new OleDbCommand(sSQL, _conn);
 
                 ret = (int)cmd.ExecuteScalar();
 
@@ -1866,7 +1858,7 @@ namespace DataAccess
 
             {
 
-                string sSQL = "SELECT * FROM [viewTasksWithChildren] WHERE ParentID = " + Int32.MinValue.ToString() + " AND Completed = " + ((int)1).ToString() + "";
+                string sSQL = "SELECT * FROM [viewTasksWithChildren] WHERE ParentID = " + Int32.MinValue.ToString() + " AND Completed = 1";
 
                 ds = RunSQLStatement(sSQL);
 
@@ -2500,9 +2492,9 @@ namespace DataAccess
 
 
 
-                    OleDbCommand cmd = new OleDbCommand(sSQL.ToString(), _conn);
+                    OleDbCommand cmd = new OleDbCommand(sSQL, _conn);
 
-                    int ret = cmd.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
 
 
 
@@ -2622,9 +2614,9 @@ namespace DataAccess
 
                 string sSQL = "DELETE FROM ToDo WHERE [ForDate] >= #" + date.ToShortDateString() + "# AND TaskID = " + TaskId.ToString();
 
-                OleDbCommand cmd = new OleDbCommand(sSQL.ToString(), _conn);
+                OleDbCommand cmd = new OleDbCommand(sSQL, _conn);
 
-                int ret = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
 
 
 
@@ -3384,7 +3376,7 @@ namespace DataAccess
 
                         {
 
-                            System.IO.DirectoryInfo objectDirectory = System.IO.Directory.CreateDirectory(newPath);
+                            System.IO.Directory.CreateDirectory(newPath);
 
                         }
 
@@ -3752,7 +3744,7 @@ namespace DataAccess
 
                 // Call the CompactDatabase method using late-binding
 
-                object objResult = objJRO.GetType().InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, objJRO, CompactArgs);
+                objJRO.GetType().InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, objJRO, CompactArgs);
 
 
 
@@ -3764,7 +3756,7 @@ namespace DataAccess
 
                 // Cleanup
 
-                int releaseVal = System.Runtime.InteropServices.Marshal.ReleaseComObject(objJRO);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(objJRO);
 
 
 
