@@ -1922,7 +1922,7 @@ namespace DataAccess
 
 
 
-                        GetTaskChildrenTest(sStatusList, TaskIDString, ref ds);
+                        GetTaskChildrenWithStatus(sStatusList, TaskIDString, ref ds);
 
 
 
@@ -1950,7 +1950,7 @@ namespace DataAccess
 
 
 
-        private static void GetTaskChildrenTest(string StatusList, string TaskIDList, ref DataSet Children)
+        private static void GetTaskChildrenWithStatus(string StatusList, string TaskIDList, ref DataSet Children)
 
         {
 
@@ -2002,7 +2002,7 @@ namespace DataAccess
 
                         Children.Tables[0].Merge(ds.Tables[0]);
 
-                        GetTaskChildrenTest(StatusList, newTaskIDList, ref Children);
+                        GetTaskChildrenWithStatus(StatusList, newTaskIDList, ref Children);
 
 
 
@@ -3286,7 +3286,7 @@ namespace DataAccess
 
                         // The size is recorded only after a compaction that worked.
 
-                        success = CopyDatabaseFile();
+                        success = CompactDatabaseFile();
 
 
 
@@ -3624,7 +3624,7 @@ namespace DataAccess
 
 
 
-        private static bool CopyDatabaseFile()
+        private static bool CompactDatabaseFile()
 
         {
 
