@@ -452,17 +452,17 @@ namespace DataAccess
 
 
 
-                OleDbCommand cmd2 = new OleDbCommand(sb.ToString(), _conn);
+                OleDbCommand cmd = new OleDbCommand(sb.ToString(), _conn);
 
-                cmd2.ExecuteNonQuery();
-
-
-
-                cmd2.CommandText = "SELECT @@IDENTITY";
+                cmd.ExecuteNonQuery();
 
 
 
-                newID = (int)cmd2.ExecuteScalar();
+                cmd.CommandText = "SELECT @@IDENTITY";
+
+
+
+                newID = (int)cmd.ExecuteScalar();
 
 
 
@@ -2844,21 +2844,21 @@ namespace DataAccess
 
                 System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(objectToSerializeType);
 
-                System.IO.MemoryStream stream1 = new System.IO.MemoryStream();
+                System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
 
 
 
-                System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(stream1, System.Text.Encoding.UTF8);
+                System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(memoryStream, System.Text.Encoding.UTF8);
 
                 serializer.Serialize(writer, objectToSerialize);
 
-                stream1 = (System.IO.MemoryStream)writer.BaseStream;
+                memoryStream = (System.IO.MemoryStream)writer.BaseStream;
 
 
 
                 String XmlizedString = null;
 
-                XmlizedString = UTF8ByteArrayToString(stream1.ToArray());
+                XmlizedString = UTF8ByteArrayToString(memoryStream.ToArray());
 
 
 
@@ -3222,19 +3222,19 @@ namespace DataAccess
 
                     //get the backup that is out of date
 
-                    string SourceFilename = GetOutOfDateFileName(_dbFilename, _DB_BACKUP_FOLDER);
+                    string BackupFilename = GetOutOfDateFileName(_dbFilename, _DB_BACKUP_FOLDER);
 
 
 
                     //if there is a backup ready to be overwritten
 
-                    if (!string.IsNullOrEmpty(SourceFilename))
+                    if (!string.IsNullOrEmpty(BackupFilename))
 
                     {
 
                         //make the copy
 
-                        success = Copy(_dbFilename, SourceFilename);
+                        success = Copy(_dbFilename, BackupFilename);
 
                     }
 
@@ -3266,11 +3266,11 @@ namespace DataAccess
 
                     {
 
-                        System.IO.StreamReader sr1 = new System.IO.StreamReader(DBBackupPath + @"\" + TempFile);
+                        System.IO.StreamReader sr = new System.IO.StreamReader(DBBackupPath + @"\" + TempFile);
 
-                        string line = sr1.ReadLine();
+                        string line = sr.ReadLine();
 
-                        sr1.Close();
+                        sr.Close();
 
                         long.TryParse(line, out filesize);
 
@@ -3300,11 +3300,11 @@ namespace DataAccess
 
                             System.IO.FileInfo fiNew = new System.IO.FileInfo(_dbFilename);
 
-                            System.IO.StreamWriter sw2 = new System.IO.StreamWriter(DBBackupPath + @"\" + TempFile);
+                            System.IO.StreamWriter sw = new System.IO.StreamWriter(DBBackupPath + @"\" + TempFile);
 
-                            sw2.WriteLine(fiNew.Length.ToString());
+                            sw.WriteLine(fiNew.Length.ToString());
 
-                            sw2.Close();
+                            sw.Close();
 
                         }
 
@@ -3424,7 +3424,7 @@ namespace DataAccess
 
         {
 
-            string SourceFilename = string.Empty;
+            string BackupFilename = string.Empty;
 
 
 
@@ -3434,9 +3434,9 @@ namespace DataAccess
 
 
 
-            DateTime myCreatedDate = DateTime.MaxValue;
+            DateTime oldestCreationTime = DateTime.MaxValue;
 
-            DateTime myCreatedDate2 = DateTime.MinValue;
+            DateTime newestCreationTime = DateTime.MinValue;
 
 
 
@@ -3468,7 +3468,7 @@ namespace DataAccess
 
                 {
 
-                    SourceFilename = TestFilename;
+                    BackupFilename = TestFilename;
 
                     break;
 
@@ -3484,21 +3484,21 @@ namespace DataAccess
 
 
 
-                    if (MyFileInfo.CreationTime < myCreatedDate)
+                    if (MyFileInfo.CreationTime < oldestCreationTime)
 
                     {
 
-                        myCreatedDate = MyFileInfo.CreationTime;
+                        oldestCreationTime = MyFileInfo.CreationTime;
 
-                        SourceFilename = TestFilename;
+                        BackupFilename = TestFilename;
 
                     }
 
-                    if (MyFileInfo.CreationTime > myCreatedDate2)
+                    if (MyFileInfo.CreationTime > newestCreationTime)
 
                     {
 
-                        myCreatedDate2 = MyFileInfo.CreationTime;
+                        newestCreationTime = MyFileInfo.CreationTime;
 
                     }
 
@@ -3518,17 +3518,17 @@ namespace DataAccess
 
 
 
-            if (myCreatedDate2.Date == DateTime.Now.Date)
+            if (newestCreationTime.Date == DateTime.Now.Date)
 
             {
 
-                SourceFilename = string.Empty;
+                BackupFilename = string.Empty;
 
             }
 
 
 
-            return SourceFilename;
+            return BackupFilename;
 
         }
 
@@ -3628,7 +3628,7 @@ namespace DataAccess
 
         {
 
-            string CopyString = "";
+            string CompactedFilename = "";
 
 
 
@@ -3670,11 +3670,11 @@ namespace DataAccess
 
                 SourceExtension = fiSource.Extension;
 
-                CopyString = _dbFilename.Substring(0, _dbFilename.Length - SourceExtension.Length) + "_";
+                CompactedFilename = _dbFilename.Substring(0, _dbFilename.Length - SourceExtension.Length) + "_";
 
 
 
-                if (System.IO.File.Exists(CopyString))
+                if (System.IO.File.Exists(CompactedFilename))
 
                 {
 
@@ -3684,7 +3684,7 @@ namespace DataAccess
 
                     {
 
-                        System.IO.File.Delete(CopyString);
+                        System.IO.File.Delete(CompactedFilename);
 
                     }
 
@@ -3738,7 +3738,7 @@ namespace DataAccess
 
                 // Create an array containing the source and destination connection strings
 
-                CompactArgs = new object[] { _dbConnectionString, @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + CopyString + ";Jet OLEDB:Engine Type=5" };
+                CompactArgs = new object[] { _dbConnectionString, @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + CompactedFilename + ";Jet OLEDB:Engine Type=5" };
 
 
 
@@ -3750,7 +3750,7 @@ namespace DataAccess
 
                 System.IO.File.Delete(_dbFilename);
 
-                System.IO.File.Move(CopyString, _dbFilename);
+                System.IO.File.Move(CompactedFilename, _dbFilename);
 
 
 
