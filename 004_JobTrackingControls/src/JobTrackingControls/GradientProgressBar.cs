@@ -180,8 +180,7 @@ namespace JobTrackingControls
             r = (byte)((r + 510) / 3);
             g = (byte)((g + 510) / 3);
             b = (byte)((b + 510) / 3);
-            Color ret = Color.FromArgb((int)a, (int)r, (int)g, (int)b);
-            return ret;
+            return Color.FromArgb(a, r, g, b);
         }
 	}
 }

@@ -22,14 +22,12 @@ namespace JobTrackingControls
 
             bgBrush.Dispose();
 
-            decimal end = 0.0m;
             decimal total = 0.0m;
           
             foreach (var psl in PieSlices)
             {
-                end += psl.SliceValue;
+                total += psl.SliceValue;
             }
-            total = end;
             float pieStart = 0F;
             float pieEnd = 0F;
             decimal cumulativeSliceValue = 0.0m;
