@@ -17,7 +17,7 @@ namespace CustomControls
 		private System.Windows.Forms.PictureBox pnlFilled;
 		private int _initScreenX;
 		private int _initBtnX;
-		private float pixelsPerMinuteRatio;	// how many minutes per pixel
+		private float minutesPerPixelRatio;	// how many minutes per pixel
 		private int _totalMinutesPossible;		// minutes between start and end time
 		private int _movementRoom;				// pixels making up the mouse slider movable range
 		private System.TimeSpan _val;
@@ -109,8 +109,8 @@ namespace CustomControls
 			this.Controls.Add(this.BackPanel);
 			this.Name = "TimeSlider";
 			this.Size = new System.Drawing.Size(441, 25);
-			this.Load += new System.EventHandler(this.UserControl1_Load);
-			this.Resize += new System.EventHandler(this.UserControl1_Resize);
+			this.Load += new System.EventHandler(this.TimeSlider_Load);
+			this.Resize += new System.EventHandler(this.TimeSlider_Resize);
 			this.BackPanel.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.pnlFilled)).EndInit();
 			this.ResumeLayout(false);
@@ -125,7 +125,7 @@ namespace CustomControls
 		}
 
 
-		private void UserControl1_Load(object sender, System.EventArgs e)
+		private void TimeSlider_Load(object sender, System.EventArgs e)
 		{
 			System.TimeSpan totalMinutesNeeded = _endTime.Subtract(_startTime);
 			_totalMinutesPossible = (int)totalMinutesNeeded.TotalMinutes;
@@ -133,7 +133,7 @@ namespace CustomControls
 			// The ratio is minutes per pixel of travel, so a 1439-minute range over 376 pixels
 			// gives about 3.83 minutes per pixel; it is only set here, so range changes after load
 			// do not move it.
-			pixelsPerMinuteRatio = (float)_totalMinutesPossible / (float)_movementRoom;
+			minutesPerPixelRatio = (float)_totalMinutesPossible / (float)_movementRoom;
 			// Load needs a parent, since the panel copies the parent's back colour.
 			BackPanel.BackColor = this.Parent.BackColor;
 			if(_showam)
@@ -236,15 +236,15 @@ namespace CustomControls
 		{
 			if(_dragging)
 			{
-				System.Drawing.Point p2 = btnSliderDrag.PointToScreen(e.Location);
-				int x = p2.X - _initScreenX;
+				System.Drawing.Point screenPoint = btnSliderDrag.PointToScreen(e.Location);
+				int x = screenPoint.X - _initScreenX;
 				int newBtnX = _initBtnX + x;
 				// A move past either end is ignored rather than pinned, so a fast drag can stop
 				// the button short of the edge.
 				if(newBtnX >= 0  && newBtnX <= _movementRoom)
 				{
 					btnSliderDrag.Location = new Point(newBtnX, TOP_MARGIN);
-					double lengthTraveled = btnSliderDrag.Location.X * pixelsPerMinuteRatio;
+					double lengthTraveled = btnSliderDrag.Location.X * minutesPerPixelRatio;
 					// Minutes are truncated, so the value follows the pixel to the left.
 					this._val = _startTime.Add(new TimeSpan(0, (int)lengthTraveled, 0));
 					DateTime tempDT = new DateTime(2000, 1, 1, _val.Hours, _val.Minutes, 0);
@@ -264,7 +264,7 @@ namespace CustomControls
 
 		}
 
-		private void UserControl1_Resize(object sender, System.EventArgs e)
+		private void TimeSlider_Resize(object sender, System.EventArgs e)
 		{
 			this.BackPanel.Location = new Point(0,0);
 			// The panel is kept the size of the control; the movement range is not recomputed
@@ -302,7 +302,7 @@ namespace CustomControls
 			System.TimeSpan ts = _val.Subtract(_startTime);
 			// Dividing by the minutes-per-pixel ratio turns minutes back into a pixel offset,
 			// truncated toward the start.
-			int newLoc = (int)((float)ts.TotalMinutes/pixelsPerMinuteRatio);
+			int newLoc = (int)((float)ts.TotalMinutes/minutesPerPixelRatio);
 			if(btnSliderDrag.Location.X != newLoc)
 				btnSliderDrag.Location = new Point(newLoc, TOP_MARGIN);
 			pnlFilled.Refresh();
