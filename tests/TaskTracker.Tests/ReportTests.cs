@@ -104,7 +104,7 @@ namespace TaskTracker.Tests
             ReportForm form = new ReportForm();
             form.Show();
             TimeRangeControl range = Field<TimeRangeControl>(form, "TRC");
-            Field<RadioButton>(range, "radBuiltIn").Checked = true;
+            Field<RadioButton>(range, "radSelectedRange").Checked = true;
             Field<DateTimePicker>(range, "dtpStartDate").Value = Day;
             Field<DateTimePicker>(range, "dtpEndDate").Value = Day;
             ComboBox kinds = Field<ComboBox>(form, "ReportName");

@@ -50,11 +50,11 @@ namespace JobTrackingControls {
         private void InitializeComponent() {
             this.fLayoutGroup = new System.Windows.Forms.GroupBox();
             this.dtpEndDate = new System.Windows.Forms.DateTimePicker();
-            this.lbl2End = new System.Windows.Forms.Label();
+            this.lblEnd = new System.Windows.Forms.Label();
             this.dtpStartDate = new System.Windows.Forms.DateTimePicker();
-            this.lbl2Start = new System.Windows.Forms.Label();
+            this.lblStart = new System.Windows.Forms.Label();
             this.cbxDateRange = new System.Windows.Forms.ComboBox();
-            this.radBuiltIn = new System.Windows.Forms.RadioButton();
+            this.radSelectedRange = new System.Windows.Forms.RadioButton();
             this.radRange = new System.Windows.Forms.RadioButton();
             this.fLayoutGroup.SuspendLayout();
             this.SuspendLayout();
@@ -62,11 +62,11 @@ namespace JobTrackingControls {
             // fLayoutGroup
             // 
             this.fLayoutGroup.Controls.Add(this.dtpEndDate);
-            this.fLayoutGroup.Controls.Add(this.lbl2End);
+            this.fLayoutGroup.Controls.Add(this.lblEnd);
             this.fLayoutGroup.Controls.Add(this.dtpStartDate);
-            this.fLayoutGroup.Controls.Add(this.lbl2Start);
+            this.fLayoutGroup.Controls.Add(this.lblStart);
             this.fLayoutGroup.Controls.Add(this.cbxDateRange);
-            this.fLayoutGroup.Controls.Add(this.radBuiltIn);
+            this.fLayoutGroup.Controls.Add(this.radSelectedRange);
             this.fLayoutGroup.Controls.Add(this.radRange);
             this.fLayoutGroup.Dock = System.Windows.Forms.DockStyle.Fill;
             this.fLayoutGroup.Location = new System.Drawing.Point(0, 0);
@@ -85,16 +85,16 @@ namespace JobTrackingControls {
             this.dtpEndDate.Size = new System.Drawing.Size(111, 20);
             this.dtpEndDate.TabIndex = 11;
             // 
-            // lbl2End
+            // lblEnd
             // 
-            this.lbl2End.Enabled = false;
-            this.lbl2End.Location = new System.Drawing.Point(20, 125);
-            this.lbl2End.Name = "lbl2End";
-            this.lbl2End.Size = new System.Drawing.Size(34, 20);
-            this.lbl2End.TabIndex = 10;
-            this.lbl2End.Text = "End:";
-            this.lbl2End.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.lbl2End.Click += new System.EventHandler(this.lblEnd_Click);
+            this.lblEnd.Enabled = false;
+            this.lblEnd.Location = new System.Drawing.Point(20, 125);
+            this.lblEnd.Name = "lbl2End";
+            this.lblEnd.Size = new System.Drawing.Size(34, 20);
+            this.lblEnd.TabIndex = 10;
+            this.lblEnd.Text = "End:";
+            this.lblEnd.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lblEnd.Click += new System.EventHandler(this.lblEnd_Click);
             // 
             // dtpStartDate
             // 
@@ -105,16 +105,16 @@ namespace JobTrackingControls {
             this.dtpStartDate.Size = new System.Drawing.Size(111, 20);
             this.dtpStartDate.TabIndex = 9;
             // 
-            // lbl2Start
+            // lblStart
             // 
-            this.lbl2Start.Enabled = false;
-            this.lbl2Start.Location = new System.Drawing.Point(20, 99);
-            this.lbl2Start.Name = "lbl2Start";
-            this.lbl2Start.Size = new System.Drawing.Size(34, 20);
-            this.lbl2Start.TabIndex = 8;
-            this.lbl2Start.Text = "Start:";
-            this.lbl2Start.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.lbl2Start.Click += new System.EventHandler(this.lblStart_Click);
+            this.lblStart.Enabled = false;
+            this.lblStart.Location = new System.Drawing.Point(20, 99);
+            this.lblStart.Name = "lbl2Start";
+            this.lblStart.Size = new System.Drawing.Size(34, 20);
+            this.lblStart.TabIndex = 8;
+            this.lblStart.Text = "Start:";
+            this.lblStart.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lblStart.Click += new System.EventHandler(this.lblStart_Click);
             // 
             // cbxDateRange
             // 
@@ -124,15 +124,15 @@ namespace JobTrackingControls {
             this.cbxDateRange.Size = new System.Drawing.Size(155, 21);
             this.cbxDateRange.TabIndex = 7;
             // 
-            // radBuiltIn
+            // radSelectedRange
             // 
-            this.radBuiltIn.AutoSize = true;
-            this.radBuiltIn.Location = new System.Drawing.Point(16, 76);
-            this.radBuiltIn.Name = "radBuiltIn";
-            this.radBuiltIn.Size = new System.Drawing.Size(124, 17);
-            this.radBuiltIn.TabIndex = 1;
-            this.radBuiltIn.Text = "Selected Date Range";
-            this.radBuiltIn.UseVisualStyleBackColor = true;
+            this.radSelectedRange.AutoSize = true;
+            this.radSelectedRange.Location = new System.Drawing.Point(16, 76);
+            this.radSelectedRange.Name = "radBuiltIn";
+            this.radSelectedRange.Size = new System.Drawing.Size(124, 17);
+            this.radSelectedRange.TabIndex = 1;
+            this.radSelectedRange.Text = "Selected Date Range";
+            this.radSelectedRange.UseVisualStyleBackColor = true;
             // 
             // radRange
             // 
@@ -179,20 +179,20 @@ namespace JobTrackingControls {
             } else {
                 this.cbxDateRange.Enabled = false;
             }
-            this.lbl2Start.Enabled = !this.cbxDateRange.Enabled;
-            this.lbl2End.Enabled = !this.cbxDateRange.Enabled;
+            this.lblStart.Enabled = !this.cbxDateRange.Enabled;
+            this.lblEnd.Enabled = !this.cbxDateRange.Enabled;
             this.dtpStartDate.Enabled = !this.cbxDateRange.Enabled;
             this.dtpEndDate.Enabled = !this.cbxDateRange.Enabled;
 
         }
         private System.ComponentModel.IContainer components;
         GroupBox fLayoutGroup;
-        RadioButton radBuiltIn;
+        RadioButton radSelectedRange;
         RadioButton radRange;
         DateTimePicker dtpEndDate;
-        Label lbl2End;
+        Label lblEnd;
         DateTimePicker dtpStartDate;
-        Label lbl2Start;
+        Label lblStart;
         ComboBox cbxDateRange;
         #endregion
         /// <summary>
@@ -280,10 +280,10 @@ namespace JobTrackingControls {
                 this.radRange.Location = new System.Drawing.Point(16, 18);
                 this.cbxDateRange.Location = new System.Drawing.Point(168, 18);
                 this.cbxDateRange.Width = 316;
-                this.radBuiltIn.Location = new System.Drawing.Point(16, 42);
-                this.lbl2Start.Location = new System.Drawing.Point(173, 42);
+                this.radSelectedRange.Location = new System.Drawing.Point(16, 42);
+                this.lblStart.Location = new System.Drawing.Point(173, 42);
                 this.dtpStartDate.Location = new System.Drawing.Point(212, 42);
-                this.lbl2End.Location = new System.Drawing.Point(337, 42);
+                this.lblEnd.Location = new System.Drawing.Point(337, 42);
                 this.dtpEndDate.Location = new System.Drawing.Point(373, 42);
             } else {
                 this.Height = 164;
@@ -291,10 +291,10 @@ namespace JobTrackingControls {
                 this.radRange.Location = new System.Drawing.Point(16, 18);
                 this.cbxDateRange.Location = new System.Drawing.Point(16, 44);
                 this.cbxDateRange.Width = 155;
-                this.radBuiltIn.Location = new System.Drawing.Point(16, 76);
-                this.lbl2Start.Location = new System.Drawing.Point(20, 99);
+                this.radSelectedRange.Location = new System.Drawing.Point(16, 76);
+                this.lblStart.Location = new System.Drawing.Point(20, 99);
                 this.dtpStartDate.Location = new System.Drawing.Point(60, 99);
-                this.lbl2End.Location = new System.Drawing.Point(20, 125);
+                this.lblEnd.Location = new System.Drawing.Point(20, 125);
                 this.dtpEndDate.Location = new System.Drawing.Point(60, 125);
             }
         }
