@@ -167,7 +167,7 @@ namespace JobTrackingControls {
             this.cbxDateRange.Items.Add("Last Week");
             this.cbxDateRange.Items.Add("Last Month");
             // Index 2 is ThisWeek, so the control starts on the current week.
-            this.cbxDateRange.SelectedIndex = 2;
+            this.cbxDateRange.SelectedIndex = (int)DefinedEntries.ThisWeek;
         }
         /// <summary>
         /// The preset list and the custom date controls are enabled as mutually exclusive sets.
@@ -205,7 +205,7 @@ namespace JobTrackingControls {
                 if (this.dtpEndDate.Enabled) {
                     DateTime myEndValue = dtpEndDate.Value;
                     lastDate = new DateTime(myEndValue.Year, myEndValue.Month, myEndValue.Day, 23, 59, 59);
-                } else if (this.cbxDateRange.SelectedIndex == 0) {
+                } else if (this.cbxDateRange.SelectedIndex == (int)DefinedEntries.All) {
                     lastDate = DateTime.Parse(this.fMaxDateString);
                 } else if (this.cbxDateRange.SelectedIndex == (int)DefinedEntries.Today) {
                     DateTime endDate = DateTime.Now;
@@ -309,7 +309,7 @@ namespace JobTrackingControls {
                 if (this.dtpStartDate.Enabled) {
                     DateTime myStartValue = dtpStartDate.Value;
                     firstDate = new DateTime(myStartValue.Year, myStartValue.Month, myStartValue.Day, 0,0,0);
-                } else if (this.cbxDateRange.SelectedIndex == 0) {
+                } else if (this.cbxDateRange.SelectedIndex == (int)DefinedEntries.All) {
                     //This should be the mindate.
                     firstDate = DateTime.Parse(this.fMinDateString);
                 } else if (this.cbxDateRange.SelectedIndex == (int)DefinedEntries.Today) {
