@@ -11,7 +11,7 @@ namespace JobTrackingControls.Calendar
     /// </summary>
     public class TimeEntryView
     {
-        private int _iD;
+        private int _id;
         private object _tag;
 
         private DateTime _startDate;
@@ -19,7 +19,7 @@ namespace JobTrackingControls.Calendar
 
         private int _lane;
 
-        private List<int> _containerIndexes;
+        private List<int> _overlappingIds;
 
         /// <summary>
         /// The constructor assigns Color, BorderColor and Title again, so a changed default has to
@@ -32,9 +32,9 @@ namespace JobTrackingControls.Calendar
         private string _title = "";
 
         /// <summary>
-        /// Starts at 1, so a new entry covers one row until layout changes it.
+        /// Starts at 1, so a new entry has its day column to itself until layout changes it.
         /// </summary>
-        private int _rowSpan = 1;
+        private int _span = 1;
 
         public TimeEntryView()
         {
@@ -42,7 +42,7 @@ namespace JobTrackingControls.Calendar
             _borderColor = Color.Blue;
             _title = "";
 
-            _containerIndexes = new List<int>();
+            _overlappingIds = new List<int>();
         }
         /// <summary>
         /// Matches the initial value of the field, so the designer does not serialize an empty
@@ -61,8 +61,8 @@ namespace JobTrackingControls.Calendar
         }
         public int ID
         {
-            get { return _iD; }
-            set { _iD = value; }
+            get { return _id; }
+            set { _id = value; }
         }
         public object Tag
         {
@@ -112,13 +112,13 @@ namespace JobTrackingControls.Calendar
         }
         internal int Span
         {
-            get { return _rowSpan; }
-            set { _rowSpan = value; }
+            get { return _span; }
+            set { _span = value; }
         }
         internal List<int> OverlappingIds
         {
-            get { return _containerIndexes; }
-            set { _containerIndexes = value; }
+            get { return _overlappingIds; }
+            set { _overlappingIds = value; }
         }
 
         /// <summary>
