@@ -93,7 +93,7 @@ namespace CustomControls
 			int h = this.Height;
 			// Bevel corners are cut one pixel deep, independent of the corner radius.
 			int r = 1; 
-			Rectangle clipR = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.Width, this.Height);			
+			Rectangle clientR = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.Width, this.Height);			
 			// Twelve points trace a rectangle with notched corners, clockwise from the top left.
 			Point[] bevelPoints = new Point[12]{new Point(r,0),new Point(w-r,0),
 												new Point(w-r,r),new Point(w, r),
@@ -131,8 +131,8 @@ namespace CustomControls
 
 			SizeF txtSize = g.MeasureString(this.Text, this.Font);
 			// Text is centred from its measured size, truncated to whole pixels.
-			int txtX = clipR.X + ((clipR.Width - (int)txtSize.Width) / 2);
-			int txtY = clipR.Y + ((clipR.Height - (int)txtSize.Height) / 2);
+			int txtX = clientR.X + ((clientR.Width - (int)txtSize.Width) / 2);
+			int txtY = clientR.Y + ((clientR.Height - (int)txtSize.Height) / 2);
 
 			g.TextContrast=0;
 			g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
