@@ -94,7 +94,7 @@ namespace JobTrackingControls
 			
 		}
 		/// <summary>
-		/// The shown code never assigns components, so it stays null unless set elsewhere.
+		/// Nothing in this class assigns components, so it stays null unless set elsewhere.
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
