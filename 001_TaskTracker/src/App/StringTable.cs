@@ -12,7 +12,5 @@ namespace App
         }
 
         public static string Get(int id) { return GetString(id); }
-
-        public static string c6a66c80c2ad7fd9b3f152e42db876ab1(int id) { return GetString(id); }
     }
 }

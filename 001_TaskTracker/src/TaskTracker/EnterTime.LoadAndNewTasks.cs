@@ -187,12 +187,12 @@ namespace TaskTracker
 		{
 			filterCombo.Items.Clear();
 			// The integer values 0 to 5 follow the order in which the items are added.
-			NamedInteger filter0 = new NamedInteger(StringTable.c6a66c80c2ad7fd9b3f152e42db876ab1(6792), 0);
-			NamedInteger filter1 = new NamedInteger(StringTable.c6a66c80c2ad7fd9b3f152e42db876ab1(3858), 1);
-			NamedInteger filter2 = new NamedInteger(StringTable.c6a66c80c2ad7fd9b3f152e42db876ab1(9966), 2);
-			NamedInteger filter3 = new NamedInteger(StringTable.c6a66c80c2ad7fd9b3f152e42db876ab1(10017), 3);
-			NamedInteger filter4 = new NamedInteger(StringTable.c6a66c80c2ad7fd9b3f152e42db876ab1(10058), 4);
-			NamedInteger filter5 = new NamedInteger(StringTable.c6a66c80c2ad7fd9b3f152e42db876ab1(10095), 5);
+			NamedInteger filter0 = new NamedInteger(StringTable.Get(6792), 0);
+			NamedInteger filter1 = new NamedInteger(StringTable.Get(3858), 1);
+			NamedInteger filter2 = new NamedInteger(StringTable.Get(9966), 2);
+			NamedInteger filter3 = new NamedInteger(StringTable.Get(10017), 3);
+			NamedInteger filter4 = new NamedInteger(StringTable.Get(10058), 4);
+			NamedInteger filter5 = new NamedInteger(StringTable.Get(10095), 5);
 			filterCombo.Items.Add(filter0);
 			filterCombo.Items.Add(filter1);
 			filterCombo.Items.Add(filter2);
@@ -264,7 +264,7 @@ namespace TaskTracker
 		/// </summary>
 		private void RefreshToDoList()
 		{
-			dateLabel2.Text = StringTable.c6a66c80c2ad7fd9b3f152e42db876ab1(10134) +
+			dateLabel2.Text = StringTable.Get(10134) +
 				datePicker.Value.Date.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern);
 			// With no tasks loaded the to-do list is not reloaded, but the date label is still
 			// updated.
