@@ -151,7 +151,7 @@ namespace TaskTracker
                 // Hours excludes whole days. The midnight split keeps a running entry within one
                 // day.
                 string datediffstring = string.Format(Properties.Resources.P0D_P0D_P0D, datediff.Hours, datediff.Minutes, datediff.Seconds);
-                descriptionLabel.Text = datediffstring;
+                elapsedLabel.Text = datediffstring;
 
                 //  Alert user which task is active
                 Task t = tasks.GetTask(activeTimeEntry.TaskID);

@@ -27,63 +27,63 @@ namespace TaskTracker
 			calendarDayView = new JobTrackingControls.Calendar.DayView();
 			calendarContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
 			newEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			editEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			calendarMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			deleteEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			copyEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			editEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			splitEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			startEntryTaskMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			fileMenuSeparatorThree = new System.Windows.Forms.ToolStripSeparator();
 			addFutureEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			fileMenuSeparatorFive = new System.Windows.Forms.ToolStripSeparator();
-			cutEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			copyEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			pasteEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			entryContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
-			fileMenuExport = new System.Windows.Forms.ToolStripMenuItem();
-			listMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-			entryMenuCut = new System.Windows.Forms.ToolStripMenuItem();
-			toolsMenuRestore = new System.Windows.Forms.ToolStripMenuItem();
-			entryMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
-			viewMenuTimeline = new System.Windows.Forms.ToolStripMenuItem();
-			viewMenuRefresh = new System.Windows.Forms.ToolStripMenuItem();
-			editMenuUndo = new System.Windows.Forms.ToolStripMenuItem();
-			editMenuRedo = new System.Windows.Forms.ToolStripMenuItem();
+			treeContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
+			treeMenuStart = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+			treeMenuNewTask = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuNewSubTask = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuEdit = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuStatus = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuCancel = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuFinish = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuReopen = new System.Windows.Forms.ToolStripMenuItem();
 			fileMenuSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
-			entryMenuPaste = new System.Windows.Forms.ToolStripMenuItem();
-			toolsMenuExport = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuTimeEntryReport = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuActivityReport = new System.Windows.Forms.ToolStripMenuItem();
 			toolsMenuSeparatorThree = new System.Windows.Forms.ToolStripSeparator();
-			viewMenuZoomIn = new System.Windows.Forms.ToolStripMenuItem();
-			viewMenuZoomOut = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuCollapseAll = new System.Windows.Forms.ToolStripMenuItem();
+			treeMenuExpandAll = new System.Windows.Forms.ToolStripMenuItem();
 			toolTip = new System.Windows.Forms.ToolTip(components);
 			activityList = new System.Windows.Forms.ListBox();
 			listContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
-			fileMenuPrint = new System.Windows.Forms.ToolStripMenuItem();
+			listMenuStart = new System.Windows.Forms.ToolStripMenuItem();
 			toolsMenuSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
 			listMenuAdd = new System.Windows.Forms.ToolStripMenuItem();
-			listMenuRemove = new System.Windows.Forms.ToolStripMenuItem();
+			listMenuEdit = new System.Windows.Forms.ToolStripMenuItem();
 			listMenuClear = new System.Windows.Forms.ToolStripMenuItem();
 			fileMenuSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
-			helpMenuUpdate = new System.Windows.Forms.ToolStripMenuItem();
-			toolsMenuImport = new System.Windows.Forms.ToolStripMenuItem();
+			listMenuTimeEntryReport = new System.Windows.Forms.ToolStripMenuItem();
+			listMenuActivityReport = new System.Windows.Forms.ToolStripMenuItem();
 			refreshButton = new System.Windows.Forms.Button();
 			progressBar = new JobTrackingControls.GradientProgressBar();
 			availableList = new System.Windows.Forms.ListBox();
-			gridContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
-			gridMenuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			recentContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
+			recentMenuStart = new System.Windows.Forms.ToolStripMenuItem();
 			toolsMenuSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
-			gridMenuPaste = new System.Windows.Forms.ToolStripMenuItem();
-			helpMenuHelp = new System.Windows.Forms.ToolStripMenuItem();
-			viewMenuFit = new System.Windows.Forms.ToolStripMenuItem();
+			recentMenuEdit = new System.Windows.Forms.ToolStripMenuItem();
+			recentMenuTimeEntryReport = new System.Windows.Forms.ToolStripMenuItem();
+			recentMenuActivityReport = new System.Windows.Forms.ToolStripMenuItem();
 			currentTasksListBox = new System.Windows.Forms.ListBox();
-			treeContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
-			treeMenuExpand = new System.Windows.Forms.ToolStripMenuItem();
-			treeMenuCollapse = new System.Windows.Forms.ToolStripMenuItem();
-			treeMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-			viewMenuWeek = new System.Windows.Forms.ToolStripMenuItem();
-			viewMenuMonth = new System.Windows.Forms.ToolStripMenuItem();
-			viewMenuToday = new System.Windows.Forms.ToolStripMenuItem();
-			toolsMenuOptions = new System.Windows.Forms.ToolStripMenuItem();
+			toDoContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
+			toDoMenuStart = new System.Windows.Forms.ToolStripMenuItem();
+			toDoMenuEdit = new System.Windows.Forms.ToolStripMenuItem();
+			toDoMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+			toDoMenuMoveUp = new System.Windows.Forms.ToolStripMenuItem();
+			toDoMenuMoveDown = new System.Windows.Forms.ToolStripMenuItem();
+			toDoMenuRemove = new System.Windows.Forms.ToolStripMenuItem();
+			toDoMenuClear = new System.Windows.Forms.ToolStripMenuItem();
 			helpMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-			helpMenuAbout = new System.Windows.Forms.ToolStripMenuItem();
-			toolsMenuBackup = new System.Windows.Forms.ToolStripMenuItem();
+			toDoMenuTimeEntryReport = new System.Windows.Forms.ToolStripMenuItem();
+			toDoMenuActivityReport = new System.Windows.Forms.ToolStripMenuItem();
 			datePicker = new System.Windows.Forms.DateTimePicker();
 			activityTypeBox = new System.Windows.Forms.ComboBox();
 			descriptionBox = new System.Windows.Forms.TextBox();
@@ -91,23 +91,23 @@ namespace TaskTracker
 			taskTree = new System.Windows.Forms.TreeView();
 			iconList = new System.Windows.Forms.ImageList(components);
 			footerPanel = new System.Windows.Forms.Panel();
-			moreButton = new System.Windows.Forms.Button();
-			applyButton = new System.Windows.Forms.Button();
-			okButton = new System.Windows.Forms.Button();
-			cancelButton = new System.Windows.Forms.Button();
-			printButton = new System.Windows.Forms.Button();
-			exportButton = new System.Windows.Forms.Button();
-			closeButton = new System.Windows.Forms.Button();
+			startTaskButton = new System.Windows.Forms.Button();
+			addToToDoListButton = new System.Windows.Forms.Button();
+			reopenTaskButton = new System.Windows.Forms.Button();
+			finishTaskButton = new System.Windows.Forms.Button();
+			newTaskButton = new System.Windows.Forms.Button();
+			cancelTaskButton = new System.Windows.Forms.Button();
+			editTaskButton = new System.Windows.Forms.Button();
 			detailContentPanel = new System.Windows.Forms.Panel();
 			filterCombo = new System.Windows.Forms.ComboBox();
 			detailNotesLabel = new System.Windows.Forms.Label();
 			weekLabel = new JobTrackingControls.GradientLabel();
 			headerPanel = new System.Windows.Forms.Panel();
-			helpButton = new System.Windows.Forms.Button();
-			resetButton = new System.Windows.Forms.Button();
-			previousDayButton = new System.Windows.Forms.Button();
-			nextDayButton = new System.Windows.Forms.Button();
-			deleteEntryButton = new System.Windows.Forms.Button();
+			startBasicTaskButton = new System.Windows.Forms.Button();
+			addBasicToToDoListButton = new System.Windows.Forms.Button();
+			newBasicTaskButton = new System.Windows.Forms.Button();
+			deleteBasicTaskButton = new System.Windows.Forms.Button();
+			editBasicTaskButton = new System.Windows.Forms.Button();
 			summaryLabel = new JobTrackingControls.GradientLabel();
 			mainSplitContainer = new System.Windows.Forms.SplitContainer();
 			leftSplitContainer = new System.Windows.Forms.SplitContainer();
@@ -115,13 +115,13 @@ namespace TaskTracker
 			infoLabel = new System.Windows.Forms.Label();
 			saveButton = new System.Windows.Forms.Button();
 			summaryPanel = new System.Windows.Forms.Panel();
-			descriptionLabel = new System.Windows.Forms.Label();
+			elapsedLabel = new System.Windows.Forms.Label();
 			notesLabel = new System.Windows.Forms.Label();
 			clockLabel = new System.Windows.Forms.Label();
 			dateLabel = new System.Windows.Forms.Label();
 			detailPanel = new System.Windows.Forms.Panel();
 			addEntryButton = new System.Windows.Forms.Button();
-			saveButton2 = new System.Windows.Forms.Button();
+			stopButton = new System.Windows.Forms.Button();
 			totalLabel = new System.Windows.Forms.Label();
 			nameLabel = new System.Windows.Forms.Label();
 			taskNameLabel = new System.Windows.Forms.Label();
@@ -136,7 +136,7 @@ namespace TaskTracker
 			gridPanel = new System.Windows.Forms.Panel();
 			subHeaderLabel = new JobTrackingControls.GradientLabel();
 			contentSplitter = new System.Windows.Forms.SplitContainer();
-			dateLabel2 = new JobTrackingControls.GradientLabel();
+			toDoHeader = new JobTrackingControls.GradientLabel();
 			calendarPanel = new System.Windows.Forms.Panel();
 			entryGrid = new System.Windows.Forms.DataGridView();
 			dateColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -164,10 +164,10 @@ namespace TaskTracker
 			reportMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
 			reportMenuPrint = new System.Windows.Forms.ToolStripMenuItem();
 			calendarContextMenu.SuspendLayout();
-			entryContextMenu.SuspendLayout();
-			listContextMenu.SuspendLayout();
-			gridContextMenu.SuspendLayout();
 			treeContextMenu.SuspendLayout();
+			listContextMenu.SuspendLayout();
+			recentContextMenu.SuspendLayout();
+			toDoContextMenu.SuspendLayout();
 			listSplitContainer.Panel1.SuspendLayout();
 			listSplitContainer.Panel2.SuspendLayout();
 			listSplitContainer.SuspendLayout();
@@ -238,14 +238,14 @@ namespace TaskTracker
 			// 
 			calendarContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				newEntryMenuItem,
-				editEntryMenuItem,
-				calendarMenuItem,
 				deleteEntryMenuItem,
-				copyEntryMenuItem,
+				editEntryMenuItem,
+				splitEntryMenuItem,
+				startEntryTaskMenuItem,
 				fileMenuSeparatorThree,
 				addFutureEntryMenuItem,
 				fileMenuSeparatorFive,
-				cutEntryMenuItem,
+				copyEntryMenuItem,
 				pasteEntryMenuItem});
 			calendarContextMenu.Name = StringTable.Get(2742);
 			calendarContextMenu.Size = new System.Drawing.Size(190, 192);
@@ -257,33 +257,33 @@ namespace TaskTracker
 			newEntryMenuItem.Text = StringTable.Get(2804);
 			newEntryMenuItem.Click += new System.EventHandler(OnNewTimeEntryClick);
 			// 
-			// editEntryMenuItem
-			// 
-			editEntryMenuItem.Name = StringTable.Get(2833);
-			editEntryMenuItem.Size = new System.Drawing.Size(189, 22);
-			editEntryMenuItem.Text = StringTable.Get(2870);
-			editEntryMenuItem.Click += new System.EventHandler(OnDeleteTimeEntryClick);
-			// 
-			// calendarMenuItem
-			// 
-			calendarMenuItem.Name = StringTable.Get(2905);
-			calendarMenuItem.Size = new System.Drawing.Size(189, 22);
-			calendarMenuItem.Text = StringTable.Get(2938);
-			calendarMenuItem.Click += new System.EventHandler(OnEditTimeEntry);
-			// 
 			// deleteEntryMenuItem
 			// 
-			deleteEntryMenuItem.Name = StringTable.Get(2969);
+			deleteEntryMenuItem.Name = StringTable.Get(2833);
 			deleteEntryMenuItem.Size = new System.Drawing.Size(189, 22);
-			deleteEntryMenuItem.Text = StringTable.Get(3004);
-			deleteEntryMenuItem.Click += new System.EventHandler(OnSplitTimeEntryClick);
+			deleteEntryMenuItem.Text = StringTable.Get(2870);
+			deleteEntryMenuItem.Click += new System.EventHandler(OnDeleteTimeEntryClick);
 			// 
-			// copyEntryMenuItem
+			// editEntryMenuItem
 			// 
-			copyEntryMenuItem.Name = StringTable.Get(3037);
-			copyEntryMenuItem.Size = new System.Drawing.Size(189, 22);
-			copyEntryMenuItem.Text = StringTable.Get(3076);
-			copyEntryMenuItem.Click += new System.EventHandler(OnTimeEntrySelected);
+			editEntryMenuItem.Name = StringTable.Get(2905);
+			editEntryMenuItem.Size = new System.Drawing.Size(189, 22);
+			editEntryMenuItem.Text = StringTable.Get(2938);
+			editEntryMenuItem.Click += new System.EventHandler(OnEditTimeEntry);
+			// 
+			// splitEntryMenuItem
+			// 
+			splitEntryMenuItem.Name = StringTable.Get(2969);
+			splitEntryMenuItem.Size = new System.Drawing.Size(189, 22);
+			splitEntryMenuItem.Text = StringTable.Get(3004);
+			splitEntryMenuItem.Click += new System.EventHandler(OnSplitTimeEntryClick);
+			// 
+			// startEntryTaskMenuItem
+			// 
+			startEntryTaskMenuItem.Name = StringTable.Get(3037);
+			startEntryTaskMenuItem.Size = new System.Drawing.Size(189, 22);
+			startEntryTaskMenuItem.Text = StringTable.Get(3076);
+			startEntryTaskMenuItem.Click += new System.EventHandler(OnTimeEntrySelected);
 			// 
 			// fileMenuSeparatorThree
 			// 
@@ -302,12 +302,12 @@ namespace TaskTracker
 			fileMenuSeparatorFive.Name = StringTable.Get(3202);
 			fileMenuSeparatorFive.Size = new System.Drawing.Size(186, 6);
 			// 
-			// cutEntryMenuItem
+			// copyEntryMenuItem
 			// 
-			cutEntryMenuItem.Name = StringTable.Get(3243);
-			cutEntryMenuItem.Size = new System.Drawing.Size(189, 22);
-			cutEntryMenuItem.Text = StringTable.Get(3276);
-			cutEntryMenuItem.Click += new System.EventHandler(KeepSelectedEntry);
+			copyEntryMenuItem.Name = StringTable.Get(3243);
+			copyEntryMenuItem.Size = new System.Drawing.Size(189, 22);
+			copyEntryMenuItem.Text = StringTable.Get(3276);
+			copyEntryMenuItem.Click += new System.EventHandler(KeepSelectedEntry);
 			// 
 			// pasteEntryMenuItem
 			// 
@@ -316,125 +316,125 @@ namespace TaskTracker
 			pasteEntryMenuItem.Text = StringTable.Get(3342);
 			pasteEntryMenuItem.Click += new System.EventHandler(OnCopyTimeEntryClick);
 			// 
-			// entryContextMenu
+			// treeContextMenu
 			// 
-			entryContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				fileMenuExport,
-				listMenuSeparator,
-				entryMenuCut,
-				toolsMenuRestore,
-				entryMenuCopy,
-				viewMenuTimeline,
+			treeContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				treeMenuStart,
+				treeMenuSeparator,
+				treeMenuNewTask,
+				treeMenuNewSubTask,
+				treeMenuEdit,
+				treeMenuStatus,
 				fileMenuSeparatorOne,
-				entryMenuPaste,
-				toolsMenuExport,
+				treeMenuTimeEntryReport,
+				treeMenuActivityReport,
 				toolsMenuSeparatorThree,
-				viewMenuZoomIn,
-				viewMenuZoomOut});
-			entryContextMenu.Name = StringTable.Get(3383);
-			entryContextMenu.Size = new System.Drawing.Size(180, 220);
+				treeMenuCollapseAll,
+				treeMenuExpandAll});
+			treeContextMenu.Name = StringTable.Get(3383);
+			treeContextMenu.Size = new System.Drawing.Size(180, 220);
 			// 
-			// fileMenuExport
+			// treeMenuStart
 			// 
-			fileMenuExport.Name = StringTable.Get(3400);
-			fileMenuExport.Size = new System.Drawing.Size(179, 22);
-			fileMenuExport.Text = StringTable.Get(3433);
-			fileMenuExport.Click += new System.EventHandler(OnEditSelectedTask);
+			treeMenuStart.Name = StringTable.Get(3400);
+			treeMenuStart.Size = new System.Drawing.Size(179, 22);
+			treeMenuStart.Text = StringTable.Get(3433);
+			treeMenuStart.Click += new System.EventHandler(OnEditSelectedTask);
 			// 
-			// listMenuSeparator
+			// treeMenuSeparator
 			// 
-			listMenuSeparator.Name = StringTable.Get(3444);
-			listMenuSeparator.Size = new System.Drawing.Size(176, 6);
+			treeMenuSeparator.Name = StringTable.Get(3444);
+			treeMenuSeparator.Size = new System.Drawing.Size(176, 6);
 			// 
-			// entryMenuCut
+			// treeMenuNewTask
 			// 
-			entryMenuCut.Name = StringTable.Get(3483);
-			entryMenuCut.Size = new System.Drawing.Size(179, 22);
-			entryMenuCut.Text = StringTable.Get(3512);
-			entryMenuCut.Click += new System.EventHandler(OnRefreshViewClick);
+			treeMenuNewTask.Name = StringTable.Get(3483);
+			treeMenuNewTask.Size = new System.Drawing.Size(179, 22);
+			treeMenuNewTask.Text = StringTable.Get(3512);
+			treeMenuNewTask.Click += new System.EventHandler(OnRefreshViewClick);
 			// 
-			// toolsMenuRestore
+			// treeMenuNewSubTask
 			// 
-			toolsMenuRestore.Name = StringTable.Get(3549);
-			toolsMenuRestore.Size = new System.Drawing.Size(179, 22);
-			toolsMenuRestore.Text = StringTable.Get(3592);
-			toolsMenuRestore.Click += new System.EventHandler(OnViewTaskDetailsClick);
+			treeMenuNewSubTask.Name = StringTable.Get(3549);
+			treeMenuNewSubTask.Size = new System.Drawing.Size(179, 22);
+			treeMenuNewSubTask.Text = StringTable.Get(3592);
+			treeMenuNewSubTask.Click += new System.EventHandler(OnViewTaskDetailsClick);
 			// 
-			// entryMenuCopy
+			// treeMenuEdit
 			// 
-			entryMenuCopy.Name = StringTable.Get(3617);
-			entryMenuCopy.Size = new System.Drawing.Size(179, 22);
-			entryMenuCopy.Text = StringTable.Get(3648);
-			entryMenuCopy.Click += new System.EventHandler(OnEditTaskClick);
+			treeMenuEdit.Name = StringTable.Get(3617);
+			treeMenuEdit.Size = new System.Drawing.Size(179, 22);
+			treeMenuEdit.Text = StringTable.Get(3648);
+			treeMenuEdit.Click += new System.EventHandler(OnEditTaskClick);
 			// 
-			// viewMenuTimeline
+			// treeMenuStatus
 			// 
-			viewMenuTimeline.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				viewMenuRefresh,
-				editMenuUndo,
-				editMenuRedo});
-			viewMenuTimeline.Name = StringTable.Get(3657);
-			viewMenuTimeline.Size = new System.Drawing.Size(179, 22);
-			viewMenuTimeline.Text = StringTable.Get(3704);
+			treeMenuStatus.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				treeMenuCancel,
+				treeMenuFinish,
+				treeMenuReopen});
+			treeMenuStatus.Name = StringTable.Get(3657);
+			treeMenuStatus.Size = new System.Drawing.Size(179, 22);
+			treeMenuStatus.Text = StringTable.Get(3704);
 			// 
-			// viewMenuRefresh
+			// treeMenuCancel
 			// 
-			viewMenuRefresh.Name = StringTable.Get(3731);
-			viewMenuRefresh.Size = new System.Drawing.Size(110, 22);
-			viewMenuRefresh.Text = StringTable.Get(3766);
-			viewMenuRefresh.Click += new System.EventHandler(OnCancelTaskClick);
+			treeMenuCancel.Name = StringTable.Get(3731);
+			treeMenuCancel.Size = new System.Drawing.Size(110, 22);
+			treeMenuCancel.Text = StringTable.Get(3766);
+			treeMenuCancel.Click += new System.EventHandler(OnCancelTaskClick);
 			// 
-			// editMenuUndo
+			// treeMenuFinish
 			// 
-			editMenuUndo.Name = StringTable.Get(3779);
-			editMenuUndo.Size = new System.Drawing.Size(110, 22);
-			editMenuUndo.Text = StringTable.Get(3814);
-			editMenuUndo.Click += new System.EventHandler(OnFinishTaskClick);
+			treeMenuFinish.Name = StringTable.Get(3779);
+			treeMenuFinish.Size = new System.Drawing.Size(110, 22);
+			treeMenuFinish.Text = StringTable.Get(3814);
+			treeMenuFinish.Click += new System.EventHandler(OnFinishTaskClick);
 			// 
-			// editMenuRedo
+			// treeMenuReopen
 			// 
-			editMenuRedo.Name = StringTable.Get(3827);
-			editMenuRedo.Size = new System.Drawing.Size(110, 22);
-			editMenuRedo.Text = StringTable.Get(3858);
-			editMenuRedo.Click += new System.EventHandler(OnReopenTaskClick);
+			treeMenuReopen.Name = StringTable.Get(3827);
+			treeMenuReopen.Size = new System.Drawing.Size(110, 22);
+			treeMenuReopen.Text = StringTable.Get(3858);
+			treeMenuReopen.Click += new System.EventHandler(OnReopenTaskClick);
 			// 
 			// fileMenuSeparatorOne
 			// 
 			fileMenuSeparatorOne.Name = StringTable.Get(3867);
 			fileMenuSeparatorOne.Size = new System.Drawing.Size(176, 6);
 			// 
-			// entryMenuPaste
+			// treeMenuTimeEntryReport
 			// 
-			entryMenuPaste.Name = StringTable.Get(3906);
-			entryMenuPaste.Size = new System.Drawing.Size(179, 22);
-			entryMenuPaste.Text = StringTable.Get(3967);
-			entryMenuPaste.Click += new System.EventHandler(OnTimeEntryReportClick);
+			treeMenuTimeEntryReport.Name = StringTable.Get(3906);
+			treeMenuTimeEntryReport.Size = new System.Drawing.Size(179, 22);
+			treeMenuTimeEntryReport.Text = StringTable.Get(3967);
+			treeMenuTimeEntryReport.Click += new System.EventHandler(OnTimeEntryReportClick);
 			// 
-			// toolsMenuExport
+			// treeMenuActivityReport
 			// 
-			toolsMenuExport.Name = StringTable.Get(4002);
-			toolsMenuExport.Size = new System.Drawing.Size(179, 22);
-			toolsMenuExport.Text = StringTable.Get(4061);
-			toolsMenuExport.Click += new System.EventHandler(OnActivityReportClick);
+			treeMenuActivityReport.Name = StringTable.Get(4002);
+			treeMenuActivityReport.Size = new System.Drawing.Size(179, 22);
+			treeMenuActivityReport.Text = StringTable.Get(4061);
+			treeMenuActivityReport.Click += new System.EventHandler(OnActivityReportClick);
 			// 
 			// toolsMenuSeparatorThree
 			// 
 			toolsMenuSeparatorThree.Name = StringTable.Get(4092);
 			toolsMenuSeparatorThree.Size = new System.Drawing.Size(176, 6);
 			// 
-			// viewMenuZoomIn
+			// treeMenuCollapseAll
 			// 
-			viewMenuZoomIn.Name = StringTable.Get(4131);
-			viewMenuZoomIn.Size = new System.Drawing.Size(179, 22);
-			viewMenuZoomIn.Text = StringTable.Get(4160);
-			viewMenuZoomIn.Click += new System.EventHandler(OnCollapseAllClick);
+			treeMenuCollapseAll.Name = StringTable.Get(4131);
+			treeMenuCollapseAll.Size = new System.Drawing.Size(179, 22);
+			treeMenuCollapseAll.Text = StringTable.Get(4160);
+			treeMenuCollapseAll.Click += new System.EventHandler(OnCollapseAllClick);
 			// 
-			// viewMenuZoomOut
+			// treeMenuExpandAll
 			// 
-			viewMenuZoomOut.Name = StringTable.Get(4193);
-			viewMenuZoomOut.Size = new System.Drawing.Size(179, 22);
-			viewMenuZoomOut.Text = StringTable.Get(4218);
-			viewMenuZoomOut.Click += new System.EventHandler(OnExpandAllClick);
+			treeMenuExpandAll.Name = StringTable.Get(4193);
+			treeMenuExpandAll.Size = new System.Drawing.Size(179, 22);
+			treeMenuExpandAll.Text = StringTable.Get(4218);
+			treeMenuExpandAll.Click += new System.EventHandler(OnExpandAllClick);
 			// 
 			// toolTip
 			// 
@@ -466,23 +466,23 @@ namespace TaskTracker
 			// listContextMenu
 			// 
 			listContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				fileMenuPrint,
+				listMenuStart,
 				toolsMenuSeparatorOne,
 				listMenuAdd,
-				listMenuRemove,
+				listMenuEdit,
 				listMenuClear,
 				fileMenuSeparatorTwo,
-				helpMenuUpdate,
-				toolsMenuImport});
+				listMenuTimeEntryReport,
+				listMenuActivityReport});
 			listContextMenu.Name = StringTable.Get(4444);
 			listContextMenu.Size = new System.Drawing.Size(168, 148);
 			// 
-			// fileMenuPrint
+			// listMenuStart
 			// 
-			fileMenuPrint.Name = StringTable.Get(4473);
-			fileMenuPrint.Size = new System.Drawing.Size(167, 22);
-			fileMenuPrint.Text = StringTable.Get(3433);
-			fileMenuPrint.Click += new System.EventHandler(OnActivityStartClick);
+			listMenuStart.Name = StringTable.Get(4473);
+			listMenuStart.Size = new System.Drawing.Size(167, 22);
+			listMenuStart.Text = StringTable.Get(3433);
+			listMenuStart.Click += new System.EventHandler(OnActivityStartClick);
 			// 
 			// toolsMenuSeparatorOne
 			// 
@@ -496,12 +496,12 @@ namespace TaskTracker
 			listMenuAdd.Text = StringTable.Get(1539);
 			listMenuAdd.Click += new System.EventHandler(OnActivityAddClick);
 			// 
-			// listMenuRemove
+			// listMenuEdit
 			// 
-			listMenuRemove.Name = StringTable.Get(4582);
-			listMenuRemove.Size = new System.Drawing.Size(167, 22);
-			listMenuRemove.Text = StringTable.Get(3648);
-			listMenuRemove.Click += new System.EventHandler(OnActivityEditClick);
+			listMenuEdit.Name = StringTable.Get(4582);
+			listMenuEdit.Size = new System.Drawing.Size(167, 22);
+			listMenuEdit.Text = StringTable.Get(3648);
+			listMenuEdit.Click += new System.EventHandler(OnActivityEditClick);
 			// 
 			// listMenuClear
 			// 
@@ -515,19 +515,19 @@ namespace TaskTracker
 			fileMenuSeparatorTwo.Name = StringTable.Get(4669);
 			fileMenuSeparatorTwo.Size = new System.Drawing.Size(164, 6);
 			// 
-			// helpMenuUpdate
+			// listMenuTimeEntryReport
 			// 
-			helpMenuUpdate.Name = StringTable.Get(4708);
-			helpMenuUpdate.Size = new System.Drawing.Size(167, 22);
-			helpMenuUpdate.Text = StringTable.Get(3967);
-			helpMenuUpdate.Click += new System.EventHandler(OnActivityTimeEntryReportClick);
+			listMenuTimeEntryReport.Name = StringTable.Get(4708);
+			listMenuTimeEntryReport.Size = new System.Drawing.Size(167, 22);
+			listMenuTimeEntryReport.Text = StringTable.Get(3967);
+			listMenuTimeEntryReport.Click += new System.EventHandler(OnActivityTimeEntryReportClick);
 			// 
-			// toolsMenuImport
+			// listMenuActivityReport
 			// 
-			toolsMenuImport.Name = StringTable.Get(4765);
-			toolsMenuImport.Size = new System.Drawing.Size(167, 22);
-			toolsMenuImport.Text = StringTable.Get(4061);
-			toolsMenuImport.Click += new System.EventHandler(OnActivityListReportClick);
+			listMenuActivityReport.Name = StringTable.Get(4765);
+			listMenuActivityReport.Size = new System.Drawing.Size(167, 22);
+			listMenuActivityReport.Text = StringTable.Get(4061);
+			listMenuActivityReport.Click += new System.EventHandler(OnActivityListReportClick);
 			// 
 			// refreshButton
 			// 
@@ -560,7 +560,7 @@ namespace TaskTracker
 			// availableList
 			// 
 			availableList.BorderStyle = System.Windows.Forms.BorderStyle.None;
-			availableList.ContextMenuStrip = gridContextMenu;
+			availableList.ContextMenuStrip = recentContextMenu;
 			availableList.DisplayMember = "Name";
 			availableList.Dock = System.Windows.Forms.DockStyle.Fill;
 			availableList.FormattingEnabled = true;
@@ -573,55 +573,55 @@ namespace TaskTracker
 			availableList.DoubleClick += new System.EventHandler(OnTaskListDoubleClick);
 			availableList.MouseDown += new System.Windows.Forms.MouseEventHandler(OnListMouseDown);
 			// 
-			// gridContextMenu
+			// recentContextMenu
 			// 
-			gridContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				gridMenuCopy,
+			recentContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				recentMenuStart,
 				toolsMenuSeparatorTwo,
-				gridMenuPaste,
-				helpMenuHelp,
-				viewMenuFit});
-			gridContextMenu.Name = StringTable.Get(4975);
-			gridContextMenu.Size = new System.Drawing.Size(168, 98);
+				recentMenuEdit,
+				recentMenuTimeEntryReport,
+				recentMenuActivityReport});
+			recentContextMenu.Name = StringTable.Get(4975);
+			recentContextMenu.Size = new System.Drawing.Size(168, 98);
 			// 
-			// gridMenuCopy
+			// recentMenuStart
 			// 
-			gridMenuCopy.Name = StringTable.Get(5004);
-			gridMenuCopy.Size = new System.Drawing.Size(167, 22);
-			gridMenuCopy.Text = StringTable.Get(3433);
-			gridMenuCopy.Click += new System.EventHandler(OnAvailableStartClick);
+			recentMenuStart.Name = StringTable.Get(5004);
+			recentMenuStart.Size = new System.Drawing.Size(167, 22);
+			recentMenuStart.Text = StringTable.Get(3433);
+			recentMenuStart.Click += new System.EventHandler(OnAvailableStartClick);
 			// 
 			// toolsMenuSeparatorTwo
 			// 
 			toolsMenuSeparatorTwo.Name = StringTable.Get(5041);
 			toolsMenuSeparatorTwo.Size = new System.Drawing.Size(164, 6);
 			// 
-			// gridMenuPaste
+			// recentMenuEdit
 			// 
-			gridMenuPaste.Name = StringTable.Get(5080);
-			gridMenuPaste.Size = new System.Drawing.Size(167, 22);
-			gridMenuPaste.Text = StringTable.Get(3648);
-			gridMenuPaste.Click += new System.EventHandler(OnAvailableEditClick);
+			recentMenuEdit.Name = StringTable.Get(5080);
+			recentMenuEdit.Size = new System.Drawing.Size(167, 22);
+			recentMenuEdit.Text = StringTable.Get(3648);
+			recentMenuEdit.Click += new System.EventHandler(OnAvailableEditClick);
 			// 
-			// helpMenuHelp
+			// recentMenuTimeEntryReport
 			// 
-			helpMenuHelp.Name = StringTable.Get(5115);
-			helpMenuHelp.Size = new System.Drawing.Size(167, 22);
-			helpMenuHelp.Text = StringTable.Get(3967);
-			helpMenuHelp.Click += new System.EventHandler(OnAvailableTimeEntryReportClick);
+			recentMenuTimeEntryReport.Name = StringTable.Get(5115);
+			recentMenuTimeEntryReport.Size = new System.Drawing.Size(167, 22);
+			recentMenuTimeEntryReport.Text = StringTable.Get(3967);
+			recentMenuTimeEntryReport.Click += new System.EventHandler(OnAvailableTimeEntryReportClick);
 			// 
-			// viewMenuFit
+			// recentMenuActivityReport
 			// 
-			viewMenuFit.Name = StringTable.Get(5174);
-			viewMenuFit.Size = new System.Drawing.Size(167, 22);
-			viewMenuFit.Text = StringTable.Get(5231);
-			viewMenuFit.Click += new System.EventHandler(OnAvailableActivityReportClick);
+			recentMenuActivityReport.Name = StringTable.Get(5174);
+			recentMenuActivityReport.Size = new System.Drawing.Size(167, 22);
+			recentMenuActivityReport.Text = StringTable.Get(5231);
+			recentMenuActivityReport.Click += new System.EventHandler(OnAvailableActivityReportClick);
 			// 
 			// currentTasksListBox
 			// 
 			currentTasksListBox.AllowDrop = true;
 			currentTasksListBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-			currentTasksListBox.ContextMenuStrip = treeContextMenu;
+			currentTasksListBox.ContextMenuStrip = toDoContextMenu;
 			currentTasksListBox.DisplayMember = "Name";
 			currentTasksListBox.Dock = System.Windows.Forms.DockStyle.Fill;
 			currentTasksListBox.FormattingEnabled = true;
@@ -636,87 +636,87 @@ namespace TaskTracker
 			currentTasksListBox.DoubleClick += new System.EventHandler(OnTaskListDoubleClick);
 			currentTasksListBox.MouseDown += new System.Windows.Forms.MouseEventHandler(OnTaskListMouseDown);
 			// 
-			// treeContextMenu
+			// toDoContextMenu
 			// 
-			treeContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				treeMenuExpand,
-				treeMenuCollapse,
-				treeMenuSeparator,
-				viewMenuWeek,
-				viewMenuMonth,
-				viewMenuToday,
-				toolsMenuOptions,
+			toDoContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				toDoMenuStart,
+				toDoMenuEdit,
+				toDoMenuSeparator,
+				toDoMenuMoveUp,
+				toDoMenuMoveDown,
+				toDoMenuRemove,
+				toDoMenuClear,
 				helpMenuSeparator,
-				helpMenuAbout,
-				toolsMenuBackup});
-			treeContextMenu.Name = StringTable.Get(5293);
-			treeContextMenu.Size = new System.Drawing.Size(168, 192);
+				toDoMenuTimeEntryReport,
+				toDoMenuActivityReport});
+			toDoContextMenu.Name = StringTable.Get(5293);
+			toDoContextMenu.Size = new System.Drawing.Size(168, 192);
 			// 
-			// treeMenuExpand
+			// toDoMenuStart
 			// 
-			treeMenuExpand.Name = StringTable.Get(5322);
-			treeMenuExpand.Size = new System.Drawing.Size(167, 22);
-			treeMenuExpand.Text = StringTable.Get(3433);
-			treeMenuExpand.Click += new System.EventHandler(UpdateSelectedTask);
+			toDoMenuStart.Name = StringTable.Get(5322);
+			toDoMenuStart.Size = new System.Drawing.Size(167, 22);
+			toDoMenuStart.Text = StringTable.Get(3433);
+			toDoMenuStart.Click += new System.EventHandler(UpdateSelectedTask);
 			// 
-			// treeMenuCollapse
+			// toDoMenuEdit
 			// 
-			treeMenuCollapse.Name = StringTable.Get(5367);
-			treeMenuCollapse.Size = new System.Drawing.Size(167, 22);
-			treeMenuCollapse.Text = StringTable.Get(3648);
-			treeMenuCollapse.Click += new System.EventHandler(CheckTaskStatusBeforeEdit);
+			toDoMenuEdit.Name = StringTable.Get(5367);
+			toDoMenuEdit.Size = new System.Drawing.Size(167, 22);
+			toDoMenuEdit.Text = StringTable.Get(3648);
+			toDoMenuEdit.Click += new System.EventHandler(CheckTaskStatusBeforeEdit);
 			// 
-			// treeMenuSeparator
+			// toDoMenuSeparator
 			// 
-			treeMenuSeparator.Name = StringTable.Get(5410);
-			treeMenuSeparator.Size = new System.Drawing.Size(164, 6);
+			toDoMenuSeparator.Name = StringTable.Get(5410);
+			toDoMenuSeparator.Size = new System.Drawing.Size(164, 6);
 			// 
-			// viewMenuWeek
+			// toDoMenuMoveUp
 			// 
-			viewMenuWeek.Name = StringTable.Get(5449);
-			viewMenuWeek.Size = new System.Drawing.Size(167, 22);
-			viewMenuWeek.Text = StringTable.Get(5496);
-			viewMenuWeek.Click += new System.EventHandler(MoveTaskUp);
+			toDoMenuMoveUp.Name = StringTable.Get(5449);
+			toDoMenuMoveUp.Size = new System.Drawing.Size(167, 22);
+			toDoMenuMoveUp.Text = StringTable.Get(5496);
+			toDoMenuMoveUp.Click += new System.EventHandler(MoveTaskUp);
 			// 
-			// viewMenuMonth
+			// toDoMenuMoveDown
 			// 
-			viewMenuMonth.Name = StringTable.Get(5511);
-			viewMenuMonth.Size = new System.Drawing.Size(167, 22);
-			viewMenuMonth.Text = StringTable.Get(5562);
-			viewMenuMonth.Click += new System.EventHandler(MoveTaskDown);
+			toDoMenuMoveDown.Name = StringTable.Get(5511);
+			toDoMenuMoveDown.Size = new System.Drawing.Size(167, 22);
+			toDoMenuMoveDown.Text = StringTable.Get(5562);
+			toDoMenuMoveDown.Click += new System.EventHandler(MoveTaskDown);
 			// 
-			// viewMenuToday
+			// toDoMenuRemove
 			// 
-			viewMenuToday.Name = StringTable.Get(5581);
-			viewMenuToday.Size = new System.Drawing.Size(167, 22);
-			viewMenuToday.Text = StringTable.Get(5628);
-			viewMenuToday.Click += new System.EventHandler(RemoveSelectedTask);
+			toDoMenuRemove.Name = StringTable.Get(5581);
+			toDoMenuRemove.Size = new System.Drawing.Size(167, 22);
+			toDoMenuRemove.Text = StringTable.Get(5628);
+			toDoMenuRemove.Click += new System.EventHandler(RemoveSelectedTask);
 			// 
-			// toolsMenuOptions
+			// toDoMenuClear
 			// 
-			toolsMenuOptions.Name = StringTable.Get(5641);
-			toolsMenuOptions.Size = new System.Drawing.Size(167, 22);
-			toolsMenuOptions.Text = StringTable.Get(5686);
-			toolsMenuOptions.Click += new System.EventHandler(ClearAllTasks);
+			toDoMenuClear.Name = StringTable.Get(5641);
+			toDoMenuClear.Size = new System.Drawing.Size(167, 22);
+			toDoMenuClear.Text = StringTable.Get(5686);
+			toDoMenuClear.Click += new System.EventHandler(ClearAllTasks);
 			// 
 			// helpMenuSeparator
 			// 
 			helpMenuSeparator.Name = StringTable.Get(5707);
 			helpMenuSeparator.Size = new System.Drawing.Size(164, 6);
 			// 
-			// helpMenuAbout
+			// toDoMenuTimeEntryReport
 			// 
-			helpMenuAbout.Name = StringTable.Get(5746);
-			helpMenuAbout.Size = new System.Drawing.Size(167, 22);
-			helpMenuAbout.Text = StringTable.Get(3967);
-			helpMenuAbout.Click += new System.EventHandler(ShowTimeEntryReport);
+			toDoMenuTimeEntryReport.Name = StringTable.Get(5746);
+			toDoMenuTimeEntryReport.Size = new System.Drawing.Size(167, 22);
+			toDoMenuTimeEntryReport.Text = StringTable.Get(3967);
+			toDoMenuTimeEntryReport.Click += new System.EventHandler(ShowTimeEntryReport);
 			// 
-			// toolsMenuBackup
+			// toDoMenuActivityReport
 			// 
-			toolsMenuBackup.Name = StringTable.Get(5811);
-			toolsMenuBackup.Size = new System.Drawing.Size(167, 22);
-			toolsMenuBackup.Text = StringTable.Get(5231);
-			toolsMenuBackup.Click += new System.EventHandler(ShowActivityReport);
+			toDoMenuActivityReport.Name = StringTable.Get(5811);
+			toDoMenuActivityReport.Size = new System.Drawing.Size(167, 22);
+			toDoMenuActivityReport.Text = StringTable.Get(5231);
+			toDoMenuActivityReport.Click += new System.EventHandler(ShowActivityReport);
 			// 
 			// datePicker
 			// 
@@ -778,7 +778,7 @@ namespace TaskTracker
 			// 
 			taskTree.AllowDrop = true;
 			taskTree.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			taskTree.ContextMenuStrip = entryContextMenu;
+			taskTree.ContextMenuStrip = treeContextMenu;
 			taskTree.Dock = System.Windows.Forms.DockStyle.Fill;
 			taskTree.HideSelection = false;
 			taskTree.ImageIndex = 0;
@@ -804,13 +804,13 @@ namespace TaskTracker
 			// 
 			// footerPanel
 			// 
-			footerPanel.Controls.Add(moreButton);
-			footerPanel.Controls.Add(applyButton);
-			footerPanel.Controls.Add(okButton);
-			footerPanel.Controls.Add(cancelButton);
-			footerPanel.Controls.Add(printButton);
-			footerPanel.Controls.Add(exportButton);
-			footerPanel.Controls.Add(closeButton);
+			footerPanel.Controls.Add(startTaskButton);
+			footerPanel.Controls.Add(addToToDoListButton);
+			footerPanel.Controls.Add(reopenTaskButton);
+			footerPanel.Controls.Add(finishTaskButton);
+			footerPanel.Controls.Add(newTaskButton);
+			footerPanel.Controls.Add(cancelTaskButton);
+			footerPanel.Controls.Add(editTaskButton);
 			footerPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			footerPanel.Location = new System.Drawing.Point(0, 188);
 			footerPanel.Margin = new System.Windows.Forms.Padding(0);
@@ -818,84 +818,84 @@ namespace TaskTracker
 			footerPanel.Size = new System.Drawing.Size(535, 22);
 			footerPanel.TabIndex = 6;
 			// 
-			// moreButton
+			// startTaskButton
 			// 
-			moreButton.Enabled = false;
-			moreButton.Location = new System.Drawing.Point(2, -1);
-			moreButton.Name = StringTable.Get(6364);
-			moreButton.Size = new System.Drawing.Size(64, 23);
-			moreButton.TabIndex = 6;
-			moreButton.Text = StringTable.Get(3433);
-			moreButton.UseVisualStyleBackColor = true;
-			moreButton.Click += new System.EventHandler(StartSelectedTask);
+			startTaskButton.Enabled = false;
+			startTaskButton.Location = new System.Drawing.Point(2, -1);
+			startTaskButton.Name = StringTable.Get(6364);
+			startTaskButton.Size = new System.Drawing.Size(64, 23);
+			startTaskButton.TabIndex = 6;
+			startTaskButton.Text = StringTable.Get(3433);
+			startTaskButton.UseVisualStyleBackColor = true;
+			startTaskButton.Click += new System.EventHandler(StartSelectedTask);
 			// 
-			// applyButton
+			// addToToDoListButton
 			// 
-			applyButton.Enabled = false;
-			applyButton.Location = new System.Drawing.Point(381, 0);
-			applyButton.Name = StringTable.Get(6403);
-			applyButton.Size = new System.Drawing.Size(102, 22);
-			applyButton.TabIndex = 5;
-			applyButton.Text = StringTable.Get(6442);
-			applyButton.UseVisualStyleBackColor = true;
-			applyButton.Click += new System.EventHandler(OnReloadClick);
+			addToToDoListButton.Enabled = false;
+			addToToDoListButton.Location = new System.Drawing.Point(381, 0);
+			addToToDoListButton.Name = StringTable.Get(6403);
+			addToToDoListButton.Size = new System.Drawing.Size(102, 22);
+			addToToDoListButton.TabIndex = 5;
+			addToToDoListButton.Text = StringTable.Get(6442);
+			addToToDoListButton.UseVisualStyleBackColor = true;
+			addToToDoListButton.Click += new System.EventHandler(OnReloadClick);
 			// 
-			// okButton
+			// reopenTaskButton
 			// 
-			okButton.Enabled = false;
-			okButton.Location = new System.Drawing.Point(317, 0);
-			okButton.Name = StringTable.Get(6477);
-			okButton.Size = new System.Drawing.Size(64, 22);
-			okButton.TabIndex = 4;
-			okButton.Text = StringTable.Get(6514);
-			okButton.UseVisualStyleBackColor = true;
-			okButton.Click += new System.EventHandler(OnTaskNodeSelected);
+			reopenTaskButton.Enabled = false;
+			reopenTaskButton.Location = new System.Drawing.Point(317, 0);
+			reopenTaskButton.Name = StringTable.Get(6477);
+			reopenTaskButton.Size = new System.Drawing.Size(64, 22);
+			reopenTaskButton.TabIndex = 4;
+			reopenTaskButton.Text = StringTable.Get(6514);
+			reopenTaskButton.UseVisualStyleBackColor = true;
+			reopenTaskButton.Click += new System.EventHandler(OnTaskNodeSelected);
 			// 
-			// cancelButton
+			// finishTaskButton
 			// 
-			cancelButton.Enabled = false;
-			cancelButton.Location = new System.Drawing.Point(253, 0);
-			cancelButton.Name = StringTable.Get(6525);
-			cancelButton.Size = new System.Drawing.Size(64, 22);
-			cancelButton.TabIndex = 3;
-			cancelButton.Text = StringTable.Get(6566);
-			cancelButton.UseVisualStyleBackColor = true;
-			cancelButton.Click += new System.EventHandler(OnNodeSelectionShowDetails);
+			finishTaskButton.Enabled = false;
+			finishTaskButton.Location = new System.Drawing.Point(253, 0);
+			finishTaskButton.Name = StringTable.Get(6525);
+			finishTaskButton.Size = new System.Drawing.Size(64, 22);
+			finishTaskButton.TabIndex = 3;
+			finishTaskButton.Text = StringTable.Get(6566);
+			finishTaskButton.UseVisualStyleBackColor = true;
+			finishTaskButton.Click += new System.EventHandler(OnNodeSelectionShowDetails);
 			// 
-			// printButton
+			// newTaskButton
 			// 
-			printButton.AllowDrop = true;
-			printButton.Location = new System.Drawing.Point(66, 0);
-			printButton.Name = StringTable.Get(6581);
-			printButton.Size = new System.Drawing.Size(64, 22);
-			printButton.TabIndex = 0;
-			printButton.Text = StringTable.Get(6616);
-			printButton.UseVisualStyleBackColor = true;
-			printButton.DragOver += new System.Windows.Forms.DragEventHandler(OnTaskDragEnter);
-			printButton.Click += new System.EventHandler(OnTreeNodeDoubleClick);
-			printButton.DragDrop += new System.Windows.Forms.DragEventHandler(OnTaskDragDrop);
+			newTaskButton.AllowDrop = true;
+			newTaskButton.Location = new System.Drawing.Point(66, 0);
+			newTaskButton.Name = StringTable.Get(6581);
+			newTaskButton.Size = new System.Drawing.Size(64, 22);
+			newTaskButton.TabIndex = 0;
+			newTaskButton.Text = StringTable.Get(6616);
+			newTaskButton.UseVisualStyleBackColor = true;
+			newTaskButton.DragOver += new System.Windows.Forms.DragEventHandler(OnTaskDragEnter);
+			newTaskButton.Click += new System.EventHandler(OnTreeNodeDoubleClick);
+			newTaskButton.DragDrop += new System.Windows.Forms.DragEventHandler(OnTaskDragDrop);
 			// 
-			// exportButton
+			// cancelTaskButton
 			// 
-			exportButton.Enabled = false;
-			exportButton.Location = new System.Drawing.Point(189, 0);
-			exportButton.Name = StringTable.Get(6625);
-			exportButton.Size = new System.Drawing.Size(64, 22);
-			exportButton.TabIndex = 2;
-			exportButton.Text = StringTable.Get(1412);
-			exportButton.UseVisualStyleBackColor = true;
-			exportButton.Click += new System.EventHandler(OnTaskSelectionChanged);
+			cancelTaskButton.Enabled = false;
+			cancelTaskButton.Location = new System.Drawing.Point(189, 0);
+			cancelTaskButton.Name = StringTable.Get(6625);
+			cancelTaskButton.Size = new System.Drawing.Size(64, 22);
+			cancelTaskButton.TabIndex = 2;
+			cancelTaskButton.Text = StringTable.Get(1412);
+			cancelTaskButton.UseVisualStyleBackColor = true;
+			cancelTaskButton.Click += new System.EventHandler(OnTaskSelectionChanged);
 			// 
-			// closeButton
+			// editTaskButton
 			// 
-			closeButton.Enabled = false;
-			closeButton.Location = new System.Drawing.Point(130, 0);
-			closeButton.Name = StringTable.Get(6666);
-			closeButton.Size = new System.Drawing.Size(59, 22);
-			closeButton.TabIndex = 1;
-			closeButton.Text = StringTable.Get(6703);
-			closeButton.UseVisualStyleBackColor = true;
-			closeButton.Click += new System.EventHandler(OnRefreshClick);
+			editTaskButton.Enabled = false;
+			editTaskButton.Location = new System.Drawing.Point(130, 0);
+			editTaskButton.Name = StringTable.Get(6666);
+			editTaskButton.Size = new System.Drawing.Size(59, 22);
+			editTaskButton.TabIndex = 1;
+			editTaskButton.Text = StringTable.Get(6703);
+			editTaskButton.UseVisualStyleBackColor = true;
+			editTaskButton.Click += new System.EventHandler(OnRefreshClick);
 			// 
 			// detailContentPanel
 			// 
@@ -949,11 +949,11 @@ namespace TaskTracker
 			// 
 			// headerPanel
 			// 
-			headerPanel.Controls.Add(helpButton);
-			headerPanel.Controls.Add(resetButton);
-			headerPanel.Controls.Add(previousDayButton);
-			headerPanel.Controls.Add(nextDayButton);
-			headerPanel.Controls.Add(deleteEntryButton);
+			headerPanel.Controls.Add(startBasicTaskButton);
+			headerPanel.Controls.Add(addBasicToToDoListButton);
+			headerPanel.Controls.Add(newBasicTaskButton);
+			headerPanel.Controls.Add(deleteBasicTaskButton);
+			headerPanel.Controls.Add(editBasicTaskButton);
 			headerPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			headerPanel.Location = new System.Drawing.Point(0, 131);
 			headerPanel.Margin = new System.Windows.Forms.Padding(0);
@@ -962,59 +962,59 @@ namespace TaskTracker
 			headerPanel.TabIndex = 5;
 			headerPanel.Resize += new System.EventHandler(OnHeaderPanelResize);
 			// 
-			// helpButton
+			// startBasicTaskButton
 			// 
-			helpButton.Enabled = false;
-			helpButton.Location = new System.Drawing.Point(2, 0);
-			helpButton.Name = StringTable.Get(7011);
-			helpButton.Size = new System.Drawing.Size(64, 23);
-			helpButton.TabIndex = 7;
-			helpButton.Text = StringTable.Get(3433);
-			helpButton.UseVisualStyleBackColor = true;
-			helpButton.Click += new System.EventHandler(StartSelectedTask);
+			startBasicTaskButton.Enabled = false;
+			startBasicTaskButton.Location = new System.Drawing.Point(2, 0);
+			startBasicTaskButton.Name = StringTable.Get(7011);
+			startBasicTaskButton.Size = new System.Drawing.Size(64, 23);
+			startBasicTaskButton.TabIndex = 7;
+			startBasicTaskButton.Text = StringTable.Get(3433);
+			startBasicTaskButton.UseVisualStyleBackColor = true;
+			startBasicTaskButton.Click += new System.EventHandler(StartSelectedTask);
 			// 
-			// resetButton
+			// addBasicToToDoListButton
 			// 
-			resetButton.Enabled = false;
-			resetButton.Location = new System.Drawing.Point(258, 0);
-			resetButton.Name = StringTable.Get(7048);
-			resetButton.Size = new System.Drawing.Size(102, 22);
-			resetButton.TabIndex = 6;
-			resetButton.Text = StringTable.Get(6442);
-			resetButton.UseVisualStyleBackColor = true;
-			resetButton.Click += new System.EventHandler(OnReloadMenuClick);
+			addBasicToToDoListButton.Enabled = false;
+			addBasicToToDoListButton.Location = new System.Drawing.Point(258, 0);
+			addBasicToToDoListButton.Name = StringTable.Get(7048);
+			addBasicToToDoListButton.Size = new System.Drawing.Size(102, 22);
+			addBasicToToDoListButton.TabIndex = 6;
+			addBasicToToDoListButton.Text = StringTable.Get(6442);
+			addBasicToToDoListButton.UseVisualStyleBackColor = true;
+			addBasicToToDoListButton.Click += new System.EventHandler(OnReloadMenuClick);
 			// 
-			// previousDayButton
+			// newBasicTaskButton
 			// 
-			previousDayButton.Location = new System.Drawing.Point(66, 0);
-			previousDayButton.Name = StringTable.Get(7085);
-			previousDayButton.Size = new System.Drawing.Size(64, 22);
-			previousDayButton.TabIndex = 0;
-			previousDayButton.Text = StringTable.Get(6616);
-			previousDayButton.UseVisualStyleBackColor = true;
-			previousDayButton.Click += new System.EventHandler(OnPreviousDayClick);
+			newBasicTaskButton.Location = new System.Drawing.Point(66, 0);
+			newBasicTaskButton.Name = StringTable.Get(7085);
+			newBasicTaskButton.Size = new System.Drawing.Size(64, 22);
+			newBasicTaskButton.TabIndex = 0;
+			newBasicTaskButton.Text = StringTable.Get(6616);
+			newBasicTaskButton.UseVisualStyleBackColor = true;
+			newBasicTaskButton.Click += new System.EventHandler(OnPreviousDayClick);
 			// 
-			// nextDayButton
+			// deleteBasicTaskButton
 			// 
-			nextDayButton.Enabled = false;
-			nextDayButton.Location = new System.Drawing.Point(194, 0);
-			nextDayButton.Name = StringTable.Get(7110);
-			nextDayButton.Size = new System.Drawing.Size(64, 22);
-			nextDayButton.TabIndex = 2;
-			nextDayButton.Text = StringTable.Get(7141);
-			nextDayButton.UseVisualStyleBackColor = true;
-			nextDayButton.Click += new System.EventHandler(OnNextDayClick);
+			deleteBasicTaskButton.Enabled = false;
+			deleteBasicTaskButton.Location = new System.Drawing.Point(194, 0);
+			deleteBasicTaskButton.Name = StringTable.Get(7110);
+			deleteBasicTaskButton.Size = new System.Drawing.Size(64, 22);
+			deleteBasicTaskButton.TabIndex = 2;
+			deleteBasicTaskButton.Text = StringTable.Get(7141);
+			deleteBasicTaskButton.UseVisualStyleBackColor = true;
+			deleteBasicTaskButton.Click += new System.EventHandler(OnNextDayClick);
 			// 
-			// deleteEntryButton
+			// editBasicTaskButton
 			// 
-			deleteEntryButton.Enabled = false;
-			deleteEntryButton.Location = new System.Drawing.Point(130, 0);
-			deleteEntryButton.Name = StringTable.Get(7156);
-			deleteEntryButton.Size = new System.Drawing.Size(64, 22);
-			deleteEntryButton.TabIndex = 1;
-			deleteEntryButton.Text = StringTable.Get(6703);
-			deleteEntryButton.UseVisualStyleBackColor = true;
-			deleteEntryButton.Click += new System.EventHandler(OnDeleteEntryClick);
+			editBasicTaskButton.Enabled = false;
+			editBasicTaskButton.Location = new System.Drawing.Point(130, 0);
+			editBasicTaskButton.Name = StringTable.Get(7156);
+			editBasicTaskButton.Size = new System.Drawing.Size(64, 22);
+			editBasicTaskButton.TabIndex = 1;
+			editBasicTaskButton.Text = StringTable.Get(6703);
+			editBasicTaskButton.UseVisualStyleBackColor = true;
+			editBasicTaskButton.Click += new System.EventHandler(OnDeleteEntryClick);
 			// 
 			// summaryLabel
 			// 
@@ -1102,7 +1102,7 @@ namespace TaskTracker
 			// 
 			// summaryPanel
 			// 
-			summaryPanel.Controls.Add(descriptionLabel);
+			summaryPanel.Controls.Add(elapsedLabel);
 			summaryPanel.Controls.Add(notesLabel);
 			summaryPanel.Controls.Add(clockLabel);
 			summaryPanel.Controls.Add(dateLabel);
@@ -1113,18 +1113,18 @@ namespace TaskTracker
 			summaryPanel.Size = new System.Drawing.Size(140, 104);
 			summaryPanel.TabIndex = 10;
 			// 
-			// descriptionLabel
+			// elapsedLabel
 			// 
-			descriptionLabel.BackColor = System.Drawing.Color.Black;
-			descriptionLabel.Dock = System.Windows.Forms.DockStyle.Top;
-			descriptionLabel.Font = new System.Drawing.Font(StringTable.Get(7458), 12f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
-			descriptionLabel.ForeColor = System.Drawing.Color.DeepSkyBlue;
-			descriptionLabel.Location = new System.Drawing.Point(0, 56);
-			descriptionLabel.Name = StringTable.Get(7505);
-			descriptionLabel.Size = new System.Drawing.Size(140, 20);
-			descriptionLabel.TabIndex = 8;
-			descriptionLabel.Text = StringTable.Get(7558);
-			descriptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			elapsedLabel.BackColor = System.Drawing.Color.Black;
+			elapsedLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			elapsedLabel.Font = new System.Drawing.Font(StringTable.Get(7458), 12f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+			elapsedLabel.ForeColor = System.Drawing.Color.DeepSkyBlue;
+			elapsedLabel.Location = new System.Drawing.Point(0, 56);
+			elapsedLabel.Name = StringTable.Get(7505);
+			elapsedLabel.Size = new System.Drawing.Size(140, 20);
+			elapsedLabel.TabIndex = 8;
+			elapsedLabel.Text = StringTable.Get(7558);
+			elapsedLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// notesLabel
 			// 
@@ -1170,7 +1170,7 @@ namespace TaskTracker
 			// 
 			detailPanel.BackColor = System.Drawing.SystemColors.ControlDarkDark;
 			detailPanel.Controls.Add(addEntryButton);
-			detailPanel.Controls.Add(saveButton2);
+			detailPanel.Controls.Add(stopButton);
 			detailPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			detailPanel.Location = new System.Drawing.Point(0, 76);
 			detailPanel.Name = StringTable.Get(7789);
@@ -1192,19 +1192,19 @@ namespace TaskTracker
 			addEntryButton.UseVisualStyleBackColor = false;
 			addEntryButton.Click += new System.EventHandler(StartSelectedTask);
 			// 
-			// saveButton2
+			// stopButton
 			// 
-			saveButton2.BackColor = System.Drawing.SystemColors.Control;
-			saveButton2.Dock = System.Windows.Forms.DockStyle.Right;
-			saveButton2.Enabled = false;
-			saveButton2.Font = new System.Drawing.Font(StringTable.Get(777), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
-			saveButton2.Location = new System.Drawing.Point(71, 2);
-			saveButton2.Name = StringTable.Get(7863);
-			saveButton2.Size = new System.Drawing.Size(67, 24);
-			saveButton2.TabIndex = 6;
-			saveButton2.Text = StringTable.Get(7910);
-			saveButton2.UseVisualStyleBackColor = false;
-			saveButton2.Click += new System.EventHandler(OpenTaskManager);
+			stopButton.BackColor = System.Drawing.SystemColors.Control;
+			stopButton.Dock = System.Windows.Forms.DockStyle.Right;
+			stopButton.Enabled = false;
+			stopButton.Font = new System.Drawing.Font(StringTable.Get(777), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+			stopButton.Location = new System.Drawing.Point(71, 2);
+			stopButton.Name = StringTable.Get(7863);
+			stopButton.Size = new System.Drawing.Size(67, 24);
+			stopButton.TabIndex = 6;
+			stopButton.Text = StringTable.Get(7910);
+			stopButton.UseVisualStyleBackColor = false;
+			stopButton.Click += new System.EventHandler(OpenTaskManager);
 			// 
 			// totalLabel
 			// 
@@ -1379,7 +1379,7 @@ namespace TaskTracker
 			contentSplitter.Panel1.BackColor = System.Drawing.SystemColors.Window;
 			contentSplitter.Panel1.Controls.Add(currentTasksListBox);
 			contentSplitter.Panel1.Controls.Add(progressBar);
-			contentSplitter.Panel1.Controls.Add(dateLabel2);
+			contentSplitter.Panel1.Controls.Add(toDoHeader);
 			contentSplitter.Panel1MinSize = 40;
 			contentSplitter.Panel2.BackColor = System.Drawing.SystemColors.Window;
 			contentSplitter.Panel2.Controls.Add(calendarPanel);
@@ -1392,19 +1392,19 @@ namespace TaskTracker
 			contentSplitter.TabIndex = 0;
 			contentSplitter.Tag = StringTable.Get(6253);
 			// 
-			// dateLabel2
+			// toDoHeader
 			// 
-			dateLabel2.AutoEllipsis = true;
-			dateLabel2.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
-			dateLabel2.BackColor2 = System.Drawing.SystemColors.ActiveCaption;
-			dateLabel2.Dock = System.Windows.Forms.DockStyle.Top;
-			dateLabel2.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
-			dateLabel2.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
-			dateLabel2.Location = new System.Drawing.Point(0, 0);
-			dateLabel2.Name = StringTable.Get(8557);
-			dateLabel2.Size = new System.Drawing.Size(269, 20);
-			dateLabel2.TabIndex = 0;
-			dateLabel2.Text = StringTable.Get(8580);
+			toDoHeader.AutoEllipsis = true;
+			toDoHeader.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+			toDoHeader.BackColor2 = System.Drawing.SystemColors.ActiveCaption;
+			toDoHeader.Dock = System.Windows.Forms.DockStyle.Top;
+			toDoHeader.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			toDoHeader.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+			toDoHeader.Location = new System.Drawing.Point(0, 0);
+			toDoHeader.Name = StringTable.Get(8557);
+			toDoHeader.Size = new System.Drawing.Size(269, 20);
+			toDoHeader.TabIndex = 0;
+			toDoHeader.Text = StringTable.Get(8580);
 			// 
 			// calendarPanel
 			// 
@@ -1671,10 +1671,10 @@ namespace TaskTracker
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			this.Load += new System.EventHandler(HandleFormLoad);
 			calendarContextMenu.ResumeLayout(false);
-			entryContextMenu.ResumeLayout(false);
-			listContextMenu.ResumeLayout(false);
-			gridContextMenu.ResumeLayout(false);
 			treeContextMenu.ResumeLayout(false);
+			listContextMenu.ResumeLayout(false);
+			recentContextMenu.ResumeLayout(false);
+			toDoContextMenu.ResumeLayout(false);
 			listSplitContainer.Panel1.ResumeLayout(false);
 			listSplitContainer.Panel2.ResumeLayout(false);
 			listSplitContainer.ResumeLayout(false);

@@ -120,16 +120,16 @@ namespace TaskTracker
 
 			if (this.selectedTask == null)
 			{
-				exportButton.Enabled = false;
-				applyButton.Enabled = false;
-				cancelButton.Enabled = false;
-				okButton.Enabled = false;
-				closeButton.Enabled = false;
-				moreButton.Enabled = false;
-				deleteEntryButton.Enabled = false;
-				helpButton.Enabled = false;
-				resetButton.Enabled = false;
-				nextDayButton.Enabled = false;
+				cancelTaskButton.Enabled = false;
+				addToToDoListButton.Enabled = false;
+				finishTaskButton.Enabled = false;
+				reopenTaskButton.Enabled = false;
+				editTaskButton.Enabled = false;
+				startTaskButton.Enabled = false;
+				editBasicTaskButton.Enabled = false;
+				startBasicTaskButton.Enabled = false;
+				addBasicToToDoListButton.Enabled = false;
+				deleteBasicTaskButton.Enabled = false;
 				addEntryButton.Enabled = false;
 			}
 			else
@@ -142,61 +142,61 @@ namespace TaskTracker
 						this.selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.Finished ||
 						this.selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.FinishedByInheritance)
 					{
-						exportButton.Enabled = false;
-						applyButton.Enabled = false;
-						cancelButton.Enabled = false;
-						// A closed task in the tree can only be acted on with okButton while its
+						cancelTaskButton.Enabled = false;
+						addToToDoListButton.Enabled = false;
+						finishTaskButton.Enabled = false;
+						// A closed task in the tree can only be acted on with reopenTaskButton while its
 						// parent is still open.
 						if (this.tasks.IsParentOpen(this.selectedTask.ID))
 						{
-							okButton.Enabled = true;
+							reopenTaskButton.Enabled = true;
 						}
 						else
 						{
-							okButton.Enabled = false;
+							reopenTaskButton.Enabled = false;
 						}
 
 					}
 					else
 					{
-						exportButton.Enabled = true;
-						applyButton.Enabled = true;
-						cancelButton.Enabled = true;
-						okButton.Enabled = false;
+						cancelTaskButton.Enabled = true;
+						addToToDoListButton.Enabled = true;
+						finishTaskButton.Enabled = true;
+						reopenTaskButton.Enabled = false;
 					}
 
-					closeButton.Enabled = true;
-					moreButton.Enabled = true;
-					deleteEntryButton.Enabled = false;
-					helpButton.Enabled = false;
-					resetButton.Enabled = false;
-					nextDayButton.Enabled = false;
+					editTaskButton.Enabled = true;
+					startTaskButton.Enabled = true;
+					editBasicTaskButton.Enabled = false;
+					startBasicTaskButton.Enabled = false;
+					addBasicToToDoListButton.Enabled = false;
+					deleteBasicTaskButton.Enabled = false;
 				}
 				else if (this.activeControl == this.activityList)
 				{
-					exportButton.Enabled = false;
-					applyButton.Enabled = false;
-					cancelButton.Enabled = false;
-					okButton.Enabled = false;
-					closeButton.Enabled = false;
-					moreButton.Enabled = false;
-					deleteEntryButton.Enabled = true;
-					helpButton.Enabled = true;
-					resetButton.Enabled = true;
-					nextDayButton.Enabled = true;
+					cancelTaskButton.Enabled = false;
+					addToToDoListButton.Enabled = false;
+					finishTaskButton.Enabled = false;
+					reopenTaskButton.Enabled = false;
+					editTaskButton.Enabled = false;
+					startTaskButton.Enabled = false;
+					editBasicTaskButton.Enabled = true;
+					startBasicTaskButton.Enabled = true;
+					addBasicToToDoListButton.Enabled = true;
+					deleteBasicTaskButton.Enabled = true;
 				}
 				else
 				{
-					exportButton.Enabled = false;
-					applyButton.Enabled = false;
-					cancelButton.Enabled = false;
-					okButton.Enabled = false;
-					closeButton.Enabled = false;
-					moreButton.Enabled = false;
-					deleteEntryButton.Enabled = false;
-					helpButton.Enabled = false;
-					resetButton.Enabled = false;
-					nextDayButton.Enabled = false;
+					cancelTaskButton.Enabled = false;
+					addToToDoListButton.Enabled = false;
+					finishTaskButton.Enabled = false;
+					reopenTaskButton.Enabled = false;
+					editTaskButton.Enabled = false;
+					startTaskButton.Enabled = false;
+					editBasicTaskButton.Enabled = false;
+					startBasicTaskButton.Enabled = false;
+					addBasicToToDoListButton.Enabled = false;
+					deleteBasicTaskButton.Enabled = false;
 				}
 			}
 

@@ -27,20 +27,20 @@ namespace TaskTracker
         private void ShowTaskMenu(TreeNode node)
         {
             bool onTask = (node != null);
-            fileMenuExport.Enabled = onTask;
-            toolsMenuRestore.Enabled = onTask;
-            entryMenuCopy.Enabled = onTask;
-            viewMenuTimeline.Enabled = onTask;
-            entryMenuPaste.Enabled = onTask;
-            toolsMenuExport.Enabled = onTask;
+            treeMenuStart.Enabled = onTask;
+            treeMenuNewSubTask.Enabled = onTask;
+            treeMenuEdit.Enabled = onTask;
+            treeMenuStatus.Enabled = onTask;
+            treeMenuTimeEntryReport.Enabled = onTask;
+            treeMenuActivityReport.Enabled = onTask;
             if (onTask)
             {
                 // Open tasks can be cancelled or finished; a closed one can be reopened only under
                 // an open parent, as the footer buttons allow.
                 Task task = (Task)node.Tag;
-                viewMenuRefresh.Enabled = task.IsOpen;
-                editMenuUndo.Enabled = task.IsOpen;
-                editMenuRedo.Enabled = !task.IsOpen && tasks.IsParentOpen(task.ID);
+                treeMenuCancel.Enabled = task.IsOpen;
+                treeMenuFinish.Enabled = task.IsOpen;
+                treeMenuReopen.Enabled = !task.IsOpen && tasks.IsParentOpen(task.ID);
             }
         }
 
@@ -137,7 +137,7 @@ namespace TaskTracker
         /// </summary>
         private void OnHeaderPanelResize(object sender, EventArgs e)
         {
-            Button[] buttons = { helpButton, previousDayButton, deleteEntryButton, nextDayButton, resetButton };
+            Button[] buttons = { startBasicTaskButton, newBasicTaskButton, editBasicTaskButton, deleteBasicTaskButton, addBasicToToDoListButton };
             int width = (headerPanel.ClientSize.Width - 2) / buttons.Length;
             for (int i = 0; i < buttons.Length; i++)
                 buttons[i].SetBounds(2 + i * width, 0, width, buttons[i].Height);

@@ -264,7 +264,7 @@ namespace TaskTracker
 		/// </summary>
 		private void RefreshToDoList()
 		{
-			dateLabel2.Text = StringTable.Get(10134) +
+			toDoHeader.Text = StringTable.Get(10134) +
 				datePicker.Value.Date.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern);
 			// With no tasks loaded the to-do list is not reloaded, but the date label is still
 			// updated.

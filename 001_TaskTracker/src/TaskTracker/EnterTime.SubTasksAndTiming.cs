@@ -408,7 +408,7 @@ namespace TaskTracker
                 // in en-US.
                 clockLabel.Text = activeTimeEntry.StartTime.ToString(CultureInfo.CurrentCulture.DateTimeFormat.LongTimePattern);
                 SelectActivityType(activeTimeEntry.TaskType);
-                saveButton2.Enabled = true;
+                stopButton.Enabled = true;
                 saveButton.Enabled = false;
                 activityTypeBox.Enabled = true;
                 return;
@@ -422,8 +422,8 @@ namespace TaskTracker
             activityTypeBox.SelectedIndex = -1;
             descriptionBox.Text = string.Empty;
             descriptionBox.Enabled = false;
-            descriptionLabel.Text = "Start a New Task Time";
-            saveButton2.Enabled = false;
+            elapsedLabel.Text = "Start a New Task Time";
+            stopButton.Enabled = false;
             saveButton.Enabled = false;
             activityTypeBox.Enabled = false;
             isSaving = false;

@@ -323,11 +323,11 @@ namespace TaskTracker
                 }
                 else
                 {
-                    editEntryMenuItem.Enabled = true;
                     deleteEntryMenuItem.Enabled = true;
-                    calendarMenuItem.Enabled = true;
+                    splitEntryMenuItem.Enabled = true;
+                    editEntryMenuItem.Enabled = true;
+                    startEntryTaskMenuItem.Enabled = true;
                     copyEntryMenuItem.Enabled = true;
-                    cutEntryMenuItem.Enabled = true;
                 }
             }
         }
