@@ -102,14 +102,14 @@ namespace TaskTracker.Tests
 
         private Task NewTaskInTree(string name, Action<TaskForm> more = null)
         {
-            Run(() => Click("OnTreeNodeDoubleClick"), SaveTaskForm(name, more));
+            Run(() => Click("OnNewTaskButtonClick"), SaveTaskForm(name, more));
             return (Task)Node(name).Tag;
         }
 
         private Task NewSubtask(Task parent, string name)
         {
             Tree.SelectedNode = Node(parent.Name);
-            Run(() => Click("OnTreeNodeDoubleClick"), SaveTaskForm(name));
+            Run(() => Click("OnNewTaskButtonClick"), SaveTaskForm(name));
             return (Task)Node(name).Tag;
         }
 
@@ -127,7 +127,7 @@ namespace TaskTracker.Tests
             });
             Color shownForChild = Color.Empty;
             Tree.SelectedNode = Node("Garden");
-            Run(() => Click("OnTreeNodeDoubleClick"), SaveTaskForm("Weed beds", tf => shownForChild = Get<Panel>(tf, "panelColorChoose").BackColor));
+            Run(() => Click("OnNewTaskButtonClick"), SaveTaskForm("Weed beds", tf => shownForChild = Get<Panel>(tf, "panelColorChoose").BackColor));
 
             Assert.Equal("Work", typeShown);
             Task savedParent = Load(garden.ID);
@@ -142,7 +142,7 @@ namespace TaskTracker.Tests
 
             // Finish the subtask: it leaves the open filter and shows under "open with finished".
             Tree.SelectedNode = Node("Weed beds");
-            Run(() => Click("OnNodeSelectionShowDetails"));
+            Run(() => Click("OnFinishTaskButtonClick"));
             Assert.Equal(TaskStatus.Finished, Load(weeds.ID).Status);
             SelectFilter(DataAccess.TaskStatusFilter.Open);
             Assert.Null(Node("Weed beds"));
@@ -158,7 +158,7 @@ namespace TaskTracker.Tests
             Task hedge = NewSubtask(weeds, "Hedge");
 
             Tree.SelectedNode = Node("Garden");
-            List<string> shown = Run(() => Click("OnTaskSelectionChanged"));
+            List<string> shown = Run(() => Click("OnCancelTaskButtonClick"));
             Assert.Equal(new[] { "MessageBoxForm: Cancel Tasks" }, shown);
             Assert.Equal(TaskStatus.Cancelled, Load(garden.ID).Status);
             Assert.Equal(TaskStatus.CancelledByInheritance, Load(weeds.ID).Status);
@@ -167,7 +167,7 @@ namespace TaskTracker.Tests
 
             SelectFilter(DataAccess.TaskStatusFilter.All);
             Tree.SelectedNode = Node("Garden");
-            Run(() => Click("OnTaskNodeSelected"));
+            Run(() => Click("OnReopenTaskButtonClick"));
             Assert.Equal(TaskStatus.Open, Load(garden.ID).Status);
             Assert.Equal(TaskStatus.Open, Load(weeds.ID).Status);
             Assert.Equal(TaskStatus.Open, Load(hedge.ID).Status);
@@ -221,22 +221,22 @@ namespace TaskTracker.Tests
         [Fact]
         public void ABasicTaskIsAddedEditedStartedDeletedAndRestored()
         {
-            Run(() => Click("OnPreviousDayClick"), SaveTaskForm("Phone calls"));
+            Run(() => Click("OnNewBasicTaskClick"), SaveTaskForm("Phone calls"));
             Task phone = Listed(BasicList, "Phone calls");
             Assert.True(Load(phone.ID).Basic);
 
             BasicList.SelectedItem = phone;
-            Run(() => Click("OnDeleteEntryClick"), SaveTaskForm("Email"));
+            Run(() => Click("OnEditBasicTaskClick"), SaveTaskForm("Email"));
             Task email = Listed(BasicList, "Email");
             Assert.Equal(phone.ID, email.ID);
 
             BasicList.SelectedItem = email;
             Click("OnActivityStartClick");
             Assert.Equal(email.ID, Get<TimeEntry>(et, "activeTimeEntry").TaskID);
-            Click("OpenTaskManager");
+            Click("OnStopClick");
 
             BasicList.SelectedItem = email;
-            Run(() => Click("OnNextDayClick"));
+            Run(() => Click("OnDeleteBasicTaskClick"));
             Assert.Equal(TaskStatus.Cancelled, Load(email.ID).Status);
             Assert.Null(Listed(BasicList, "Email"));
 
@@ -271,7 +271,7 @@ namespace TaskTracker.Tests
             NewTaskInTree("Shed");
             Tree.SelectedNode = Node("Garden");
             Click("StartSelectedTask");
-            Click("OpenTaskManager");
+            Click("OnStopClick");
             Call(et, "RefreshRecentTasks");
             Assert.Equal(new[] { "Garden" }, RecentList.Items.Cast<Task>().Select(t => t.Name));
 
@@ -302,20 +302,20 @@ namespace TaskTracker.Tests
         {
             Task garden = NewTaskInTree("Garden");
             Task shed = NewTaskInTree("Shed");
-            Run(() => Click("OnPreviousDayClick"), SaveTaskForm("Phone calls"));
+            Run(() => Click("OnNewBasicTaskClick"), SaveTaskForm("Phone calls"));
             Task phone = Listed(BasicList, "Phone calls");
 
             // Tomorrow's list holds the garden, apart from today's.
             DateTimePicker date = Get<DateTimePicker>(et, "datePicker");
             date.Value = DateTime.Today.AddDays(1);
             Tree.SelectedNode = Node("Garden");
-            Click("OnReloadClick");
+            Click("OnAddToToDoListClick");
             date.Value = DateTime.Today;
 
             Tree.SelectedNode = Node("Garden");
-            Click("OnReloadClick");
+            Click("OnAddToToDoListClick");
             Call(et, "OnListMouseDown", BasicList, new MouseEventArgs(MouseButtons.Right, 1, 5, BasicList.GetItemRectangle(0).Y + 2, 0));
-            Click("OnReloadMenuClick");
+            Click("OnAddBasicToToDoListClick");
             Assert.Equal(new[] { garden.ID, phone.ID }, ToDoInDatabase());
 
             ToDoList.SelectedIndex = 1;
@@ -343,14 +343,14 @@ namespace TaskTracker.Tests
             // A finished task leaves today's list and later ones.
             Assert.Equal(new[] { garden.ID }, ToDoInDatabase(1));
             Tree.SelectedNode = Node("Garden");
-            Run(() => Click("OnNodeSelectionShowDetails"));
+            Run(() => Click("OnFinishTaskButtonClick"));
             Assert.Equal(new[] { shed.ID }, ToDoInDatabase());
             Assert.Empty(ToDoInDatabase(1));
             Run(() => Click("ClearAllTasks"));
             Assert.Empty(ToDoInDatabase());
 
             // With no task selected on the list, its menu's start and edit do nothing.
-            Click("UpdateSelectedTask");
+            Click("StartToDoListTask");
             Click("CheckTaskStatusBeforeEdit");
             Assert.Null(Get<TimeEntry>(et, "activeTimeEntry"));
         }
@@ -421,7 +421,7 @@ namespace TaskTracker.Tests
             Task garden = NewTaskInTree("Garden");
             NewSubtask(garden, "Weed beds");
             Tree.SelectedNode = Node("Weed beds");
-            Run(() => Click("OnNodeSelectionShowDetails"));
+            Run(() => Click("OnFinishTaskButtonClick"));
             Task shed = NewTaskInTree("Shed");
             Assert.False(Load(shed.ID).HasParent);
         }
@@ -519,7 +519,7 @@ namespace TaskTracker.Tests
         [Fact]
         public void TaskFormsSpotLicenceCheckStillRefusesSomeNames()
         {
-            List<string> shown = Run(() => Click("OnTreeNodeDoubleClick"), SaveTaskForm("Review"));
+            List<string> shown = Run(() => Click("OnNewTaskButtonClick"), SaveTaskForm("Review"));
             Assert.Contains("MessageBoxForm: Sorry!", shown);
             Assert.Empty(Tree.Nodes);
         }

@@ -189,7 +189,7 @@ namespace TaskTracker.Tests
             Field<TimeEntry>("activeTimeEntry").StartTime = started.AddMinutes(-20);
             Field<TextBox>("descriptionBox").Text = "Client's call";
             Handler("SaveDescription");
-            Handler("OpenTaskManager");
+            Handler("OnStopClick");
 
             List<DataRow> rows = Entries();
             Assert.Equal(2, rows.Count);
@@ -316,7 +316,7 @@ namespace TaskTracker.Tests
             RightClick(Tuesday.AddHours(9).AddMinutes(40));
             Handler("KeepSelectedEntry");
             RightClick(Tuesday.AddHours(16));
-            Handler("OnCopyTimeEntryClick");
+            Handler("OnPasteTimeEntryClick");
 
             List<DataRow> rows = Entries();
             Assert.Equal(new[] { 9 * 60, 9 * 60 + 30, 14 * 60, 16 * 60 }, rows.Select(r => (int)Convert.ToDateTime(r["tey_StartTime"]).TimeOfDay.TotalMinutes));

@@ -301,7 +301,7 @@ namespace TaskTracker
             DialogResult Result = MessageBox.Show(Properties.Resources.NoTasksAvailableMessage, Properties.Resources.StartTaskCaption);
         }
 
-        private void OpenTaskManager(object sender, EventArgs e)
+        private void OnStopClick(object sender, EventArgs e)
         {
             StopTimer();
         }

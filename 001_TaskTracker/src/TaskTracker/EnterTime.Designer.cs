@@ -283,7 +283,7 @@ namespace TaskTracker
 			startEntryTaskMenuItem.Name = StringTable.Get(3037);
 			startEntryTaskMenuItem.Size = new System.Drawing.Size(189, 22);
 			startEntryTaskMenuItem.Text = StringTable.Get(3076);
-			startEntryTaskMenuItem.Click += new System.EventHandler(OnTimeEntrySelected);
+			startEntryTaskMenuItem.Click += new System.EventHandler(OnStartEntryTaskClick);
 			// 
 			// fileMenuSeparatorThree
 			// 
@@ -314,7 +314,7 @@ namespace TaskTracker
 			pasteEntryMenuItem.Name = StringTable.Get(3307);
 			pasteEntryMenuItem.Size = new System.Drawing.Size(189, 22);
 			pasteEntryMenuItem.Text = StringTable.Get(3342);
-			pasteEntryMenuItem.Click += new System.EventHandler(OnCopyTimeEntryClick);
+			pasteEntryMenuItem.Click += new System.EventHandler(OnPasteTimeEntryClick);
 			// 
 			// treeContextMenu
 			// 
@@ -339,7 +339,7 @@ namespace TaskTracker
 			treeMenuStart.Name = StringTable.Get(3400);
 			treeMenuStart.Size = new System.Drawing.Size(179, 22);
 			treeMenuStart.Text = StringTable.Get(3433);
-			treeMenuStart.Click += new System.EventHandler(OnEditSelectedTask);
+			treeMenuStart.Click += new System.EventHandler(OnStartTaskClick);
 			// 
 			// treeMenuSeparator
 			// 
@@ -351,14 +351,14 @@ namespace TaskTracker
 			treeMenuNewTask.Name = StringTable.Get(3483);
 			treeMenuNewTask.Size = new System.Drawing.Size(179, 22);
 			treeMenuNewTask.Text = StringTable.Get(3512);
-			treeMenuNewTask.Click += new System.EventHandler(OnRefreshViewClick);
+			treeMenuNewTask.Click += new System.EventHandler(OnNewTaskClick);
 			// 
 			// treeMenuNewSubTask
 			// 
 			treeMenuNewSubTask.Name = StringTable.Get(3549);
 			treeMenuNewSubTask.Size = new System.Drawing.Size(179, 22);
 			treeMenuNewSubTask.Text = StringTable.Get(3592);
-			treeMenuNewSubTask.Click += new System.EventHandler(OnViewTaskDetailsClick);
+			treeMenuNewSubTask.Click += new System.EventHandler(OnNewSubTaskClick);
 			// 
 			// treeMenuEdit
 			// 
@@ -657,7 +657,7 @@ namespace TaskTracker
 			toDoMenuStart.Name = StringTable.Get(5322);
 			toDoMenuStart.Size = new System.Drawing.Size(167, 22);
 			toDoMenuStart.Text = StringTable.Get(3433);
-			toDoMenuStart.Click += new System.EventHandler(UpdateSelectedTask);
+			toDoMenuStart.Click += new System.EventHandler(StartToDoListTask);
 			// 
 			// toDoMenuEdit
 			// 
@@ -788,7 +788,7 @@ namespace TaskTracker
 			taskTree.SelectedImageIndex = 0;
 			taskTree.Size = new System.Drawing.Size(535, 140);
 			taskTree.TabIndex = 1;
-			taskTree.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(OnTaskTreeNodeMouseClick);
+			taskTree.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(OnTaskTreeNodeMouseDoubleClick);
 			taskTree.MouseUp += new System.Windows.Forms.MouseEventHandler(OnTaskTreeMouseUp);
 			taskTree.DragDrop += new System.Windows.Forms.DragEventHandler(OnTaskTreeDragDrop);
 			taskTree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(OnTaskTreeAfterSelect);
@@ -838,7 +838,7 @@ namespace TaskTracker
 			addToToDoListButton.TabIndex = 5;
 			addToToDoListButton.Text = StringTable.Get(6442);
 			addToToDoListButton.UseVisualStyleBackColor = true;
-			addToToDoListButton.Click += new System.EventHandler(OnReloadClick);
+			addToToDoListButton.Click += new System.EventHandler(OnAddToToDoListClick);
 			// 
 			// reopenTaskButton
 			// 
@@ -849,7 +849,7 @@ namespace TaskTracker
 			reopenTaskButton.TabIndex = 4;
 			reopenTaskButton.Text = StringTable.Get(6514);
 			reopenTaskButton.UseVisualStyleBackColor = true;
-			reopenTaskButton.Click += new System.EventHandler(OnTaskNodeSelected);
+			reopenTaskButton.Click += new System.EventHandler(OnReopenTaskButtonClick);
 			// 
 			// finishTaskButton
 			// 
@@ -860,7 +860,7 @@ namespace TaskTracker
 			finishTaskButton.TabIndex = 3;
 			finishTaskButton.Text = StringTable.Get(6566);
 			finishTaskButton.UseVisualStyleBackColor = true;
-			finishTaskButton.Click += new System.EventHandler(OnNodeSelectionShowDetails);
+			finishTaskButton.Click += new System.EventHandler(OnFinishTaskButtonClick);
 			// 
 			// newTaskButton
 			// 
@@ -872,7 +872,7 @@ namespace TaskTracker
 			newTaskButton.Text = StringTable.Get(6616);
 			newTaskButton.UseVisualStyleBackColor = true;
 			newTaskButton.DragOver += new System.Windows.Forms.DragEventHandler(OnTaskDragEnter);
-			newTaskButton.Click += new System.EventHandler(OnTreeNodeDoubleClick);
+			newTaskButton.Click += new System.EventHandler(OnNewTaskButtonClick);
 			newTaskButton.DragDrop += new System.Windows.Forms.DragEventHandler(OnTaskDragDrop);
 			// 
 			// cancelTaskButton
@@ -884,7 +884,7 @@ namespace TaskTracker
 			cancelTaskButton.TabIndex = 2;
 			cancelTaskButton.Text = StringTable.Get(1412);
 			cancelTaskButton.UseVisualStyleBackColor = true;
-			cancelTaskButton.Click += new System.EventHandler(OnTaskSelectionChanged);
+			cancelTaskButton.Click += new System.EventHandler(OnCancelTaskButtonClick);
 			// 
 			// editTaskButton
 			// 
@@ -895,7 +895,7 @@ namespace TaskTracker
 			editTaskButton.TabIndex = 1;
 			editTaskButton.Text = StringTable.Get(6703);
 			editTaskButton.UseVisualStyleBackColor = true;
-			editTaskButton.Click += new System.EventHandler(OnRefreshClick);
+			editTaskButton.Click += new System.EventHandler(OnEditTaskButtonClick);
 			// 
 			// detailContentPanel
 			// 
@@ -982,7 +982,7 @@ namespace TaskTracker
 			addBasicToToDoListButton.TabIndex = 6;
 			addBasicToToDoListButton.Text = StringTable.Get(6442);
 			addBasicToToDoListButton.UseVisualStyleBackColor = true;
-			addBasicToToDoListButton.Click += new System.EventHandler(OnReloadMenuClick);
+			addBasicToToDoListButton.Click += new System.EventHandler(OnAddBasicToToDoListClick);
 			// 
 			// newBasicTaskButton
 			// 
@@ -992,7 +992,7 @@ namespace TaskTracker
 			newBasicTaskButton.TabIndex = 0;
 			newBasicTaskButton.Text = StringTable.Get(6616);
 			newBasicTaskButton.UseVisualStyleBackColor = true;
-			newBasicTaskButton.Click += new System.EventHandler(OnPreviousDayClick);
+			newBasicTaskButton.Click += new System.EventHandler(OnNewBasicTaskClick);
 			// 
 			// deleteBasicTaskButton
 			// 
@@ -1003,7 +1003,7 @@ namespace TaskTracker
 			deleteBasicTaskButton.TabIndex = 2;
 			deleteBasicTaskButton.Text = StringTable.Get(7141);
 			deleteBasicTaskButton.UseVisualStyleBackColor = true;
-			deleteBasicTaskButton.Click += new System.EventHandler(OnNextDayClick);
+			deleteBasicTaskButton.Click += new System.EventHandler(OnDeleteBasicTaskClick);
 			// 
 			// editBasicTaskButton
 			// 
@@ -1014,7 +1014,7 @@ namespace TaskTracker
 			editBasicTaskButton.TabIndex = 1;
 			editBasicTaskButton.Text = StringTable.Get(6703);
 			editBasicTaskButton.UseVisualStyleBackColor = true;
-			editBasicTaskButton.Click += new System.EventHandler(OnDeleteEntryClick);
+			editBasicTaskButton.Click += new System.EventHandler(OnEditBasicTaskClick);
 			// 
 			// summaryLabel
 			// 
@@ -1204,7 +1204,7 @@ namespace TaskTracker
 			stopButton.TabIndex = 6;
 			stopButton.Text = StringTable.Get(7910);
 			stopButton.UseVisualStyleBackColor = false;
-			stopButton.Click += new System.EventHandler(OpenTaskManager);
+			stopButton.Click += new System.EventHandler(OnStopClick);
 			// 
 			// totalLabel
 			// 
@@ -1385,7 +1385,7 @@ namespace TaskTracker
 			contentSplitter.Panel2.Controls.Add(calendarPanel);
 			contentSplitter.Panel2.Controls.Add(entryGrid);
 			contentSplitter.Panel2.Controls.Add(dateHeader);
-			contentSplitter.Panel2.Resize += new System.EventHandler(OnTimeEntryViewClick);
+			contentSplitter.Panel2.Resize += new System.EventHandler(OnPieAreaResize);
 			contentSplitter.Panel2MinSize = 40;
 			contentSplitter.Size = new System.Drawing.Size(271, 412);
 			contentSplitter.SplitterDistance = 217;
@@ -1517,7 +1517,7 @@ namespace TaskTracker
 			fileMenuPageSetup.Name = StringTable.Get(8909);
 			fileMenuPageSetup.Size = new System.Drawing.Size(148, 22);
 			fileMenuPageSetup.Text = StringTable.Get(8964);
-			fileMenuPageSetup.Click += new System.EventHandler(OnTaskTreeSelected);
+			fileMenuPageSetup.Click += new System.EventHandler(OnNewTaskMenuClick);
 			// 
 			// fileMenuPreview
 			// 
@@ -1526,7 +1526,7 @@ namespace TaskTracker
 			fileMenuPreview.Name = StringTable.Get(8991);
 			fileMenuPreview.Size = new System.Drawing.Size(148, 22);
 			fileMenuPreview.Text = StringTable.Get(9044);
-			fileMenuPreview.Click += new System.EventHandler(OnPreviewClick);
+			fileMenuPreview.Click += new System.EventHandler(OnNewBasicTaskMenuClick);
 			// 
 			// fileMenuProperties
 			// 
@@ -1535,7 +1535,7 @@ namespace TaskTracker
 			fileMenuProperties.Name = StringTable.Get(9067);
 			fileMenuProperties.Size = new System.Drawing.Size(148, 22);
 			fileMenuProperties.Text = StringTable.Get(9122);
-			fileMenuProperties.Click += new System.EventHandler(OnNewTaskClick);
+			fileMenuProperties.Click += new System.EventHandler(OnNewActivityTypeClick);
 			// 
 			// fileMenuOpen
 			// 
@@ -1563,7 +1563,7 @@ namespace TaskTracker
 			fileMenuSave.Name = StringTable.Get(9196);
 			fileMenuSave.Size = new System.Drawing.Size(218, 22);
 			fileMenuSave.Text = StringTable.Get(8964);
-			fileMenuSave.Click += new System.EventHandler(OnEditTaskClick2);
+			fileMenuSave.Click += new System.EventHandler(OnEditTaskMenuClick);
 			// 
 			// fileMenuClose
 			// 
@@ -1572,7 +1572,7 @@ namespace TaskTracker
 			fileMenuClose.Name = StringTable.Get(9253);
 			fileMenuClose.Size = new System.Drawing.Size(218, 22);
 			fileMenuClose.Text = StringTable.Get(9044);
-			fileMenuClose.Click += new System.EventHandler(OnCloseMenuClick);
+			fileMenuClose.Click += new System.EventHandler(OnEditBasicTaskMenuClick);
 			// 
 			// fileMenuExit
 			// 
@@ -1606,7 +1606,7 @@ namespace TaskTracker
 			reportMenuWeekly.Name = StringTable.Get(9455);
 			reportMenuWeekly.Size = new System.Drawing.Size(143, 22);
 			reportMenuWeekly.Text = StringTable.Get(9044);
-			reportMenuWeekly.Click += new System.EventHandler(OnWeeklyReportClick);
+			reportMenuWeekly.Click += new System.EventHandler(OnDeleteBasicTaskMenuClick);
 			// 
 			// reportMenuMonthly
 			// 
@@ -1630,7 +1630,7 @@ namespace TaskTracker
 			reportMenuSummary.Name = StringTable.Get(9622);
 			reportMenuSummary.Size = new System.Drawing.Size(148, 22);
 			reportMenuSummary.Text = StringTable.Get(8964);
-			reportMenuSummary.Click += new System.EventHandler(OnTaskActionClick);
+			reportMenuSummary.Click += new System.EventHandler(OnCancelTaskMenuClick);
 			// 
 			// taskMenuArchive
 			// 

@@ -119,7 +119,7 @@ namespace TaskTracker
 			}
 		}
 
-		private void OnTimeEntrySelected(object sender, System.EventArgs e)
+		private void OnStartEntryTaskClick(object sender, System.EventArgs e)
 		{
 			// Selecting an entry restarts the timer on its task, but only if that task is still
 			// found.
@@ -193,18 +193,18 @@ namespace TaskTracker
 				ShowTaskMenu(nde);
 		}
 
-		private void OnTaskTreeNodeMouseClick(object sender, System.Windows.Forms.TreeNodeMouseClickEventArgs e)
+		private void OnTaskTreeNodeMouseDoubleClick(object sender, System.Windows.Forms.TreeNodeMouseClickEventArgs e)
 		{
 			TaskTracker.DatabaseObjects.Task task = (TaskTracker.DatabaseObjects.Task)e.Node.Tag;
 			UpdateButtonStates(taskTree, task);
 			currentNode = e.Node;
-			ManageComments();
+			EditCurrentNodeTask();
 		}
 
 		private void OnTaskTreeKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			if(e.KeyCode == Keys.Return)
-				ManageComments();
+				EditCurrentNodeTask();
 		}
 
 		private void OnTaskTreeDragEnter(object sender, System.Windows.Forms.DragEventArgs e) 
@@ -271,7 +271,7 @@ namespace TaskTracker
 			}
 		}
 
-		private void OnEditSelectedTask(object sender, System.EventArgs e)
+		private void OnStartTaskClick(object sender, System.EventArgs e)
 		{
 			TreeNode node = taskTree.SelectedNode;
 			if(node != null)
@@ -283,7 +283,7 @@ namespace TaskTracker
 
 		private void OnEditTaskClick(object sender, System.EventArgs e)
 		{
-			ManageComments();
+			EditCurrentNodeTask();
 		}
 
 		private void OnTimeEntryReportClick(object sender, System.EventArgs e)
@@ -296,12 +296,12 @@ namespace TaskTracker
             ShowTaskReport(TaskReportType.Activity);
 		}
 
-		private void OnRefreshViewClick(object sender, System.EventArgs e)
+		private void OnNewTaskClick(object sender, System.EventArgs e)
 		{
 			AddNewTask();
 		}
 
-		private void OnViewTaskDetailsClick(object sender, System.EventArgs e)
+		private void OnNewSubTaskClick(object sender, System.EventArgs e)
 		{
 			if(taskTree.SelectedNode != null)
 				AddSubTask((TaskTracker.DatabaseObjects.Task)taskTree.SelectedNode.Tag);

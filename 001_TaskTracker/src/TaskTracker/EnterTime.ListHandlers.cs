@@ -12,7 +12,7 @@ namespace TaskTracker
         /// <summary>
         /// Edits the task of the current tree node.
         /// </summary>
-        private void ManageComments()
+        private void EditCurrentNodeTask()
         {
             if (currentNode == null)
                 return;
@@ -60,7 +60,7 @@ namespace TaskTracker
         /// </summary>
         private void RefreshAll()
         {
-            ManageComments();
+            EditCurrentNodeTask();
         }
 
         #endregion
@@ -143,34 +143,34 @@ namespace TaskTracker
                 buttons[i].SetBounds(2 + i * width, 0, width, buttons[i].Height);
         }
 
-        private void OnPreviousDayClick(object sender, EventArgs e)
+        private void OnNewBasicTaskClick(object sender, EventArgs e)
         {
             AddTask();
         }
 
-        private void OnNextDayClick(object sender, EventArgs e)
+        private void OnDeleteBasicTaskClick(object sender, EventArgs e)
         {
             DeleteBasicTask();
         }
 
-        private void OnDeleteEntryClick(object sender, EventArgs e)
+        private void OnEditBasicTaskClick(object sender, EventArgs e)
         {
             if (activityList.SelectedItem != null)
                 SelectCurrentTask();
         }
 
-        private void OnPreviewClick(object sender, EventArgs e)
+        private void OnNewBasicTaskMenuClick(object sender, EventArgs e)
         {
             AddTask();
         }
 
-        private void OnCloseMenuClick(object sender, EventArgs e)
+        private void OnEditBasicTaskMenuClick(object sender, EventArgs e)
         {
             if (activityList.SelectedItem != null)
                 SelectCurrentTask();
         }
 
-        private void OnWeeklyReportClick(object sender, EventArgs e)
+        private void OnDeleteBasicTaskMenuClick(object sender, EventArgs e)
         {
             DeleteBasicTask();
         }

@@ -134,7 +134,7 @@ namespace TaskTracker
 			}
 			return 0;
 		}
-		private void OnTaskTreeSelected(Object sender,System.EventArgs e)
+		private void OnNewTaskMenuClick(Object sender,System.EventArgs e)
 		{
 			TreeNode parentTask = this.taskTree.SelectedNode;
 			if(parentTask == null)
@@ -144,7 +144,7 @@ namespace TaskTracker
 			}
 			this.AddSubTask((Task)this.taskTree.SelectedNode.Tag);
 		}
-		private void OnEditTaskClick2(Object sender,System.EventArgs e)
+		private void OnEditTaskMenuClick(Object sender,System.EventArgs e)
 		{
 			int c = this.taskTree.Nodes.Count;
 			if(c == 0)
@@ -221,7 +221,7 @@ namespace TaskTracker
 			}
 			return t;
 		}
-		private void OnTaskActionClick(Object sender,System.EventArgs e)
+		private void OnCancelTaskMenuClick(Object sender,System.EventArgs e)
 		{
 			Task t = GetSelectedTask();
 			if(t == null)
@@ -234,7 +234,7 @@ namespace TaskTracker
 			
 			CancelTask();
 		}
-		private void OnTreeNodeDoubleClick(Object sender,System.EventArgs e)
+		private void OnNewTaskButtonClick(Object sender,System.EventArgs e)
 		{
 			TreeNode parentTask = this.taskTree.SelectedNode;
 			if(parentTask == null)
@@ -244,11 +244,11 @@ namespace TaskTracker
 			}
 			this.AddSubTask((Task)this.taskTree.SelectedNode.Tag);
 		}
-		private void OnRefreshClick(object sender, System.EventArgs e)
+		private void OnEditTaskButtonClick(object sender, System.EventArgs e)
 		{
 			RefreshAll();
 		}
-		private void OnTaskSelectionChanged(object sender, System.EventArgs e)
+		private void OnCancelTaskButtonClick(object sender, System.EventArgs e)
 		{
 			if(this.taskTree.SelectedNode != null)
 			{
@@ -256,7 +256,7 @@ namespace TaskTracker
 				CancelTask();
 			}
 		}
-		private void OnTaskNodeSelected(object sender, System.EventArgs e)
+		private void OnReopenTaskButtonClick(object sender, System.EventArgs e)
 		{
 			if(this.taskTree.SelectedNode != null)
 			{
@@ -264,7 +264,7 @@ namespace TaskTracker
 				ReopenTask();
 			}
 		}
-		private void OnNodeSelectionShowDetails(object sender, System.EventArgs e)
+		private void OnFinishTaskButtonClick(object sender, System.EventArgs e)
 		{
 			if(this.taskTree.SelectedNode != null)
 			{
@@ -272,7 +272,7 @@ namespace TaskTracker
 				FinishTask();
 			}
 		}
-		private void OnReloadClick(object sender, System.EventArgs e)
+		private void OnAddToToDoListClick(object sender, System.EventArgs e)
 		{
 			AddCurrentTaskToList();
 		}
@@ -351,7 +351,7 @@ namespace TaskTracker
 			}
 		}
 
-		private void OnNewTaskClick(object sender, System.EventArgs e)
+		private void OnNewActivityTypeClick(object sender, System.EventArgs e)
 		{
 			AddActivityType();
 		}
@@ -402,17 +402,17 @@ namespace TaskTracker
 			frm.Dispose();
 		}
 
-		private void OnReloadMenuClick(object sender, System.EventArgs e)
+		private void OnAddBasicToToDoListClick(object sender, System.EventArgs e)
 		{
 			AddCurrentTaskToList();
 		}
 
-		private void OnTimeEntryViewClick(object sender, System.EventArgs e)
+		private void OnPieAreaResize(object sender, System.EventArgs e)
 		{
 			LayoutPieChart();
 		}
 
-		private void OnCopyTimeEntryClick(Object sender,System.EventArgs e)
+		private void OnPasteTimeEntryClick(Object sender,System.EventArgs e)
 		{
 			if(this.clipboardTimeEntryView != null)
 			{

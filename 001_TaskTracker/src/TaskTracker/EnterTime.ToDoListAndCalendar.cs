@@ -125,7 +125,7 @@ namespace TaskTracker
             }
         }
 
-        private void UpdateSelectedTask(object sender, EventArgs e)
+        private void StartToDoListTask(object sender, EventArgs e)
         {
             selectedTask = (Task)currentTasksListBox.SelectedItem;
             if (selectedTask != null)
