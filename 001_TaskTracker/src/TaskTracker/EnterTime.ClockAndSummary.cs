@@ -150,8 +150,7 @@ namespace TaskTracker
                 TimeSpan datediff = DateTime.Now.Subtract(activeTimeEntry.StartTime);
                 // Hours excludes whole days. The midnight split keeps a running entry within one
                 // day.
-                string datediffstring = string.Format(Properties.Resources.P0D_P0D_P0D, datediff.Hours, datediff.Minutes, datediff.Seconds);
-                elapsedLabel.Text = datediffstring;
+                elapsedLabel.Text = string.Format(Properties.Resources.P0D_P0D_P0D, datediff.Hours, datediff.Minutes, datediff.Seconds);
 
                 //  Alert user which task is active
                 Task t = tasks.GetTask(activeTimeEntry.TaskID);
@@ -186,7 +185,7 @@ namespace TaskTracker
                     //  Save the running time entry once a minute
                     if (now.Second == 59)
                     {
-                        int result = activeTimeEntry.Save();
+                        activeTimeEntry.Save();
                         LoadTimeEntriesForView();
                         calendarDayView.Refresh();
                     }
@@ -498,7 +497,7 @@ namespace TaskTracker
                 Bitmap b = pieBitmap.Draw(calendarPanel.BackColor, 500, 500, slices);
                 // The pie it replaces was drawn here too, so it is let go.
                 Image oldPie = calendarPanel.BackgroundImage;
-                calendarPanel.BackgroundImage = (Image)b;
+                calendarPanel.BackgroundImage = b;
                 if (oldPie != null)
                     oldPie.Dispose();
             }

@@ -136,8 +136,7 @@ namespace TaskTracker
 		}
 		private void OnNewTaskMenuClick(Object sender,System.EventArgs e)
 		{
-			TreeNode parentTask = this.taskTree.SelectedNode;
-			if(parentTask == null)
+			if(this.taskTree.SelectedNode == null)
 			{
 				this.AddNewTask();
 				return;
@@ -146,8 +145,7 @@ namespace TaskTracker
 		}
 		private void OnEditTaskMenuClick(Object sender,System.EventArgs e)
 		{
-			int c = this.taskTree.Nodes.Count;
-			if(c == 0)
+			if(this.taskTree.Nodes.Count == 0)
 			{
 				MessageBox.Show("No Current Tasks Exist","No Current Task");
 				return;
@@ -236,8 +234,7 @@ namespace TaskTracker
 		}
 		private void OnNewTaskButtonClick(Object sender,System.EventArgs e)
 		{
-			TreeNode parentTask = this.taskTree.SelectedNode;
-			if(parentTask == null)
+			if(this.taskTree.SelectedNode == null)
 			{
 				this.AddNewTask();
 				return;

@@ -89,9 +89,8 @@ namespace TaskTracker
                 ReloadTasks();
                 // SelectTaskNode finds the parent's new node by ID, and Expand relies on
                 // currentNode being that selected node.
-                Task Parent = parentTask;
                 RebuildTaskTree();
-                SelectTaskNode(Parent);
+                SelectTaskNode(parentTask);
                 currentNode.Expand();
             }
         }
@@ -117,9 +116,8 @@ namespace TaskTracker
                 if (!activityTypes.ContainsKey(f.CurrentTask.TaskType))
                     ReloadActivityTypes();
                 ReloadTasks();
-                Task Parent = parentTask;
                 RebuildTaskTree();
-                SelectTaskNode(Parent);
+                SelectTaskNode(parentTask);
                 currentNode.Expand();
             }
         }
@@ -161,9 +159,8 @@ namespace TaskTracker
                 if (!activityTypes.ContainsKey(f.CurrentTask.TaskType))
                     ReloadActivityTypes();
                 ReloadTasks();
-                Task Parent = parentTask;
                 RebuildTaskTree();
-                SelectTaskNode(Parent);
+                SelectTaskNode(parentTask);
                 currentNode.Expand();
             }
         }
@@ -202,7 +199,7 @@ namespace TaskTracker
                     return;
                 }
             }
-            int newIndex = currentTasksListBox.Items.Add((object)selectedTask);
+            currentTasksListBox.Items.Add(selectedTask);
             listBoxSynchronizer.ListBoxSynch(currentTasksListBox, tasks);
             UpdateProgress();
         }
@@ -516,7 +513,7 @@ namespace TaskTracker
                 if (task.ParentID == parentId && MatchesStatusFilter(task, filter))
                 {
                     TreeNode newNode = new TreeNode(task.Name);
-                    newNode.Tag = (object)task;
+                    newNode.Tag = task;
                     // The same image is used when selected so the status icon does not change on
                     // selection.
                     newNode.ImageIndex = GetStatusCode(task.Status);

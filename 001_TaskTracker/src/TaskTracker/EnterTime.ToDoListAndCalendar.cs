@@ -93,7 +93,7 @@ namespace TaskTracker
                                 // appears only once.
                                 if(TaskToDragIndex != -1)
                                     currentTasksListBox.Items.RemoveAt(TaskToDragIndex);
-                                int temp = currentTasksListBox.Items.Add(task);
+                                currentTasksListBox.Items.Add(task);
                             }
                         }
                     }
@@ -138,7 +138,6 @@ namespace TaskTracker
             // With nothing selected on the list there is nothing to edit.
             if (selectedTask == null)
                 return;
-            TaskTracker.DatabaseObjects.TaskStatus status = selectedTask.Status;
             // Only tasks that are not open are blocked from editing. Every other status goes on to
             // EditCurrentTask.
             if (!selectedTask.IsOpen)
