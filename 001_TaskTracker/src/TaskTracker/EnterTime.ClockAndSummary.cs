@@ -112,7 +112,7 @@ namespace TaskTracker
         private void KeepSelectedEntry(object sender, EventArgs e)
         {
             // This keeps a reference to the same view, not a copy.
-            clipboardTimeEntryView = draggedEntryView;
+            clipboardTimeEntryView = contextEntryView;
         }
 
         private void ResetToToday(object sender, EventArgs e)

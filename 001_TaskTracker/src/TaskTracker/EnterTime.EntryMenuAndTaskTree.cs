@@ -41,7 +41,7 @@ namespace TaskTracker
 
 		private void OnEditTimeEntry(object sender, System.EventArgs e)
 		{
-			TimeEntry te = ((TimeEntry)draggedEntryView.Tag);
+			TimeEntry te = ((TimeEntry)contextEntryView.Tag);
 			EditTimeEntry2(te);
 		}
 
@@ -80,9 +80,9 @@ namespace TaskTracker
 
 		private void OnSplitTimeEntryClick(object sender, System.EventArgs e)
 		{
-			if(draggedEntryView != null)
+			if(contextEntryView != null)
 			{
-				TimeEntry te = (TimeEntry)draggedEntryView.Tag;
+				TimeEntry te = (TimeEntry)contextEntryView.Tag;
 				TimeSpan duration = te.EndTime.Subtract(te.StartTime);
 				if(duration.TotalMinutes <= 4)
 				{
@@ -123,7 +123,7 @@ namespace TaskTracker
 		{
 			// Selecting an entry restarts the timer on its task, but only if that task is still
 			// found.
-			selectedTask = tasks.GetTask(((TimeEntry)draggedEntryView.Tag).TaskID);
+			selectedTask = tasks.GetTask(((TimeEntry)contextEntryView.Tag).TaskID);
 			if(selectedTask != null)
 			{
 				ShowCurrentTime();

@@ -36,7 +36,7 @@ namespace TaskTracker
                     else
                     {
                         Point CP = currentTasksListBox.PointToClient(new Point(e.X, e.Y));
-                        Task itemText = GetTaskAtPoint(CP, currentTasksListBox);
+                        Task targetTask = GetTaskAtPoint(CP, currentTasksListBox);
                         int TaskToDropIndex = GetIndexAtPoint(CP, currentTasksListBox);
 
                         int TaskToDragIndex = -1;
@@ -57,10 +57,10 @@ namespace TaskTracker
                             return;
                         }
 
-                        if (itemText != null)
+                        if (targetTask != null)
                         {
                             // A drop onto the task's own row changes nothing.
-                            if (task.ID == itemText.ID)
+                            if (task.ID == targetTask.ID)
                                 return;
 
                             if (TaskToDragIndex != -1)
@@ -72,7 +72,7 @@ namespace TaskTracker
                                 // before it to give B,A,C,D.
                                 for (int i = 0; i < currentTasksListBox.Items.Count; i++)
                                 {
-                                    if (((Task)currentTasksListBox.Items[i]).ID == itemText.ID)
+                                    if (((Task)currentTasksListBox.Items[i]).ID == targetTask.ID)
                                     {
                                         TaskToDropIndex = i;
                                         break;
@@ -307,8 +307,8 @@ namespace TaskTracker
             currentDate = calendarDayView.GetTimeAt(e.X, e.Y);
             if (e.Button == MouseButtons.Right)
             {
-                draggedEntryView = calendarDayView.GetTimeEntryAt(currentDate);
-                if(draggedEntryView == null)
+                contextEntryView = calendarDayView.GetTimeEntryAt(currentDate);
+                if(contextEntryView == null)
                 {
                     newEntryMenuItem.Enabled = true;
                     if(clipboardTimeEntryView != null)
@@ -427,10 +427,10 @@ namespace TaskTracker
                     }
                     else if (e.Data.GetDataPresent(DataFormats.StringFormat))
                     {
-                        string filesToImport = string.Empty;
+                        string title = string.Empty;
                         string text = (string)e.Data.GetData(DataFormats.StringFormat);
-                        filesToImport = UiHelpers.GetSubjectFromString(text);
-                        AddNewTask(filesToImport, startTime);
+                        title = UiHelpers.GetSubjectFromString(text);
+                        AddNewTask(title, startTime);
                     }
                 }
             }

@@ -165,7 +165,7 @@ namespace TaskTracker
         private EventCurrentTaskChangedEventHandler currentTaskChangedHandler;
         private CalendarColor calendarColor;
         private TreeNode currentNode;
-        private JobTrackingControls.Calendar.TimeEntryView draggedEntryView;
+        private JobTrackingControls.Calendar.TimeEntryView contextEntryView;
         private JobTrackingControls.Calendar.TimeEntryView clipboardTimeEntryView;
         /// <summary>
         /// This field is internal rather than private, so other types in the assembly can read or
