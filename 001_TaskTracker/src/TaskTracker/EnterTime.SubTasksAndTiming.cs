@@ -525,7 +525,7 @@ namespace TaskTracker
         }
 
         #endregion
-        #region SQL
+        #region Getting started
 
         private void ShowGettingStarted()
         {
