@@ -30,12 +30,12 @@ namespace TaskTracker.DatabaseObjects
         private const string KEY_FIELD_NAME = "tey_ID";
         
         private string strDescription = "";
-        private DateTime dtModifiedDate = DateTime.MinValue;
+        private DateTime dtEndTime = DateTime.MinValue;
         private int iID = int.MinValue;
         private int iPerformedBy = int.MinValue;
         private string strRelatedFiles = "";
         private DateTime dtStartTime = DateTime.MinValue;
-        private int iUpType = int.MinValue;        
+        private int iTaskID = int.MinValue;        
         private int iTypeID = int.MinValue;
         private string strUDF1 = "";
         private string strUDF2 = "";
@@ -57,8 +57,8 @@ namespace TaskTracker.DatabaseObjects
         
         public virtual DateTime EndTime
         {
-            get { return dtModifiedDate; }
-            set { dtModifiedDate = value; }
+            get { return dtEndTime; }
+            set { dtEndTime = value; }
         }
         
         public virtual int ID
@@ -87,8 +87,8 @@ namespace TaskTracker.DatabaseObjects
         
         public virtual int TaskID
         {
-            get { return iUpType; }
-            set { iUpType = value; }
+            get { return iTaskID; }
+            set { iTaskID = value; }
         }
         
         public virtual int TaskType
@@ -152,12 +152,12 @@ namespace TaskTracker.DatabaseObjects
             string[] strArray = new string[10];
             
             strArray[0] = QuoteValue(strDescription.ToString());
-            strArray[1] = QuoteValue(dtModifiedDate.ToString());
+            strArray[1] = QuoteValue(dtEndTime.ToString());
             strArray[2] = iPerformedBy.ToString();
             strArray[3] = QuoteValue(strRelatedFiles.ToString());
             strArray[4] = QuoteValue(dtStartTime.ToString());
             strArray[5] = iTypeID.ToString();
-            strArray[6] = iUpType.ToString();
+            strArray[6] = iTaskID.ToString();
             strArray[7] = QuoteValue(strUDF1.ToString());
             strArray[8] = QuoteValue(strUDF2.ToString());
             strArray[9] = QuoteValue(strUDF3.ToString());            
@@ -192,28 +192,28 @@ namespace TaskTracker.DatabaseObjects
             string strKey = FieldNames.tey_ID;
             int iPrimaryKey = iID;
 
-            if (dtModifiedDate <= dtStartTime)
+            if (dtEndTime <= dtStartTime)
             {
                 strLastError = "The Modified Date/Time MUST be after the Start Date/Time";
                 return iRetVal;
             }
-            if (dtModifiedDate.Second == 0)
+            if (dtEndTime.Second == 0)
             { // Adjust to 59 seconds
-                dtModifiedDate = dtModifiedDate.AddSeconds(-1);
-                EndTime = dtModifiedDate;
+                dtEndTime = dtEndTime.AddSeconds(-1);
+                EndTime = dtEndTime;
             }
 
-            string[] strWhereArray = getColumnsAsStringArray();
+            string[] strColumnArray = getColumnsAsStringArray();
             string[] strValueArray = getValuesAsStringArray();
             
             if (iID < 1) 
             {
-                iRetVal =  DataAccess.DataAccess.Insert(TABLE_NAME,strWhereArray,strValueArray);		
+                iRetVal =  DataAccess.DataAccess.Insert(TABLE_NAME,strColumnArray,strValueArray);		
                 iID = iRetVal;
             } 
             else 
             {
-                iRetVal =  DataAccess.DataAccess.Update(TABLE_NAME, strKey, Convert.ToString(iPrimaryKey), strWhereArray, strValueArray);
+                iRetVal =  DataAccess.DataAccess.Update(TABLE_NAME, strKey, Convert.ToString(iPrimaryKey), strColumnArray, strValueArray);
             }
 
             return iRetVal;
@@ -236,11 +236,11 @@ namespace TaskTracker.DatabaseObjects
             TimeEntry copyInstance = new TimeEntry();
 
             copyInstance.Description = this.strDescription;
-            copyInstance.dtModifiedDate = this.dtModifiedDate;
+            copyInstance.dtEndTime = this.dtEndTime;
             copyInstance.iPerformedBy = this.iPerformedBy;
             copyInstance.strRelatedFiles = this.strRelatedFiles;
             copyInstance.dtStartTime = this.dtStartTime;
-            copyInstance.iUpType = this.iUpType;
+            copyInstance.iTaskID = this.iTaskID;
             copyInstance.iTypeID = this.iTypeID;
             copyInstance.strUDF1 = this.strUDF1;
             copyInstance.strUDF2 = this.strUDF2;
