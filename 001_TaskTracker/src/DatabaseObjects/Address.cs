@@ -139,9 +139,8 @@ namespace DatabaseObjects
         public virtual int Save()
         {
             int RetVal = -1;
-            string TheKeyFieldValue = TheKeyFieldName;
             // Taken before the insert branch can overwrite add_ID.
-            int MyValue = add_ID;
+            int TheKeyValue = add_ID;
             string[] TheFieldNames = GetFieldNamesArray();
             string[] TheFieldValues = GetFieldValuesArray();
             // Zero, negatives and the int.MinValue default all count as new rows.
@@ -156,7 +155,7 @@ namespace DatabaseObjects
             }
             else
             {
-                RetVal = DataAccess.DataAccess.Update(TheTableName, TheKeyFieldValue, MyValue.ToString(), TheFieldNames, TheFieldValues);
+                RetVal = DataAccess.DataAccess.Update(TheTableName, TheKeyFieldName, TheKeyValue.ToString(), TheFieldNames, TheFieldValues);
             }
             return RetVal;
         }

@@ -110,15 +110,14 @@ namespace DatabaseObjects
         public virtual int Save()
         {
             int RetVal = -1;
-            string TheKeyFieldValue = TheKeyFieldName;
             // Captured before the insert branch can change com_ID.
-            int MyValue = com_ID;
+            int TheKeyValue = com_ID;
             string[] TheFieldNames = GetFieldNamesArray();
             string[] TheFieldValues = GetFieldValuesArray();
             // Same split as Address: 1 and up updates, everything else inserts.
             if (com_ID >= 1)
             {
-                RetVal = DataAccess.DataAccess.Update(TheTableName, TheKeyFieldValue, MyValue.ToString(), TheFieldNames, TheFieldValues);
+                RetVal = DataAccess.DataAccess.Update(TheTableName, TheKeyFieldName, TheKeyValue.ToString(), TheFieldNames, TheFieldValues);
             }
             else
             {

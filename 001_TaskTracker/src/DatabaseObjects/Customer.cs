@@ -97,14 +97,13 @@ namespace DatabaseObjects
         public virtual int Save()
         {
             int RetVal = -1;
-            string TheKeyFieldValue = TheKeyFieldName;
-            int MyValue = cus_ID;
+            int TheKeyValue = cus_ID;
             string[] TheFieldNames = GetFieldNamesArray();
             string[] TheFieldValues = GetFieldValuesArray();
             // IDs of 1 and up update by key; 0, negatives and the default insert.
             if (cus_ID >= 1)
             {
-                RetVal = DataAccess.DataAccess.Update(TheTableName, TheKeyFieldValue, MyValue.ToString(), TheFieldNames, TheFieldValues);
+                RetVal = DataAccess.DataAccess.Update(TheTableName, TheKeyFieldName, TheKeyValue.ToString(), TheFieldNames, TheFieldValues);
             }
             else
             {

@@ -71,13 +71,12 @@ namespace DatabaseObjects
         public virtual int Save()
         {
             int RetVal = -1;
-            string TheKeyFieldValue = TheKeyFieldName;
-            int MyValue = lvn_ID;
+            int TheKeyValue = lvn_ID;
             string[] TheFieldNames = GetFieldNamesArray();
             string[] TheFieldValues = GetFieldValuesArray();
             if (lvn_ID >= 1)
             {
-                RetVal = DataAccess.DataAccess.Update(TheTableName, TheKeyFieldValue, MyValue.ToString(), TheFieldNames, TheFieldValues);
+                RetVal = DataAccess.DataAccess.Update(TheTableName, TheKeyFieldName, TheKeyValue.ToString(), TheFieldNames, TheFieldValues);
             }
             else
             {

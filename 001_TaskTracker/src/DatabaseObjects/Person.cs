@@ -130,15 +130,14 @@ namespace DatabaseObjects
         public virtual int Save()
         {
             int RetVal = -1;
-            string TheKeyFieldValue = TheKeyFieldName;
             // Captured before the insert branch can replace per_ID.
-            int MyValue = per_ID;
+            int TheKeyValue = per_ID;
             string[] TheFieldNames = GetFieldNamesArray();
             string[] TheFieldValues = GetFieldValuesArray();
             // 1 and up updates the existing row; 0, negatives and the default insert a new one.
             if (per_ID >= 1)
             {
-                RetVal = DataAccess.DataAccess.Update(TheTableName, TheKeyFieldValue, MyValue.ToString(), TheFieldNames, TheFieldValues);
+                RetVal = DataAccess.DataAccess.Update(TheTableName, TheKeyFieldName, TheKeyValue.ToString(), TheFieldNames, TheFieldValues);
             }
             else
             {
