@@ -387,7 +387,7 @@ namespace TaskTracker.DatabaseObjects
 				/// Status is kept as a byte, and the default 1 is the status new tasks get. Enum
 				/// values above 255 would be truncated by the cast.
 				/// </summary>
-				private byte iStatus = 1;
+				private byte iStatus = (byte)TaskStatus.Open;
 				public virtual TaskStatus Status
 				{
 						get { return (TaskStatus)iStatus; }

@@ -347,13 +347,13 @@ namespace TaskTracker.DatabaseObjects
 
         /// <summary>
         /// Does not clear the set, so these rows join whatever is loaded, and IDs already held are
-        /// kept. "3" is the same status code the Cancelled query in GetTaskDataSet uses.
+        /// kept. The status is Cancelled, as in the Cancelled query in GetTaskDataSet.
         /// </summary>
         public void LoadDeletedSimpleTasksFromDB()
         {
             DataSet TasksDataSet = null;
             string[] Columns = { "Basic", "Status" };
-            string[] Values = {"1", "3"};
+            string[] Values = {"1", ((int)TaskStatus.Cancelled).ToString()};
 
             TasksDataSet = DataAccess.DataAccess.SelectAllWhere("Tasks", Columns, Values);
 
@@ -513,7 +513,7 @@ namespace TaskTracker.DatabaseObjects
                         // CheckTaskStatus, which accepts this filter only for tasks without a
                         // parent.
                         string[] Columns = { "Status", "ParentID" };
-                        string[] Filters = { "3", System.Int32.MinValue.ToString() };
+                        string[] Filters = { ((int)TaskStatus.Cancelled).ToString(), System.Int32.MinValue.ToString() };
                         TasksDataSet = DataAccess.DataAccess.SelectAllWhereSorted("Tasks", Columns, Filters, "Name", DataAccess.DataAccessSortOrder.SortOrderAsc);
                         break;
                     }
@@ -521,7 +521,7 @@ namespace TaskTracker.DatabaseObjects
                 case DataAccess.TaskStatusFilter.FinishedTopLevel:
                     {
                         string[] Columns = { "Status", "ParentID" };
-                        string[] Filters = { "2", System.Int32.MinValue.ToString() };
+                        string[] Filters = { ((int)TaskStatus.Finished).ToString(), System.Int32.MinValue.ToString() };
                         TasksDataSet = DataAccess.DataAccess.SelectAllWhereSorted("Tasks", Columns, Filters, "Name", DataAccess.DataAccessSortOrder.SortOrderAsc);
                         break;
                     }
