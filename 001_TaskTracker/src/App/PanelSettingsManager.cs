@@ -176,7 +176,7 @@ namespace App
                     xFormStateAttribute.Value = ((int)((Form)kv.Value).WindowState).ToString();
                     xmlPanelElement.Attributes.Append(xFormStateAttribute);
 
-                    XmlNode xnode3 = xmlFormPanelElement.AppendChild(xmlPanelElement);
+                    xmlFormPanelElement.AppendChild(xmlPanelElement);
                 }
                 else if (kv.Value.GetType() == typeof(SplitContainer))
                 {
@@ -198,7 +198,7 @@ namespace App
                     xFormStateAttribute.Value = ((SplitContainer)kv.Value).SplitterDistance.ToString();
                     xmlPanelElement.Attributes.Append(xFormStateAttribute);
 
-                    XmlNode xnode3 = xmlFormPanelElement.AppendChild(xmlPanelElement);
+                    xmlFormPanelElement.AppendChild(xmlPanelElement);
                 }
             }
             xmlSettinsDocument.Save(Filename);

@@ -16,7 +16,7 @@ namespace App
             byte flags = ((byte)(source.ReadByte()));
             byte[] payload = new byte[(source.Length - 1)];
             int bytesRead = source.Read(payload, 0, payload.Length);
-            if ((((byte)(flags & 1)) != 0))
+            if ((flags & 1) != 0)
             {
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 byte[] iv = new byte[8];
