@@ -55,18 +55,18 @@ namespace App
 
         public static void ConfigureReport(Microsoft.Reporting.WinForms.ReportViewer reportViewer, string ReportName, DataSet dsReportData, string DataSourceTableName, List<ReportUpdateDefinition> ReportUpdates)
         {
-            var xrPoo = new XmlDocument();
+            var reportDoc = new XmlDocument();
             // ReportName is the definition's own manifest resource name
             var stmReport = UiHelpers.GetEmbeddedFile(typeof(ReportHelper), ReportName);
             var reportPath = Path.Combine(Path.GetTempPath(), ReportName);
-            xrPoo.Load(stmReport);
+            reportDoc.Load(stmReport);
             // update the values in the report doc
-            ReportHelper.UpdateReportControlValues(ref xrPoo, ReportUpdates);
+            ReportHelper.UpdateReportControlValues(ref reportDoc, ReportUpdates);
             // The old file is removed first, so the viewer never reads a definition left from a
             // previous call.
             if (File.Exists(reportPath))
                 File.Delete(reportPath);
-            xrPoo.Save(reportPath);
+            reportDoc.Save(reportPath);
 
             // Re-initializes the control to its initial state.
             reportViewer.Reset();
