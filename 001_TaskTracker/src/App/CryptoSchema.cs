@@ -12,14 +12,14 @@ namespace App {
     // with the /str option, or rebuild your VS project.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class Resources2 {
+    internal class CryptoSchema {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
         private static global::System.Globalization.CultureInfo resourceCulture;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resources2() {
+        internal CryptoSchema() {
         }
         
         /// <summary>
@@ -32,7 +32,7 @@ namespace App {
                     // Created on first use and cached for the process. The base name must match
                     // the embedded resources name in this assembly, or every lookup fails with
                     // MissingManifestResourceException at call time rather than here.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Class_Library.CryptoSchema", typeof(Resources2).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Class_Library.CryptoSchema", typeof(CryptoSchema).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
