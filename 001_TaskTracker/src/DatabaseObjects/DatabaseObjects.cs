@@ -119,33 +119,33 @@ namespace DatabaseObjects
             }
         }
 
-        private string[] GetKeyFieldNames()
+        private string[] GetFieldNames()
         {
-            string[] keyFieldNames = new string[FieldCount];
-            keyFieldNames[0] = "phn_CompanyID";
-            keyFieldNames[1] = "phn_Description";
-            keyFieldNames[2] = "phn_ID";
-            keyFieldNames[3] = "phn_Number";
-            keyFieldNames[4] = "phn_OrderPreference";
-            keyFieldNames[5] = "phn_PersonID";
-            keyFieldNames[6] = "phn_Type";
-            return keyFieldNames;
+            string[] fieldNames = new string[FieldCount];
+            fieldNames[0] = "phn_CompanyID";
+            fieldNames[1] = "phn_Description";
+            fieldNames[2] = "phn_ID";
+            fieldNames[3] = "phn_Number";
+            fieldNames[4] = "phn_OrderPreference";
+            fieldNames[5] = "phn_PersonID";
+            fieldNames[6] = "phn_Type";
+            return fieldNames;
         }
 
-        private string[] GetKeyFieldValues()
+        private string[] GetFieldValues()
         {
-            string[] keyFieldValues = new string[FieldCount];
-            keyFieldValues[0] = this.companyIDField.ToString();
+            string[] fieldValues = new string[FieldCount];
+            fieldValues[0] = this.companyIDField.ToString();
             // ToString on a null Description or Number throws NullReferenceException before any
             // database call, so both must stay non-null.
-            keyFieldValues[1] = this.descriptionField.ToString();
+            fieldValues[1] = this.descriptionField.ToString();
             // The id is among the values; Save leaves it out when it inserts.
-            keyFieldValues[2] = this.idField.ToString();
-            keyFieldValues[3] = this.numberField.ToString();
-            keyFieldValues[4] = this.orderPreferenceField.ToString();
-            keyFieldValues[5] = this.personIDField.ToString();
-            keyFieldValues[6] = this.typeField.ToString();
-            return keyFieldValues;
+            fieldValues[2] = this.idField.ToString();
+            fieldValues[3] = this.numberField.ToString();
+            fieldValues[4] = this.orderPreferenceField.ToString();
+            fieldValues[5] = this.personIDField.ToString();
+            fieldValues[6] = this.typeField.ToString();
+            return fieldValues;
         }
 
         public virtual int Save()
@@ -158,23 +158,23 @@ namespace DatabaseObjects
             int keyFieldValue = this.idField;
             // Names and values are parallel arrays: entry i of one must describe entry i of the
             // other, and both hold FieldCount slots.
-            string[] keyFieldNames = this.GetKeyFieldNames();
-            string[] keyFieldValues = this.GetKeyFieldValues();
+            string[] fieldNames = this.GetFieldNames();
+            string[] fieldValues = this.GetFieldValues();
 
             // An id below 1 marks a record not yet stored, so it is inserted; any positive id is
             // updated in place. The int.MinValue default always takes the insert branch.
             if (this.idField < 1)
             {
                 // The key column is left out, so the database gives the new row its key.
-                result = DataAccess.DataAccess.Insert(TableName, keyFieldNames.Where(n => n != KeyFieldName).ToArray(),
-                    keyFieldValues.Where((v, i) => keyFieldNames[i] != KeyFieldName).ToArray());
+                result = DataAccess.DataAccess.Insert(TableName, fieldNames.Where(n => n != KeyFieldName).ToArray(),
+                    fieldValues.Where((v, i) => fieldNames[i] != KeyFieldName).ToArray());
                 // Whatever Insert returns becomes the id, so a result below 1 leaves the record
                 // looking new and the next Save inserts it again.
                 this.idField = result;
             }
             else
             {
-                result = DataAccess.DataAccess.Update(TableName, keyFieldName, keyFieldValue.ToString(), keyFieldNames, keyFieldValues);
+                result = DataAccess.DataAccess.Update(TableName, keyFieldName, keyFieldValue.ToString(), fieldNames, fieldValues);
             }
 
             return result;
@@ -189,7 +189,7 @@ namespace DatabaseObjects
         }
 
         /// <summary>
-        /// These constants repeat the column names spelled out in GetKeyFieldNames; renaming a
+        /// These constants repeat the column names spelled out in GetFieldNames; renaming a
         /// column means changing both places.
         /// </summary>
         public class FieldNames
@@ -303,32 +303,32 @@ namespace DatabaseObjects
             }
         }
 
-        private string[] GetKeyFieldNames()
+        private string[] GetFieldNames()
         {
-            string[] keyFieldNames = new string[FieldCount];
-            keyFieldNames[0] = "spt_End";
-            keyFieldNames[1] = "spt_FullDay";
-            keyFieldNames[2] = "spt_ID";
-            keyFieldNames[3] = "spt_Start";
-            keyFieldNames[4] = "spt_Treatment";
-            keyFieldNames[5] = "spt_Type";
-            return keyFieldNames;
+            string[] fieldNames = new string[FieldCount];
+            fieldNames[0] = "spt_End";
+            fieldNames[1] = "spt_FullDay";
+            fieldNames[2] = "spt_ID";
+            fieldNames[3] = "spt_Start";
+            fieldNames[4] = "spt_Treatment";
+            fieldNames[5] = "spt_Type";
+            return fieldNames;
         }
 
-        private string[] GetKeyFieldValues()
+        private string[] GetFieldValues()
         {
-            string[] keyFieldValues = new string[FieldCount];
+            string[] fieldValues = new string[FieldCount];
             // DateTime.ToString uses the current culture, so the stored text follows the machine's
             // regional settings; an unset End or Start is written as DateTime.MinValue in that
             // format.
-            keyFieldValues[0] = this.endField.ToString();
+            fieldValues[0] = this.endField.ToString();
             // Written as "True" or "False".
-            keyFieldValues[1] = this.fullDayField.ToString();
-            keyFieldValues[2] = this.idField.ToString();
-            keyFieldValues[3] = this.startField.ToString();
-            keyFieldValues[4] = this.treatmentField.ToString();
-            keyFieldValues[5] = this.typeField.ToString();
-            return keyFieldValues;
+            fieldValues[1] = this.fullDayField.ToString();
+            fieldValues[2] = this.idField.ToString();
+            fieldValues[3] = this.startField.ToString();
+            fieldValues[4] = this.treatmentField.ToString();
+            fieldValues[5] = this.typeField.ToString();
+            return fieldValues;
         }
 
         public virtual int Save()
@@ -338,19 +338,19 @@ namespace DatabaseObjects
             string keyFieldName = KeyFieldName;
             // Captured before the insert branch can overwrite idField; only Update uses it.
             int keyFieldValue = this.idField;
-            string[] keyFieldNames = this.GetKeyFieldNames();
-            string[] keyFieldValues = this.GetKeyFieldValues();
+            string[] fieldNames = this.GetFieldNames();
+            string[] fieldValues = this.GetFieldValues();
 
             if (this.idField < 1)
             {
                 // The key column is left out, so the database gives the new row its key.
-                result = DataAccess.DataAccess.Insert(TableName, keyFieldNames.Where(n => n != KeyFieldName).ToArray(),
-                    keyFieldValues.Where((v, i) => keyFieldNames[i] != KeyFieldName).ToArray());
+                result = DataAccess.DataAccess.Insert(TableName, fieldNames.Where(n => n != KeyFieldName).ToArray(),
+                    fieldValues.Where((v, i) => fieldNames[i] != KeyFieldName).ToArray());
                 this.idField = result;
             }
             else
             {
-                result = DataAccess.DataAccess.Update(TableName, keyFieldName, keyFieldValue.ToString(), keyFieldNames, keyFieldValues);
+                result = DataAccess.DataAccess.Update(TableName, keyFieldName, keyFieldValue.ToString(), fieldNames, fieldValues);
             }
 
             return result;
@@ -452,24 +452,24 @@ namespace DatabaseObjects
             }
         }
 
-        private string[] GetKeyFieldNames()
+        private string[] GetFieldNames()
         {
-            string[] keyFieldNames = new string[FieldCount];
-            keyFieldNames[0] = "whv_DOW";
-            keyFieldNames[1] = "whv_EndMinute";
-            keyFieldNames[2] = "whv_ID";
-            keyFieldNames[3] = "whv_StartMinute";
-            return keyFieldNames;
+            string[] fieldNames = new string[FieldCount];
+            fieldNames[0] = "whv_DOW";
+            fieldNames[1] = "whv_EndMinute";
+            fieldNames[2] = "whv_ID";
+            fieldNames[3] = "whv_StartMinute";
+            return fieldNames;
         }
 
-        private string[] GetKeyFieldValues()
+        private string[] GetFieldValues()
         {
-            string[] keyFieldValues = new string[FieldCount];
-            keyFieldValues[0] = this.dOWField.ToString();
-            keyFieldValues[1] = this.endMinuteField.ToString();
-            keyFieldValues[2] = this.idField.ToString();
-            keyFieldValues[3] = this.startMinuteField.ToString();
-            return keyFieldValues;
+            string[] fieldValues = new string[FieldCount];
+            fieldValues[0] = this.dOWField.ToString();
+            fieldValues[1] = this.endMinuteField.ToString();
+            fieldValues[2] = this.idField.ToString();
+            fieldValues[3] = this.startMinuteField.ToString();
+            return fieldValues;
         }
 
         public virtual int Save()
@@ -478,21 +478,21 @@ namespace DatabaseObjects
 
             string keyFieldName = KeyFieldName;
             int keyFieldValue = this.idField;
-            string[] keyFieldNames = this.GetKeyFieldNames();
-            string[] keyFieldValues = this.GetKeyFieldValues();
+            string[] fieldNames = this.GetFieldNames();
+            string[] fieldValues = this.GetFieldValues();
 
             if (this.idField < 1)
             {
                 // The key column is left out, so the database gives the new row its key.
-                result = DataAccess.DataAccess.Insert(TableName, keyFieldNames.Where(n => n != KeyFieldName).ToArray(),
-                    keyFieldValues.Where((v, i) => keyFieldNames[i] != KeyFieldName).ToArray());
+                result = DataAccess.DataAccess.Insert(TableName, fieldNames.Where(n => n != KeyFieldName).ToArray(),
+                    fieldValues.Where((v, i) => fieldNames[i] != KeyFieldName).ToArray());
                 // As in Phone, a returned value below 1 leaves the record treated as new on the
                 // next Save.
                 this.idField = result;
             }
             else
             {
-                result = DataAccess.DataAccess.Update(TableName, keyFieldName, keyFieldValue.ToString(), keyFieldNames, keyFieldValues);
+                result = DataAccess.DataAccess.Update(TableName, keyFieldName, keyFieldValue.ToString(), fieldNames, fieldValues);
             }
 
             return result;
