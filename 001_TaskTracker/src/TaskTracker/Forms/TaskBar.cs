@@ -294,7 +294,7 @@ namespace TaskTracker.Forms
 			// 
 			// imageList
 			// 
-			this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("c6be27bcf06e9bdd45645ea9db8be7bf7.ImageStream")));
+			this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
 			this.imageList.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageList.Images.SetKeyName(0, "DownArrow.ico");
 			// 
