@@ -14,9 +14,8 @@ namespace TaskTracker.Forms
 	/// task, change activity type or end the entry.
 	/// </summary>
 	public class TaskBar : ApplicationDesktopToolbar
-#region VariableDeclarationPart:code
-
 	{
+		#region Fields
 		private System.Windows.Forms.Button minimizeButton;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label taskLabel;
@@ -36,7 +35,7 @@ namespace TaskTracker.Forms
 		private ActivityTypes activityTypes = new ActivityTypes();
 		private System.Windows.Forms.FormWindowState parentsWindowState;
 		private System.Windows.Forms.ImageList imageList;
-#endregion
+		#endregion
 
 		#region Constructors and Destructor
 

@@ -73,7 +73,7 @@ namespace TaskTracker.Forms
 			base.Dispose(disposing);
 		}
 
-		#region Code by the Windows Fomrs designer
+		#region Code by the Windows Forms designer
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
@@ -726,7 +726,7 @@ namespace TaskTracker.Forms
 			this.ResumeLayout(false);
 
 		}
-		#endregion Code by the Windows Fomrs designer
+		#endregion Code by the Windows Forms designer
 
 		
 		private int groupBoxTimeHeight = 55; // approx. Will be corrected at run time.

@@ -29,7 +29,7 @@ namespace TaskTracker.Forms
 
       #endregion
 
-      #region Overriden Methodes
+      #region Overridden Methods
 
       /// <summary>
       /// Clean up any resources being used.
@@ -48,7 +48,7 @@ namespace TaskTracker.Forms
 
       #endregion
 
-      #region Private Methodes
+      #region Private Methods
 
       /// <summary>
       /// Required method for Designer support - do not modify
