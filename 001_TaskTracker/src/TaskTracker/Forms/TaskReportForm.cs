@@ -26,7 +26,7 @@ namespace TaskTracker.Forms
 		private System.Windows.Forms.Panel pnlReportOptions;
 		private System.Windows.Forms.ComboBox cbReportingOptions;
 		private System.Windows.Forms.Label lblReportType;
-		private System.Windows.Forms.Button btnSave;
+		private System.Windows.Forms.Button btnClose;
 		private System.Windows.Forms.Button btnRefresh;
 		private System.Windows.Forms.Panel pnlTimeRange;
 		private JobTrackingControls.TimeRangeControl timeRange;
@@ -76,7 +76,7 @@ namespace TaskTracker.Forms
 
 			RefreshReport();
 		}
-		private void btnSave_Click(object sender, EventArgs e)
+		private void btnClose_Click(object sender, EventArgs e)
 		{
 			Close();
 		}
@@ -272,7 +272,7 @@ namespace TaskTracker.Forms
 			this.pnlReportOptions = new System.Windows.Forms.Panel();
 			this.cbReportingOptions = new System.Windows.Forms.ComboBox();
 			this.lblReportType = new System.Windows.Forms.Label();
-			this.btnSave = new System.Windows.Forms.Button();
+			this.btnClose = new System.Windows.Forms.Button();
 			this.btnRefresh = new System.Windows.Forms.Button();
 			this.pnlTimeRange = new System.Windows.Forms.Panel();
 			this.timeRange = new JobTrackingControls.TimeRangeControl();
@@ -299,7 +299,7 @@ namespace TaskTracker.Forms
 			this.pnlReportOptions.BackColor = System.Drawing.SystemColors.Control;
 			this.pnlReportOptions.Controls.Add(this.cbReportingOptions);
 			this.pnlReportOptions.Controls.Add(this.lblReportType);
-			this.pnlReportOptions.Controls.Add(this.btnSave);
+			this.pnlReportOptions.Controls.Add(this.btnClose);
 			this.pnlReportOptions.Controls.Add(this.btnRefresh);
 			this.pnlReportOptions.Dock = System.Windows.Forms.DockStyle.Top;
 			this.pnlReportOptions.Location = new System.Drawing.Point(0, 0);
@@ -328,15 +328,15 @@ namespace TaskTracker.Forms
 			this.lblReportType.Text = "Report Type:";
 			this.lblReportType.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// btnSave
+			// btnClose
 			// 
-			this.btnSave.Location = new System.Drawing.Point(96, 56);
-			this.btnSave.Name = "btnSave";
-			this.btnSave.Size = new System.Drawing.Size(75, 23);
-			this.btnSave.TabIndex = 1;
-			this.btnSave.Text = "Close";
-			this.btnSave.UseVisualStyleBackColor = true;
-			this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+			this.btnClose.Location = new System.Drawing.Point(96, 56);
+			this.btnClose.Name = "btnSave";
+			this.btnClose.Size = new System.Drawing.Size(75, 23);
+			this.btnClose.TabIndex = 1;
+			this.btnClose.Text = "Close";
+			this.btnClose.UseVisualStyleBackColor = true;
+			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
 			// btnRefresh
 			// 
