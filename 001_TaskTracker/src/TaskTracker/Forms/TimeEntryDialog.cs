@@ -63,8 +63,8 @@ namespace TaskTracker.Forms
          this.descriptionTextBox = new System.Windows.Forms.TextBox();
          this.startDateTimePicker = new System.Windows.Forms.DateTimePicker();
          this.startTimeLabel = new System.Windows.Forms.Label();
-         this.descriptionLabel = new System.Windows.Forms.Label();
          this.taskTypeLabel = new System.Windows.Forms.Label();
+         this.descriptionLabel = new System.Windows.Forms.Label();
          this.okButton = new System.Windows.Forms.Button();
          this.cancelButton = new System.Windows.Forms.Button();
          this.endTimeLabel = new System.Windows.Forms.Label();
@@ -131,23 +131,23 @@ namespace TaskTracker.Forms
          this.startTimeLabel.Text = "Start Time:";
          this.startTimeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
          // 
-         // descriptionLabel
-         // 
-         this.descriptionLabel.Location = new System.Drawing.Point(6, 97);
-         this.descriptionLabel.Name = "descriptionLabel";
-         this.descriptionLabel.Size = new System.Drawing.Size(75, 17);
-         this.descriptionLabel.TabIndex = 6;
-         this.descriptionLabel.Text = "Activity Type:";
-         this.descriptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-         // 
          // taskTypeLabel
          // 
-         this.taskTypeLabel.Location = new System.Drawing.Point(6, 129);
-         this.taskTypeLabel.Name = "taskTypeLabel";
+         this.taskTypeLabel.Location = new System.Drawing.Point(6, 97);
+         this.taskTypeLabel.Name = "descriptionLabel";
          this.taskTypeLabel.Size = new System.Drawing.Size(75, 17);
-         this.taskTypeLabel.TabIndex = 7;
-         this.taskTypeLabel.Text = "Description:";
+         this.taskTypeLabel.TabIndex = 6;
+         this.taskTypeLabel.Text = "Activity Type:";
          this.taskTypeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+         // 
+         // descriptionLabel
+         // 
+         this.descriptionLabel.Location = new System.Drawing.Point(6, 129);
+         this.descriptionLabel.Name = "taskTypeLabel";
+         this.descriptionLabel.Size = new System.Drawing.Size(75, 17);
+         this.descriptionLabel.TabIndex = 7;
+         this.descriptionLabel.Text = "Description:";
+         this.descriptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
          // 
          // okButton
          // 
@@ -271,8 +271,8 @@ namespace TaskTracker.Forms
          this.Controls.Add(this.endDateTimePicker);
          this.Controls.Add(this.cancelButton);
          this.Controls.Add(this.okButton);
-         this.Controls.Add(this.taskTypeLabel);
          this.Controls.Add(this.descriptionLabel);
+         this.Controls.Add(this.taskTypeLabel);
          this.Controls.Add(this.startTimeLabel);
          this.Controls.Add(this.startDateTimePicker);
          this.Controls.Add(this.descriptionTextBox);
@@ -920,14 +920,14 @@ namespace TaskTracker.Forms
       private Label startTimeLabel;
 
       /// <summary>
-      /// Label with description text
-      /// </summary>
-      private Label descriptionLabel;
-
-      /// <summary>
       /// Label with task type text in it...
       /// </summary>
       private Label taskTypeLabel;
+
+      /// <summary>
+      /// Label with description text
+      /// </summary>
+      private Label descriptionLabel;
 
       /// <summary>
       /// Ok button
