@@ -49,7 +49,7 @@ namespace TaskTracker.Forms
         private RadioButton m_rdoNoCalColoring;
         private CheckBox m_cbShowInTaskbar;
         private CheckBox m_cbShowTrayIcon;
-        private CheckBox m_minimizeToTray;
+        private CheckBox m_cbShowTaskBarOnMinimize;
         private NumericUpDown m_lunchTime;
         private Label m_lblLunch;
         private TabPage m_tabUser;
@@ -362,7 +362,7 @@ namespace TaskTracker.Forms
             }
 
             // Fill in our additional settings
-            m_minimizeToTray.Checked = m_settings.ShowTaskBarOnMinimize;
+            m_cbShowTaskBarOnMinimize.Checked = m_settings.ShowTaskBarOnMinimize;
             m_cbShowInTaskbar.Checked = m_settings.ShowInTaskbar;
             m_cbShowTrayIcon.Checked = m_settings.ShowTrayIcon;
             m_chkShowWeekends.Checked = m_settings.CalendarShowWeekends;
@@ -446,7 +446,7 @@ namespace TaskTracker.Forms
             m_settings.LunchMinutes = (int)m_lunchTime.Value;
 
             // Add in our additional settings
-            m_settings.ShowTaskBarOnMinimize = m_minimizeToTray.Checked;
+            m_settings.ShowTaskBarOnMinimize = m_cbShowTaskBarOnMinimize.Checked;
             m_settings.ShowTrayIcon = m_cbShowTrayIcon.Checked;
             m_settings.ShowInTaskbar = m_cbShowInTaskbar.Checked;
 
@@ -472,7 +472,7 @@ namespace TaskTracker.Forms
         private bool SettingsModified()
         {
             // See if we should show in the taskbar when we're minimized
-            if (m_settings.ShowTaskBarOnMinimize != m_minimizeToTray.Checked) return true;
+            if (m_settings.ShowTaskBarOnMinimize != m_cbShowTaskBarOnMinimize.Checked) return true;
 
             // See if we show in the taskbar
             if (m_settings.ShowInTaskbar != m_cbShowInTaskbar.Checked) return true;
@@ -582,7 +582,7 @@ namespace TaskTracker.Forms
             this.m_grpWindow = new System.Windows.Forms.GroupBox();
             this.m_cbShowInTaskbar = new System.Windows.Forms.CheckBox();
             this.m_cbShowTrayIcon = new System.Windows.Forms.CheckBox();
-            this.m_minimizeToTray = new System.Windows.Forms.CheckBox();
+            this.m_cbShowTaskBarOnMinimize = new System.Windows.Forms.CheckBox();
             this.m_grpTaskPanel = new System.Windows.Forms.GroupBox();
             this.m_btnClearTasks = new System.Windows.Forms.Button();
             this.m_chkSaveTaskPanelSettings = new System.Windows.Forms.CheckBox();
@@ -873,7 +873,7 @@ namespace TaskTracker.Forms
             // 
             this.m_grpWindow.Controls.Add(this.m_cbShowInTaskbar);
             this.m_grpWindow.Controls.Add(this.m_cbShowTrayIcon);
-            this.m_grpWindow.Controls.Add(this.m_minimizeToTray);
+            this.m_grpWindow.Controls.Add(this.m_cbShowTaskBarOnMinimize);
             this.m_grpWindow.Location = new System.Drawing.Point(11, 120);
             this.m_grpWindow.Name = "m_grpWindow";
             this.m_grpWindow.Size = new System.Drawing.Size(303, 143);
@@ -901,15 +901,15 @@ namespace TaskTracker.Forms
             this.m_cbShowTrayIcon.Text = "Show tray icon";
             this.m_cbShowTrayIcon.UseVisualStyleBackColor = true;
             // 
-            // m_minimizeToTray
+            // m_cbShowTaskBarOnMinimize
             // 
-            this.m_minimizeToTray.AutoSize = true;
-            this.m_minimizeToTray.Location = new System.Drawing.Point(16, 31);
-            this.m_minimizeToTray.Name = "m_minimizeToTray";
-            this.m_minimizeToTray.Size = new System.Drawing.Size(185, 17);
-            this.m_minimizeToTray.TabIndex = 0;
-            this.m_minimizeToTray.Text = "Show in taskbar when minimized";
-            this.m_minimizeToTray.UseVisualStyleBackColor = true;
+            this.m_cbShowTaskBarOnMinimize.AutoSize = true;
+            this.m_cbShowTaskBarOnMinimize.Location = new System.Drawing.Point(16, 31);
+            this.m_cbShowTaskBarOnMinimize.Name = "m_minimizeToTray";
+            this.m_cbShowTaskBarOnMinimize.Size = new System.Drawing.Size(185, 17);
+            this.m_cbShowTaskBarOnMinimize.TabIndex = 0;
+            this.m_cbShowTaskBarOnMinimize.Text = "Show in taskbar when minimized";
+            this.m_cbShowTaskBarOnMinimize.UseVisualStyleBackColor = true;
             // 
             // m_grpTaskPanel
             // 
