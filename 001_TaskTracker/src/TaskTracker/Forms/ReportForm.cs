@@ -483,7 +483,7 @@ namespace TaskTracker.Forms
 
         public void ShowPrintPreviewDialog()
         {
-            this.SetEnabledByFullName(this.reportViewer, "Print Preview", 0);
+            this.ClickMenuStripItemByName(this.reportViewer, "Print Preview", 0);
         }
 
         #endregion
@@ -665,14 +665,14 @@ namespace TaskTracker.Forms
 
         #endregion
 
-        #region SetEnabledByFullName
+        #region ClickMenuStripItemByName
 
-        private void SetEnabledByFullName(Control mainCtl, string controlName)
+        private void ClickMenuStripItemByName(Control mainCtl, string controlName)
         {
-            SetEnabledByFullName(mainCtl, controlName, -1);
+            ClickMenuStripItemByName(mainCtl, controlName, -1);
         }
 
-        private void SetEnabledByFullName(Control mainCtl, string controlName, int layer)
+        private void ClickMenuStripItemByName(Control mainCtl, string controlName, int layer)
         {
             string temp = string.Empty;
             if (layer >= 0)
@@ -692,7 +692,7 @@ namespace TaskTracker.Forms
                         for (int j = 0; j < strip.Items.Count; j++)
                             if (strip.Items[j].Name == controlName) strip.Items[j].PerformClick();
                     }
-                    SetEnabledByFullName(ctl, controlName, layer + 3);
+                    ClickMenuStripItemByName(ctl, controlName, layer + 3);
                 }
             }
             catch (Exception ex)
