@@ -38,7 +38,7 @@ namespace TaskTracker.Forms
         private Win.Label Prompt;
         private Win.ComboBox ReportName;
         private Win.Panel ParamsPanel;
-        private Win.Label label1;
+        private Win.Label ActivityTypesLabel;
         private Win.Panel ViewOptionsPanel;
         private JobTrackingControls.TimeRangeControl TRC;
         private Win.SplitContainer splitContainer1;
@@ -102,7 +102,7 @@ namespace TaskTracker.Forms
             this.reportViewer = new Microsoft.Reporting.WinForms.ReportViewer();
             this.OptionsPanel = new System.Windows.Forms.Panel();
             this.UserLimit = new System.Windows.Forms.CheckBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.ActivityTypesLabel = new System.Windows.Forms.Label();
             this.ActivityCheckBox = new System.Windows.Forms.CheckedListBox();
             this.ShowDetailsCheckBox = new System.Windows.Forms.CheckBox();
             this.BackButton = new System.Windows.Forms.Button();
@@ -158,7 +158,7 @@ namespace TaskTracker.Forms
             // OptionsPanel
             // 
             this.OptionsPanel.Controls.Add(this.UserLimit);
-            this.OptionsPanel.Controls.Add(this.label1);
+            this.OptionsPanel.Controls.Add(this.ActivityTypesLabel);
             this.OptionsPanel.Controls.Add(this.ActivityCheckBox);
             this.OptionsPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.OptionsPanel.Location = new System.Drawing.Point(0, 297);
@@ -177,14 +177,14 @@ namespace TaskTracker.Forms
             this.UserLimit.UseVisualStyleBackColor = true;
             this.UserLimit.CheckedChanged += new System.EventHandler(this.UserLimit_CheckedChanged);
             // 
-            // label1
+            // ActivityTypesLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(14, 5);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(156, 13);
-            this.label1.TabIndex = 5;
-            this.label1.Text = "Limit to these Activity Types:";
+            this.ActivityTypesLabel.AutoSize = true;
+            this.ActivityTypesLabel.Location = new System.Drawing.Point(14, 5);
+            this.ActivityTypesLabel.Name = "label1";
+            this.ActivityTypesLabel.Size = new System.Drawing.Size(156, 13);
+            this.ActivityTypesLabel.TabIndex = 5;
+            this.ActivityTypesLabel.Text = "Limit to these Activity Types:";
             // 
             // ActivityCheckBox
             // 
@@ -568,9 +568,9 @@ namespace TaskTracker.Forms
             this.ActivityCheckBox.Items.Clear();
             this.ActivityCheckBox.DisplayMember = "ActivityTypeName";
             this.ActivityCheckBox.ValueMember = "ID";
-            ActivityTypes aArray = new ActivityTypes();
-            aArray.LoadActivityTypesFromDB();
-            foreach (ActivityType item in aArray)
+            ActivityTypes allActivityTypes = new ActivityTypes();
+            allActivityTypes.LoadActivityTypesFromDB();
+            foreach (ActivityType item in allActivityTypes)
             {
                 this.ActivityCheckBox.Items.Add(item);
                 // New items start checked, so by default a report includes every type.
