@@ -298,7 +298,7 @@ namespace TaskTracker.Forms
 			this.buttonChangeColor.TabIndex = 43;
 			this.buttonChangeColor.Text = "&Choose";
 			this.buttonChangeColor.UseVisualStyleBackColor = true;
-			this.buttonChangeColor.Click += new System.EventHandler(this.ManageFilesSetTaskColor);
+			this.buttonChangeColor.Click += new System.EventHandler(this.SetTaskColor);
 			// 
 			// panelColorChoose
 			// 
@@ -435,7 +435,7 @@ namespace TaskTracker.Forms
 			this.comboBoxParent.Sorted = true;
 			this.comboBoxParent.TabIndex = 15;
 			this.comboBoxParent.ValueMember = "ID";
-			this.comboBoxParent.SelectedIndexChanged += new System.EventHandler(this.comboBoxTasks_SelectedIndexChanged);
+			this.comboBoxParent.SelectedIndexChanged += new System.EventHandler(this.comboBoxParent_SelectedIndexChanged);
 			// 
 			// panelTimeDetails
 			// 
@@ -810,7 +810,7 @@ namespace TaskTracker.Forms
 		private void frmTaskEdit_Load(object sender, System.EventArgs e)
 		{
 			CalculateBaseFormHeight();
-			SetFormIcon();
+			LoadExpandCompactImages();
 			
 			if (m_oTask == null)
 				m_oTask = new TaskTracker.DatabaseObjects.Task();
@@ -1202,7 +1202,7 @@ namespace TaskTracker.Forms
 			LayoutFormControls();
 		}
 		
-		private void comboBoxTasks_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void comboBoxParent_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(m_bSubTaskColorLocked)
 			{
@@ -1630,7 +1630,7 @@ namespace TaskTracker.Forms
 			}
 		}
 
-		private void ManageFilesSetTaskColor(object sender, EventArgs e)
+		private void SetTaskColor(object sender, EventArgs e)
 		{
 			ColorDialog oColorDlg = new ColorDialog();
 			oColorDlg.Color = panelColorChoose.BackColor;
@@ -1646,7 +1646,7 @@ namespace TaskTracker.Forms
 
 		#region Code by supporting methods
 
-		private void SetFormIcon()
+		private void LoadExpandCompactImages()
 		{
 			try
 			{
