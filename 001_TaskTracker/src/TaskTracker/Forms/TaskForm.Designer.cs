@@ -14,7 +14,7 @@ namespace TaskTracker.Forms
 		private System.Windows.Forms.Button buttonOK;
 		private System.Windows.Forms.Button buttonRemove;
 		private System.Windows.Forms.Button buttonAdd;
-		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.Label labelRelatedFiles;
 		private System.Windows.Forms.ListView listViewFiles;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ToolTip toolTip1;
@@ -25,19 +25,19 @@ namespace TaskTracker.Forms
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 		private System.Windows.Forms.ToolStripMenuItem menuItemManageFilesOpen;
 		private System.Windows.Forms.Panel panel4;
-		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.Label labelName;
 		private System.Windows.Forms.TextBox textBoxName;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label labelDescription;
 		private System.Windows.Forms.TextBox textBoxDescription;
-		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.Label label9;
-		private System.Windows.Forms.Label label8;
+		private System.Windows.Forms.Label labelTaskColor;
+		private System.Windows.Forms.Label labelInheritedStatus;
+		private System.Windows.Forms.Label labelActivityType;
 		private System.Windows.Forms.ComboBox comboBoxType;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label labelStatus;
 		private System.Windows.Forms.ComboBox comboBoxStatus;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button buttonEditTaskType;
 		private System.Windows.Forms.Panel panelStatus;
-		private System.Windows.Forms.Label label6;
+		private System.Windows.Forms.Label labelParentTask;
 		private System.Windows.Forms.ComboBox comboBoxParent;
 		private System.Windows.Forms.Panel panelTimeDetails;
 		private System.Windows.Forms.GroupBox groupBoxTime;
@@ -56,7 +56,7 @@ namespace TaskTracker.Forms
 		private System.Windows.Forms.CheckBox checkBoxReminder;
 		private System.Windows.Forms.Panel panelFilesList;
 		private System.Windows.Forms.Button buttonStart;
-		private System.Windows.Forms.TextBox label13;
+		private System.Windows.Forms.TextBox textBoxEstimateNote;
 		private System.Windows.Forms.Button buttonClear;
 		private System.Windows.Forms.Panel panelShowTimeDetails;
 		private System.Windows.Forms.Label labelShowTimeDetails;
@@ -82,7 +82,7 @@ namespace TaskTracker.Forms
 			this.buttonOK = new System.Windows.Forms.Button();
 			this.buttonAdd = new System.Windows.Forms.Button();
 			this.buttonRemove = new System.Windows.Forms.Button();
-			this.label5 = new System.Windows.Forms.Label();
+			this.labelRelatedFiles = new System.Windows.Forms.Label();
 			this.listViewFiles = new System.Windows.Forms.ListView();
 			this.contextMenuStripFiles = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.menuItemManageFilesAdd = new System.Windows.Forms.ToolStripMenuItem();
@@ -91,26 +91,26 @@ namespace TaskTracker.Forms
 			this.menuItemManageFilesPaste = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemManageFilesOpen = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-			this.label9 = new System.Windows.Forms.Label();
+			this.labelInheritedStatus = new System.Windows.Forms.Label();
 			this.panel4 = new System.Windows.Forms.Panel();
 			this.buttonChangeColor = new System.Windows.Forms.Button();
 			this.panelColorChoose = new System.Windows.Forms.Panel();
-			this.label4 = new System.Windows.Forms.Label();
+			this.labelName = new System.Windows.Forms.Label();
 			this.textBoxName = new System.Windows.Forms.TextBox();
-			this.label2 = new System.Windows.Forms.Label();
+			this.labelDescription = new System.Windows.Forms.Label();
 			this.textBoxDescription = new System.Windows.Forms.TextBox();
-			this.label3 = new System.Windows.Forms.Label();
-			this.label8 = new System.Windows.Forms.Label();
+			this.labelTaskColor = new System.Windows.Forms.Label();
+			this.labelActivityType = new System.Windows.Forms.Label();
 			this.comboBoxType = new System.Windows.Forms.ComboBox();
-			this.button1 = new System.Windows.Forms.Button();
-			this.label1 = new System.Windows.Forms.Label();
+			this.buttonEditTaskType = new System.Windows.Forms.Button();
+			this.labelStatus = new System.Windows.Forms.Label();
 			this.comboBoxStatus = new System.Windows.Forms.ComboBox();
 			this.panelStatus = new System.Windows.Forms.Panel();
-			this.label6 = new System.Windows.Forms.Label();
+			this.labelParentTask = new System.Windows.Forms.Label();
 			this.comboBoxParent = new System.Windows.Forms.ComboBox();
 			this.panelTimeDetails = new System.Windows.Forms.Panel();
 			this.groupBoxTime = new System.Windows.Forms.GroupBox();
-			this.label13 = new System.Windows.Forms.TextBox();
+			this.textBoxEstimateNote = new System.Windows.Forms.TextBox();
 			this.labelMinutes = new System.Windows.Forms.Label();
 			this.numericUpDownDays = new System.Windows.Forms.NumericUpDown();
 			this.labelSeconds = new System.Windows.Forms.Label();
@@ -187,15 +187,15 @@ namespace TaskTracker.Forms
 			this.buttonAdd.UseVisualStyleBackColor = true;
 			this.buttonAdd.Click += new System.EventHandler(this.buttonAdd_Click);
 			// 
-			// label5
+			// labelRelatedFiles
 			// 
-			this.label5.Location = new System.Drawing.Point(12, 7);
-			this.label5.Margin = new System.Windows.Forms.Padding(3, 7, 3, 0);
-			this.label5.Name = "label5";
-			this.label5.Size = new System.Drawing.Size(72, 13);
-			this.label5.TabIndex = 23;
-			this.label5.Text = "Related Files:";
-			this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelRelatedFiles.Location = new System.Drawing.Point(12, 7);
+			this.labelRelatedFiles.Margin = new System.Windows.Forms.Padding(3, 7, 3, 0);
+			this.labelRelatedFiles.Name = "label5";
+			this.labelRelatedFiles.Size = new System.Drawing.Size(72, 13);
+			this.labelRelatedFiles.TabIndex = 23;
+			this.labelRelatedFiles.Text = "Related Files:";
+			this.labelRelatedFiles.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// listViewFiles
 			// 
@@ -261,29 +261,29 @@ namespace TaskTracker.Forms
 			this.menuItemManageFilesOpen.Text = "Open";
 			this.menuItemManageFilesOpen.Click += new System.EventHandler(this.menuItemManageFilesOpen_Click);
 			// 
-			// label9
+			// labelInheritedStatus
 			// 
-			this.label9.AutoSize = true;
-			this.label9.Location = new System.Drawing.Point(623, 7);
-			this.label9.Margin = new System.Windows.Forms.Padding(3, 7, 3, 0);
-			this.label9.Name = "label9";
-			this.label9.Size = new System.Drawing.Size(29, 13);
-			this.label9.TabIndex = 43;
-			this.label9.Text = "Color";
-			this.toolTip1.SetToolTip(this.label9, "Right click to choose a color.");
+			this.labelInheritedStatus.AutoSize = true;
+			this.labelInheritedStatus.Location = new System.Drawing.Point(623, 7);
+			this.labelInheritedStatus.Margin = new System.Windows.Forms.Padding(3, 7, 3, 0);
+			this.labelInheritedStatus.Name = "label9";
+			this.labelInheritedStatus.Size = new System.Drawing.Size(29, 13);
+			this.labelInheritedStatus.TabIndex = 43;
+			this.labelInheritedStatus.Text = "Color";
+			this.toolTip1.SetToolTip(this.labelInheritedStatus, "Right click to choose a color.");
 			// 
 			// panel4
 			// 
 			this.panel4.Controls.Add(this.buttonChangeColor);
 			this.panel4.Controls.Add(this.panelColorChoose);
-			this.panel4.Controls.Add(this.label4);
+			this.panel4.Controls.Add(this.labelName);
 			this.panel4.Controls.Add(this.textBoxName);
-			this.panel4.Controls.Add(this.label2);
+			this.panel4.Controls.Add(this.labelDescription);
 			this.panel4.Controls.Add(this.textBoxDescription);
-			this.panel4.Controls.Add(this.label3);
-			this.panel4.Controls.Add(this.label8);
+			this.panel4.Controls.Add(this.labelTaskColor);
+			this.panel4.Controls.Add(this.labelActivityType);
 			this.panel4.Controls.Add(this.comboBoxType);
-			this.panel4.Controls.Add(this.button1);
+			this.panel4.Controls.Add(this.buttonEditTaskType);
 			this.panel4.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panel4.Location = new System.Drawing.Point(0, 0);
 			this.panel4.Name = "panel4";
@@ -308,14 +308,14 @@ namespace TaskTracker.Forms
 			this.panelColorChoose.Size = new System.Drawing.Size(509, 20);
 			this.panelColorChoose.TabIndex = 42;
 			// 
-			// label4
+			// labelName
 			// 
-			this.label4.Location = new System.Drawing.Point(14, 10);
-			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(72, 13);
-			this.label4.TabIndex = 32;
-			this.label4.Text = "Name:";
-			this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelName.Location = new System.Drawing.Point(14, 10);
+			this.labelName.Name = "label4";
+			this.labelName.Size = new System.Drawing.Size(72, 13);
+			this.labelName.TabIndex = 32;
+			this.labelName.Text = "Name:";
+			this.labelName.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// textBoxName
 			// 
@@ -325,14 +325,14 @@ namespace TaskTracker.Forms
 			this.textBoxName.Size = new System.Drawing.Size(577, 20);
 			this.textBoxName.TabIndex = 33;
 			// 
-			// label2
+			// labelDescription
 			// 
-			this.label2.Location = new System.Drawing.Point(14, 34);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(72, 13);
-			this.label2.TabIndex = 35;
-			this.label2.Text = "Description:";
-			this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelDescription.Location = new System.Drawing.Point(14, 34);
+			this.labelDescription.Name = "label2";
+			this.labelDescription.Size = new System.Drawing.Size(72, 13);
+			this.labelDescription.TabIndex = 35;
+			this.labelDescription.Text = "Description:";
+			this.labelDescription.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// textBoxDescription
 			// 
@@ -343,23 +343,23 @@ namespace TaskTracker.Forms
 			this.textBoxDescription.Size = new System.Drawing.Size(577, 144);
 			this.textBoxDescription.TabIndex = 34;
 			// 
-			// label3
+			// labelTaskColor
 			// 
-			this.label3.Location = new System.Drawing.Point(14, 185);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(72, 13);
-			this.label3.TabIndex = 36;
-			this.label3.Text = "Task color:";
-			this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelTaskColor.Location = new System.Drawing.Point(14, 185);
+			this.labelTaskColor.Name = "label3";
+			this.labelTaskColor.Size = new System.Drawing.Size(72, 13);
+			this.labelTaskColor.TabIndex = 36;
+			this.labelTaskColor.Text = "Task color:";
+			this.labelTaskColor.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
-			// label8
+			// labelActivityType
 			// 
-			this.label8.Location = new System.Drawing.Point(14, 211);
-			this.label8.Name = "label8";
-			this.label8.Size = new System.Drawing.Size(72, 13);
-			this.label8.TabIndex = 40;
-			this.label8.Text = "Activity Type";
-			this.label8.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelActivityType.Location = new System.Drawing.Point(14, 211);
+			this.labelActivityType.Name = "label8";
+			this.labelActivityType.Size = new System.Drawing.Size(72, 13);
+			this.labelActivityType.TabIndex = 40;
+			this.labelActivityType.Text = "Activity Type";
+			this.labelActivityType.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// comboBoxType
 			// 
@@ -372,24 +372,24 @@ namespace TaskTracker.Forms
 			this.comboBoxType.TabIndex = 39;
 			this.comboBoxType.ValueMember = "ID";
 			// 
-			// button1
+			// buttonEditTaskType
 			// 
-			this.button1.Location = new System.Drawing.Point(607, 205);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(62, 23);
-			this.button1.TabIndex = 41;
-			this.button1.Text = "Edit...";
-			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += new System.EventHandler(this.buttonEditTaskType_Click);
+			this.buttonEditTaskType.Location = new System.Drawing.Point(607, 205);
+			this.buttonEditTaskType.Name = "button1";
+			this.buttonEditTaskType.Size = new System.Drawing.Size(62, 23);
+			this.buttonEditTaskType.TabIndex = 41;
+			this.buttonEditTaskType.Text = "Edit...";
+			this.buttonEditTaskType.UseVisualStyleBackColor = true;
+			this.buttonEditTaskType.Click += new System.EventHandler(this.buttonEditTaskType_Click);
 			// 
-			// label1
+			// labelStatus
 			// 
-			this.label1.Location = new System.Drawing.Point(13, 7);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(72, 13);
-			this.label1.TabIndex = 38;
-			this.label1.Text = "Status";
-			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelStatus.Location = new System.Drawing.Point(13, 7);
+			this.labelStatus.Name = "label1";
+			this.labelStatus.Size = new System.Drawing.Size(72, 13);
+			this.labelStatus.TabIndex = 38;
+			this.labelStatus.Text = "Status";
+			this.labelStatus.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// comboBoxStatus
 			// 
@@ -404,25 +404,25 @@ namespace TaskTracker.Forms
 			// 
 			// panelStatus
 			// 
-			this.panelStatus.Controls.Add(this.label6);
+			this.panelStatus.Controls.Add(this.labelParentTask);
 			this.panelStatus.Controls.Add(this.comboBoxParent);
 			this.panelStatus.Controls.Add(this.comboBoxStatus);
-			this.panelStatus.Controls.Add(this.label1);
-			this.panelStatus.Controls.Add(this.label9);
+			this.panelStatus.Controls.Add(this.labelStatus);
+			this.panelStatus.Controls.Add(this.labelInheritedStatus);
 			this.panelStatus.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelStatus.Location = new System.Drawing.Point(0, 239);
 			this.panelStatus.Name = "panelStatus";
 			this.panelStatus.Size = new System.Drawing.Size(684, 59);
 			this.panelStatus.TabIndex = 38;
 			// 
-			// label6
+			// labelParentTask
 			// 
-			this.label6.Location = new System.Drawing.Point(15, 35);
-			this.label6.Name = "label6";
-			this.label6.Size = new System.Drawing.Size(72, 13);
-			this.label6.TabIndex = 16;
-			this.label6.Text = "Parent Task";
-			this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelParentTask.Location = new System.Drawing.Point(15, 35);
+			this.labelParentTask.Name = "label6";
+			this.labelParentTask.Size = new System.Drawing.Size(72, 13);
+			this.labelParentTask.TabIndex = 16;
+			this.labelParentTask.Text = "Parent Task";
+			this.labelParentTask.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// comboBoxParent
 			// 
@@ -448,7 +448,7 @@ namespace TaskTracker.Forms
 			// 
 			// groupBoxTime
 			// 
-			this.groupBoxTime.Controls.Add(this.label13);
+			this.groupBoxTime.Controls.Add(this.textBoxEstimateNote);
 			this.groupBoxTime.Controls.Add(this.labelMinutes);
 			this.groupBoxTime.Controls.Add(this.numericUpDownDays);
 			this.groupBoxTime.Controls.Add(this.labelSeconds);
@@ -468,16 +468,16 @@ namespace TaskTracker.Forms
 			this.groupBoxTime.TabIndex = 36;
 			this.groupBoxTime.TabStop = false;
 			// 
-			// label13
+			// textBoxEstimateNote
 			// 
-			this.label13.BackColor = System.Drawing.SystemColors.Control;
-			this.label13.BorderStyle = System.Windows.Forms.BorderStyle.None;
-			this.label13.Location = new System.Drawing.Point(262, 93);
-			this.label13.Multiline = true;
-			this.label13.Name = "label13";
-			this.label13.Size = new System.Drawing.Size(180, 30);
-			this.label13.TabIndex = 35;
-			this.label13.Text = "Time estimation is based on assuming a 24 hour work day.";
+			this.textBoxEstimateNote.BackColor = System.Drawing.SystemColors.Control;
+			this.textBoxEstimateNote.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			this.textBoxEstimateNote.Location = new System.Drawing.Point(262, 93);
+			this.textBoxEstimateNote.Multiline = true;
+			this.textBoxEstimateNote.Name = "label13";
+			this.textBoxEstimateNote.Size = new System.Drawing.Size(180, 30);
+			this.textBoxEstimateNote.TabIndex = 35;
+			this.textBoxEstimateNote.Text = "Time estimation is based on assuming a 24 hour work day.";
 			// 
 			// labelMinutes
 			// 
@@ -608,7 +608,7 @@ namespace TaskTracker.Forms
 			this.panelFilesList.Controls.Add(this.buttonRemove);
 			this.panelFilesList.Controls.Add(this.listViewFiles);
 			this.panelFilesList.Controls.Add(this.buttonAdd);
-			this.panelFilesList.Controls.Add(this.label5);
+			this.panelFilesList.Controls.Add(this.labelRelatedFiles);
 			this.panelFilesList.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelFilesList.Location = new System.Drawing.Point(0, 459);
 			this.panelFilesList.Name = "panelFilesList";
@@ -1095,7 +1095,7 @@ namespace TaskTracker.Forms
 			if (m_oTask.IsNew) 
 			{
 				comboBoxStatus.SelectedIndex = 0;
-				label9.Visible = false;
+				labelInheritedStatus.Visible = false;
 				comboBoxStatus.Enabled = false;// if its a new task, don't allow changes to Complete.
 				return;
 			}
@@ -1104,27 +1104,27 @@ namespace TaskTracker.Forms
 			{
 				case TaskTracker.DatabaseObjects.TaskStatus.Open:
 					comboBoxStatus.SelectedIndex = 0;
-					label9.Visible = false;
+					labelInheritedStatus.Visible = false;
 					break;
 				case TaskTracker.DatabaseObjects.TaskStatus.OpenPartiallyCompleted:
 					comboBoxStatus.SelectedIndex = 0;
-					label9.Visible = false;
+					labelInheritedStatus.Visible = false;
 					break;
 				case TaskTracker.DatabaseObjects.TaskStatus.Finished:
 					comboBoxStatus.SelectedIndex = 1;
-					label9.Visible = false;
+					labelInheritedStatus.Visible = false;
 					break;
 				case TaskTracker.DatabaseObjects.TaskStatus.FinishedByInheritance:
 					comboBoxStatus.SelectedIndex = 1;
-					label9.Visible = true;
+					labelInheritedStatus.Visible = true;
 					break;
 				case TaskTracker.DatabaseObjects.TaskStatus.Cancelled:
 					comboBoxStatus.SelectedIndex = 2;
-					label9.Visible = false;
+					labelInheritedStatus.Visible = false;
 					break;
 				case TaskTracker.DatabaseObjects.TaskStatus.CancelledByInheritance:
 					comboBoxStatus.SelectedIndex = 2;
-					label9.Visible = true;
+					labelInheritedStatus.Visible = true;
 					break;
 			}
 
