@@ -24,7 +24,7 @@ namespace TaskTracker.Forms
 		private System.Windows.Forms.ToolStripMenuItem menuItemManageFilesPaste;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 		private System.Windows.Forms.ToolStripMenuItem menuItemManageFilesOpen;
-		private System.Windows.Forms.Panel panel4;
+		private System.Windows.Forms.Panel panelTaskInfo;
 		private System.Windows.Forms.Label labelName;
 		private System.Windows.Forms.TextBox textBoxName;
 		private System.Windows.Forms.Label labelDescription;
@@ -92,7 +92,7 @@ namespace TaskTracker.Forms
 			this.menuItemManageFilesOpen = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 			this.labelInheritedStatus = new System.Windows.Forms.Label();
-			this.panel4 = new System.Windows.Forms.Panel();
+			this.panelTaskInfo = new System.Windows.Forms.Panel();
 			this.buttonChangeColor = new System.Windows.Forms.Button();
 			this.panelColorChoose = new System.Windows.Forms.Panel();
 			this.labelName = new System.Windows.Forms.Label();
@@ -133,7 +133,7 @@ namespace TaskTracker.Forms
 			this.imageListExpandCompactSprite = new System.Windows.Forms.ImageList(this.components);
 			this.buttonShowTimeEntries = new System.Windows.Forms.Button();
 			this.contextMenuStripFiles.SuspendLayout();
-			this.panel4.SuspendLayout();
+			this.panelTaskInfo.SuspendLayout();
 			this.panelStatus.SuspendLayout();
 			this.panelTimeDetails.SuspendLayout();
 			this.groupBoxTime.SuspendLayout();
@@ -272,23 +272,23 @@ namespace TaskTracker.Forms
 			this.labelInheritedStatus.Text = "Color";
 			this.toolTip1.SetToolTip(this.labelInheritedStatus, "Right click to choose a color.");
 			// 
-			// panel4
+			// panelTaskInfo
 			// 
-			this.panel4.Controls.Add(this.buttonChangeColor);
-			this.panel4.Controls.Add(this.panelColorChoose);
-			this.panel4.Controls.Add(this.labelName);
-			this.panel4.Controls.Add(this.textBoxName);
-			this.panel4.Controls.Add(this.labelDescription);
-			this.panel4.Controls.Add(this.textBoxDescription);
-			this.panel4.Controls.Add(this.labelTaskColor);
-			this.panel4.Controls.Add(this.labelActivityType);
-			this.panel4.Controls.Add(this.comboBoxType);
-			this.panel4.Controls.Add(this.buttonEditTaskType);
-			this.panel4.Dock = System.Windows.Forms.DockStyle.Top;
-			this.panel4.Location = new System.Drawing.Point(0, 0);
-			this.panel4.Name = "panel4";
-			this.panel4.Size = new System.Drawing.Size(684, 239);
-			this.panel4.TabIndex = 36;
+			this.panelTaskInfo.Controls.Add(this.buttonChangeColor);
+			this.panelTaskInfo.Controls.Add(this.panelColorChoose);
+			this.panelTaskInfo.Controls.Add(this.labelName);
+			this.panelTaskInfo.Controls.Add(this.textBoxName);
+			this.panelTaskInfo.Controls.Add(this.labelDescription);
+			this.panelTaskInfo.Controls.Add(this.textBoxDescription);
+			this.panelTaskInfo.Controls.Add(this.labelTaskColor);
+			this.panelTaskInfo.Controls.Add(this.labelActivityType);
+			this.panelTaskInfo.Controls.Add(this.comboBoxType);
+			this.panelTaskInfo.Controls.Add(this.buttonEditTaskType);
+			this.panelTaskInfo.Dock = System.Windows.Forms.DockStyle.Top;
+			this.panelTaskInfo.Location = new System.Drawing.Point(0, 0);
+			this.panelTaskInfo.Name = "panel4";
+			this.panelTaskInfo.Size = new System.Drawing.Size(684, 239);
+			this.panelTaskInfo.TabIndex = 36;
 			// 
 			// buttonChangeColor
 			// 
@@ -699,7 +699,7 @@ namespace TaskTracker.Forms
 			this.Controls.Add(this.panelTimeDetails);
 			this.Controls.Add(this.panelShowTimeDetails);
 			this.Controls.Add(this.panelStatus);
-			this.Controls.Add(this.panel4);
+			this.Controls.Add(this.panelTaskInfo);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MaximizeBox = false;
@@ -710,8 +710,8 @@ namespace TaskTracker.Forms
 			this.Load += new System.EventHandler(this.frmTaskEdit_Load);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmTaskEdit_Closing);
 			this.contextMenuStripFiles.ResumeLayout(false);
-			this.panel4.ResumeLayout(false);
-			this.panel4.PerformLayout();
+			this.panelTaskInfo.ResumeLayout(false);
+			this.panelTaskInfo.PerformLayout();
 			this.panelStatus.ResumeLayout(false);
 			this.panelStatus.PerformLayout();
 			this.panelTimeDetails.ResumeLayout(false);
@@ -1014,8 +1014,8 @@ namespace TaskTracker.Forms
             int newheight = groupBoxTimeHeight; 
 
 			// then anything that's visible adds its height
-			if(panel4.Visible)
-				newheight += panel4.Height;
+			if(panelTaskInfo.Visible)
+				newheight += panelTaskInfo.Height;
 
 			if(panelStatus.Visible)
 				newheight += panelStatus.Height;
@@ -1664,7 +1664,7 @@ namespace TaskTracker.Forms
 
 		private void CalculateBaseFormHeight()
 		{
-			groupBoxTimeHeight = Height - panelFilesList.Height - panelTimeDetails.Height - panelStatus.Height - panel4.Height - panelShowTimeDetails.Height;
+			groupBoxTimeHeight = Height - panelFilesList.Height - panelTimeDetails.Height - panelStatus.Height - panelTaskInfo.Height - panelShowTimeDetails.Height;
 		}
 
         private int GetEstimatedTimeMinutes()
