@@ -21,7 +21,7 @@ namespace TaskTracker.Forms
         private Button btnSnoozeAll;
         private Label lblDueDate;
         private Button btnImFinished;
-        private Task task;
+        private Task startTask;
         private ArrayList dialogTasks = new ArrayList();
         private Tasks tasks = new Tasks();
 
@@ -160,7 +160,7 @@ namespace TaskTracker.Forms
         /// </summary>
         public Task StartTask
         {
-            get { return task; }
+            get { return startTask; }
         }
 
         #region EventHandlers
@@ -203,7 +203,7 @@ namespace TaskTracker.Forms
 
         private void btnIWillDoIt_Click(object sender, EventArgs e)
         {
-            task = (Task)lbTasks.SelectedItems[0];
+            startTask = (Task)lbTasks.SelectedItems[0];
             // Each pass removes the first selected item, and removing it also drops it from the
             // selection, so the loop ends once the selection is empty. An index-based loop would
             // skip items as the indices shift.
