@@ -206,7 +206,7 @@ namespace TaskTracker.Forms
             SetupComboBoxOptions(m_stdDepartureTime);
 
             // Enumerate the FontSize enumeration into the corresponding ComboBox
-            UiHelpers.FillComboFromEnum(m_cmbFontSize, typeof(Settings.FontSizes), 8);
+            UiHelpers.FillComboFromEnum(m_cmbFontSize, typeof(Settings.FontSizes), (int)Settings.FontSizes.Small);
 
             // Fill in the rest of the form from settings
             FillControlsFromSettings();
