@@ -811,7 +811,7 @@ namespace TaskTracker.Forms
             Settings settings = new Settings();
             settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\settings.xml");
             if (string.IsNullOrEmpty(settings.UserName))
-                timeUser = WindowsIdentity.GetCurrent().Name.ToString();
+                timeUser = WindowsIdentity.GetCurrent().Name;
             else
                 timeUser = settings.UserName;
             // When no data comes back, the viewer and mReportOutFileName keep the previous report,
@@ -849,7 +849,7 @@ namespace TaskTracker.Forms
             Settings settings = new Settings();
             settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\settings.xml");
             if (string.IsNullOrEmpty(settings.UserName))
-                timeUser = WindowsIdentity.GetCurrent().Name.ToString();
+                timeUser = WindowsIdentity.GetCurrent().Name;
             else
                 timeUser = settings.UserName;
             if (reportData != null)
@@ -882,7 +882,7 @@ namespace TaskTracker.Forms
             Settings settings = new Settings();
             settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\settings.xml");
             if (string.IsNullOrEmpty(settings.UserName))
-                timeUser = WindowsIdentity.GetCurrent().Name.ToString();
+                timeUser = WindowsIdentity.GetCurrent().Name;
             else
                 timeUser = settings.UserName;
             // Here the label and user name are worked out before the query. The result is the same
@@ -915,7 +915,7 @@ namespace TaskTracker.Forms
             Settings settings = new Settings();
             settings = (Settings)DataAccess.DataAccess.GetObjectFromFile(settings, settings.GetType(), System.Windows.Forms.Application.UserAppDataPath + "\\settings.xml");
             if (string.IsNullOrEmpty(settings.UserName))
-                timeUser = WindowsIdentity.GetCurrent().Name.ToString();
+                timeUser = WindowsIdentity.GetCurrent().Name;
             else
                 timeUser = settings.UserName;
             DataSet reportData = DataAccess.DataAccess.GetEstimateAccuracyByTask(startDate, endDate, this.ShowDetailsCheckBox.Checked, activityTypes);
@@ -960,8 +960,7 @@ namespace TaskTracker.Forms
         {
             if (this.mReportSelectionIsProgramatic)
                 return;
-            // The stored Value is unboxed as int before it is cast to the enum.
-            this._ReportType = (ReportType)(int)((NamedInteger)this.ReportName.SelectedItem).Value;
+            this._ReportType = (ReportType)((NamedInteger)this.ReportName.SelectedItem).Value;
             this.SetParameterPanelMode();
         }
 

@@ -373,7 +373,7 @@ namespace TaskTracker.Forms
 
             if (String.IsNullOrEmpty(m_settings.UserName))
             {
-                m_txtDefaultUser.Text = WindowsIdentity.GetCurrent().Name.ToString();
+                m_txtDefaultUser.Text = WindowsIdentity.GetCurrent().Name;
                 // The Windows account name is written back into the settings too. If it were not,
                 // SettingsModified would compare it with the empty stored name and Cancel would
                 // prompt even though nothing was changed.

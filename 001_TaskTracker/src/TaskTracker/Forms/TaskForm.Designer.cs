@@ -1387,7 +1387,7 @@ namespace TaskTracker.Forms
 						}
 						catch (System.IO.IOException ex) 
 						{
-							LogWriter.LogWriter.WriteErrorLogEntry((Exception)ex);
+							LogWriter.LogWriter.WriteErrorLogEntry(ex);
 							MessageBox.Show("This type of file cannot be linked because on of the programs managing linked files has it locked.","Error linking file:",MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						}
 				}

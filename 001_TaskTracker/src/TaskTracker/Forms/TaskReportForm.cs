@@ -182,7 +182,7 @@ namespace TaskTracker.Forms
 					// An empty saved user name falls back to the Windows account name.
 					if ( string.IsNullOrEmpty(settings.UserName) )
 					{
-						userName = System.Security.Principal.WindowsIdentity.GetCurrent().Name.ToString();
+						userName = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
 					}
 					else
 					{
@@ -242,7 +242,7 @@ namespace TaskTracker.Forms
 
 				if ( string.IsNullOrEmpty(settings.UserName) )
 				{
-					userName = System.Security.Principal.WindowsIdentity.GetCurrent().Name.ToString();
+					userName = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
 				}
 				else
 				{
