@@ -515,7 +515,6 @@ namespace TaskTracker.Forms
             fs.Close();
 
             Diagnostics.Process proc = new Diagnostics.Process();
-            proc = new Diagnostics.Process();
             // Starting a document path opens it in the application the shell associates with its
             // extension.
             proc.StartInfo.FileName = fileName;
@@ -548,7 +547,6 @@ namespace TaskTracker.Forms
             fs.Close();
 
             Diagnostics.Process proc = new Diagnostics.Process();
-            proc = new Diagnostics.Process();
             proc.StartInfo.FileName = fileName;
              bool gotStarted = proc.Start();
         }
@@ -588,7 +586,6 @@ namespace TaskTracker.Forms
         /// </summary>
         private string[] ActivityTypeList()
         {
-            string[] retVal;
             List<string> tempArray = new List<string>();
             for (int i = 0; i < this.ActivityCheckBox.Items.Count; i++)
             {
@@ -596,8 +593,7 @@ namespace TaskTracker.Forms
                 if(this.ActivityCheckBox.GetItemCheckState(i) == CheckState.Checked)
                     tempArray.Add(((ActivityType)this.ActivityCheckBox.Items[i]).ID.ToString());
             }
-            retVal = tempArray.ToArray();
-            return retVal;
+            return tempArray.ToArray();
         }
 
         #endregion

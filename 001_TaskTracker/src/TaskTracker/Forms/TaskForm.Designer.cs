@@ -1669,8 +1669,7 @@ namespace TaskTracker.Forms
 
         private int GetEstimatedTimeMinutes()
         {
-            int newTimeEstimateMins = ((int)numericUpDownDays.Value) * time_per_day_minutes + ((int)numericUpDownHours.Value) * 60 + (int)numericUpDownMinutes.Value;
-            return newTimeEstimateMins;
+            return ((int)numericUpDownDays.Value) * time_per_day_minutes + ((int)numericUpDownHours.Value) * 60 + (int)numericUpDownMinutes.Value;
         }
 
 		private string GetRelatedFiles()
@@ -1715,8 +1714,7 @@ namespace TaskTracker.Forms
 
 			if(m_oTask.IsNew ==false)
 			{
-				TaskTracker.DatabaseObjects.Task OriginalTask = new TaskTracker.DatabaseObjects.Task();
-				OriginalTask = m_oTasks.GetTask(m_oTask.ID, true);
+				TaskTracker.DatabaseObjects.Task OriginalTask = m_oTasks.GetTask(m_oTask.ID, true);
 
 				if((OriginalTask != null) && (OriginalTask.Equals(m_oTask) == false))
 				{

@@ -201,12 +201,9 @@ namespace TaskTracker.Forms
 					}
 
 					List<ReportUpdateDefinition> parameters = new List<ReportUpdateDefinition>();
-					ReportUpdateDefinition param = new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "FormHeader", dialogTask.Name);
-					parameters.Add(param);
-					ReportUpdateDefinition param1 = new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "DateRange", dateRange);
-					parameters.Add(param1);
-					ReportUpdateDefinition param2 = new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "User", userName);
-					parameters.Add(param2);
+					parameters.Add(new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "FormHeader", dialogTask.Name));
+					parameters.Add(new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "DateRange", dateRange));
+					parameters.Add(new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "User", userName));
 
 					ReportHelper.ConfigureReport(reportViewer, "TaskTracker.Reports.ActivityTasksByTaskID.rdlc", dataSet, "ProjectDataSet_GetActivityTasksByTaskID", parameters);
 
@@ -250,12 +247,9 @@ namespace TaskTracker.Forms
 				}
 
 				List<ReportUpdateDefinition> parameters = new List<ReportUpdateDefinition>();
-				ReportUpdateDefinition param = new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "FormHeader", dialogTask.Name);
-				parameters.Add(param);
-				ReportUpdateDefinition param1 = new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "DateRange", dateRange);
-				parameters.Add(param1);
-				ReportUpdateDefinition param2 = new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "User", userName);
-				parameters.Add(param2);
+				parameters.Add(new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "FormHeader", dialogTask.Name));
+				parameters.Add(new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "DateRange", dateRange));
+				parameters.Add(new ReportUpdateDefinition(ReportHelper.DefaultReportDataSetName, "User", userName));
 
 				ReportHelper.ConfigureReport(reportViewer, "TaskTracker.Reports.TaskDetails.rdlc", dataSet, "ProjectDataSet_GetReportTimeEntriesByTaskID", parameters);
 
