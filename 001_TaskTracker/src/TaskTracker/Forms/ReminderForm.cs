@@ -19,7 +19,7 @@ namespace TaskTracker.Forms
         private Button btnClearReminder;
         private Button btnSnooze;
         private Button btnSnoozeAll;
-        private Label lblDueDate;
+        private Label lblSnoozeStatus;
         private Button btnImFinished;
         private Task startTask;
         private ArrayList dialogTasks = new ArrayList();
@@ -46,7 +46,7 @@ namespace TaskTracker.Forms
             btnClearReminder = new Button();
             btnSnooze = new Button();
             btnSnoozeAll = new Button();
-            lblDueDate = new Label();
+            lblSnoozeStatus = new Label();
             btnImFinished = new Button();
             SuspendLayout();
 
@@ -110,10 +110,10 @@ namespace TaskTracker.Forms
             btnSnoozeAll.UseVisualStyleBackColor = true;
             btnSnoozeAll.Click += new EventHandler(btnSnoozeAll_Click);
 
-            lblDueDate.Location = new Point(131, 149);
-            lblDueDate.Name = "lblDueDate";
-            lblDueDate.Size = new Size(246, 23);
-            lblDueDate.TabIndex = 8;
+            lblSnoozeStatus.Location = new Point(131, 149);
+            lblSnoozeStatus.Name = "lblDueDate";
+            lblSnoozeStatus.Size = new Size(246, 23);
+            lblSnoozeStatus.TabIndex = 8;
 
             btnImFinished.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
             btnImFinished.Enabled = false;
@@ -130,7 +130,7 @@ namespace TaskTracker.Forms
             ClientSize = new Size(506, 229);
             ControlBox = false;
             Controls.Add(btnImFinished);
-            Controls.Add(lblDueDate);
+            Controls.Add(lblSnoozeStatus);
             Controls.Add(btnSnoozeAll);
             Controls.Add(btnSnooze);
             Controls.Add(btnClearReminder);
@@ -297,7 +297,7 @@ namespace TaskTracker.Forms
             {
                 MessageBox.Show("Snoozing task:" + Environment.NewLine + snoozed.Name,
                                 "Snooze Performed", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                lblDueDate.Text = "Snooze Performed";
+                lblSnoozeStatus.Text = "Snooze Performed";
             }
         }
 
