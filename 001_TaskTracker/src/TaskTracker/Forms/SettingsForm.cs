@@ -132,14 +132,14 @@ namespace TaskTracker.Forms
         {
             // Only tasks.xml is removed. settings.xml in the same folder is left alone, so the
             // preferences on this form survive the clear.
-            string tempFile = Application.UserAppDataPath + @"\tasks.xml";
+            string cacheFile = Application.UserAppDataPath + @"\tasks.xml";
 
             // A locked file or a missing permission throws from File.Delete. The error is logged
             // and the dialog stays open.
             try
             {
                 // If the cache exists, delete it
-                if (File.Exists(tempFile)) File.Delete(tempFile);
+                if (File.Exists(cacheFile)) File.Delete(cacheFile);
 
                 // Show confirmation
                 DialogResult result = MessageBox.Show("The settings cache has been cleared.\r\n" +
