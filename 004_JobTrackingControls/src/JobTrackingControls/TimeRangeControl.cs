@@ -89,7 +89,7 @@ namespace JobTrackingControls {
             // 
             this.lblEnd.Enabled = false;
             this.lblEnd.Location = new System.Drawing.Point(20, 125);
-            this.lblEnd.Name = "lbl2End";
+            this.lblEnd.Name = "lblEnd";
             this.lblEnd.Size = new System.Drawing.Size(34, 20);
             this.lblEnd.TabIndex = 10;
             this.lblEnd.Text = "End:";
@@ -109,7 +109,7 @@ namespace JobTrackingControls {
             // 
             this.lblStart.Enabled = false;
             this.lblStart.Location = new System.Drawing.Point(20, 99);
-            this.lblStart.Name = "lbl2Start";
+            this.lblStart.Name = "lblStart";
             this.lblStart.Size = new System.Drawing.Size(34, 20);
             this.lblStart.TabIndex = 8;
             this.lblStart.Text = "Start:";
@@ -128,7 +128,7 @@ namespace JobTrackingControls {
             // 
             this.radSelectedRange.AutoSize = true;
             this.radSelectedRange.Location = new System.Drawing.Point(16, 76);
-            this.radSelectedRange.Name = "radBuiltIn";
+            this.radSelectedRange.Name = "radSelectedRange";
             this.radSelectedRange.Size = new System.Drawing.Size(124, 17);
             this.radSelectedRange.TabIndex = 1;
             this.radSelectedRange.Text = "Selected Date Range";

@@ -111,7 +111,7 @@ namespace TaskTracker.Forms
             btnSnoozeAll.Click += new EventHandler(btnSnoozeAll_Click);
 
             lblSnoozeStatus.Location = new Point(131, 149);
-            lblSnoozeStatus.Name = "lblDueDate";
+            lblSnoozeStatus.Name = "lblSnoozeStatus";
             lblSnoozeStatus.Size = new Size(246, 23);
             lblSnoozeStatus.TabIndex = 8;
 

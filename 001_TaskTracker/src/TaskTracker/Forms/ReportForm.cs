@@ -181,7 +181,7 @@ namespace TaskTracker.Forms
             // 
             this.ActivityTypesLabel.AutoSize = true;
             this.ActivityTypesLabel.Location = new System.Drawing.Point(14, 5);
-            this.ActivityTypesLabel.Name = "label1";
+            this.ActivityTypesLabel.Name = "ActivityTypesLabel";
             this.ActivityTypesLabel.Size = new System.Drawing.Size(156, 13);
             this.ActivityTypesLabel.TabIndex = 5;
             this.ActivityTypesLabel.Text = "Limit to these Activity Types:";

@@ -905,7 +905,7 @@ namespace TaskTracker.Forms
             // 
             this.m_cbShowTaskBarOnMinimize.AutoSize = true;
             this.m_cbShowTaskBarOnMinimize.Location = new System.Drawing.Point(16, 31);
-            this.m_cbShowTaskBarOnMinimize.Name = "m_minimizeToTray";
+            this.m_cbShowTaskBarOnMinimize.Name = "m_cbShowTaskBarOnMinimize";
             this.m_cbShowTaskBarOnMinimize.Size = new System.Drawing.Size(185, 17);
             this.m_cbShowTaskBarOnMinimize.TabIndex = 0;
             this.m_cbShowTaskBarOnMinimize.Text = "Show in taskbar when minimized";

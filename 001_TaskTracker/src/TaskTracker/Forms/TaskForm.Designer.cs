@@ -191,7 +191,7 @@ namespace TaskTracker.Forms
 			// 
 			this.labelRelatedFiles.Location = new System.Drawing.Point(12, 7);
 			this.labelRelatedFiles.Margin = new System.Windows.Forms.Padding(3, 7, 3, 0);
-			this.labelRelatedFiles.Name = "label5";
+			this.labelRelatedFiles.Name = "labelRelatedFiles";
 			this.labelRelatedFiles.Size = new System.Drawing.Size(72, 13);
 			this.labelRelatedFiles.TabIndex = 23;
 			this.labelRelatedFiles.Text = "Related Files:";
@@ -266,7 +266,7 @@ namespace TaskTracker.Forms
 			this.labelInheritedStatus.AutoSize = true;
 			this.labelInheritedStatus.Location = new System.Drawing.Point(623, 7);
 			this.labelInheritedStatus.Margin = new System.Windows.Forms.Padding(3, 7, 3, 0);
-			this.labelInheritedStatus.Name = "label9";
+			this.labelInheritedStatus.Name = "labelInheritedStatus";
 			this.labelInheritedStatus.Size = new System.Drawing.Size(29, 13);
 			this.labelInheritedStatus.TabIndex = 43;
 			this.labelInheritedStatus.Text = "Color";
@@ -286,7 +286,7 @@ namespace TaskTracker.Forms
 			this.panelTaskInfo.Controls.Add(this.buttonEditTaskType);
 			this.panelTaskInfo.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelTaskInfo.Location = new System.Drawing.Point(0, 0);
-			this.panelTaskInfo.Name = "panel4";
+			this.panelTaskInfo.Name = "panelTaskInfo";
 			this.panelTaskInfo.Size = new System.Drawing.Size(684, 239);
 			this.panelTaskInfo.TabIndex = 36;
 			// 
@@ -311,7 +311,7 @@ namespace TaskTracker.Forms
 			// labelName
 			// 
 			this.labelName.Location = new System.Drawing.Point(14, 10);
-			this.labelName.Name = "label4";
+			this.labelName.Name = "labelName";
 			this.labelName.Size = new System.Drawing.Size(72, 13);
 			this.labelName.TabIndex = 32;
 			this.labelName.Text = "Name:";
@@ -328,7 +328,7 @@ namespace TaskTracker.Forms
 			// labelDescription
 			// 
 			this.labelDescription.Location = new System.Drawing.Point(14, 34);
-			this.labelDescription.Name = "label2";
+			this.labelDescription.Name = "labelDescription";
 			this.labelDescription.Size = new System.Drawing.Size(72, 13);
 			this.labelDescription.TabIndex = 35;
 			this.labelDescription.Text = "Description:";
@@ -346,7 +346,7 @@ namespace TaskTracker.Forms
 			// labelTaskColor
 			// 
 			this.labelTaskColor.Location = new System.Drawing.Point(14, 185);
-			this.labelTaskColor.Name = "label3";
+			this.labelTaskColor.Name = "labelTaskColor";
 			this.labelTaskColor.Size = new System.Drawing.Size(72, 13);
 			this.labelTaskColor.TabIndex = 36;
 			this.labelTaskColor.Text = "Task color:";
@@ -355,7 +355,7 @@ namespace TaskTracker.Forms
 			// labelActivityType
 			// 
 			this.labelActivityType.Location = new System.Drawing.Point(14, 211);
-			this.labelActivityType.Name = "label8";
+			this.labelActivityType.Name = "labelActivityType";
 			this.labelActivityType.Size = new System.Drawing.Size(72, 13);
 			this.labelActivityType.TabIndex = 40;
 			this.labelActivityType.Text = "Activity Type";
@@ -375,7 +375,7 @@ namespace TaskTracker.Forms
 			// buttonEditTaskType
 			// 
 			this.buttonEditTaskType.Location = new System.Drawing.Point(607, 205);
-			this.buttonEditTaskType.Name = "button1";
+			this.buttonEditTaskType.Name = "buttonEditTaskType";
 			this.buttonEditTaskType.Size = new System.Drawing.Size(62, 23);
 			this.buttonEditTaskType.TabIndex = 41;
 			this.buttonEditTaskType.Text = "Edit...";
@@ -385,7 +385,7 @@ namespace TaskTracker.Forms
 			// labelStatus
 			// 
 			this.labelStatus.Location = new System.Drawing.Point(13, 7);
-			this.labelStatus.Name = "label1";
+			this.labelStatus.Name = "labelStatus";
 			this.labelStatus.Size = new System.Drawing.Size(72, 13);
 			this.labelStatus.TabIndex = 38;
 			this.labelStatus.Text = "Status";
@@ -418,7 +418,7 @@ namespace TaskTracker.Forms
 			// labelParentTask
 			// 
 			this.labelParentTask.Location = new System.Drawing.Point(15, 35);
-			this.labelParentTask.Name = "label6";
+			this.labelParentTask.Name = "labelParentTask";
 			this.labelParentTask.Size = new System.Drawing.Size(72, 13);
 			this.labelParentTask.TabIndex = 16;
 			this.labelParentTask.Text = "Parent Task";
@@ -474,7 +474,7 @@ namespace TaskTracker.Forms
 			this.textBoxEstimateNote.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.textBoxEstimateNote.Location = new System.Drawing.Point(262, 93);
 			this.textBoxEstimateNote.Multiline = true;
-			this.textBoxEstimateNote.Name = "label13";
+			this.textBoxEstimateNote.Name = "textBoxEstimateNote";
 			this.textBoxEstimateNote.Size = new System.Drawing.Size(180, 30);
 			this.textBoxEstimateNote.TabIndex = 35;
 			this.textBoxEstimateNote.Text = "Time estimation is based on assuming a 24 hour work day.";

@@ -325,7 +325,7 @@ namespace TaskTracker.Forms
 			// btnClose
 			// 
 			this.btnClose.Location = new System.Drawing.Point(96, 56);
-			this.btnClose.Name = "btnSave";
+			this.btnClose.Name = "btnClose";
 			this.btnClose.Size = new System.Drawing.Size(75, 23);
 			this.btnClose.TabIndex = 1;
 			this.btnClose.Text = "Close";

@@ -134,7 +134,7 @@ namespace TaskTracker.Forms
          // taskTypeLabel
          // 
          this.taskTypeLabel.Location = new System.Drawing.Point(6, 97);
-         this.taskTypeLabel.Name = "descriptionLabel";
+         this.taskTypeLabel.Name = "taskTypeLabel";
          this.taskTypeLabel.Size = new System.Drawing.Size(75, 17);
          this.taskTypeLabel.TabIndex = 6;
          this.taskTypeLabel.Text = "Activity Type:";
@@ -143,7 +143,7 @@ namespace TaskTracker.Forms
          // descriptionLabel
          // 
          this.descriptionLabel.Location = new System.Drawing.Point(6, 129);
-         this.descriptionLabel.Name = "taskTypeLabel";
+         this.descriptionLabel.Name = "descriptionLabel";
          this.descriptionLabel.Size = new System.Drawing.Size(75, 17);
          this.descriptionLabel.TabIndex = 7;
          this.descriptionLabel.Text = "Description:";
