@@ -100,7 +100,7 @@ namespace TaskTracker.Tests
         {
             int found = -1;
             string opened = null;
-            ClickMenu("reportMenuPrint", f =>
+            ClickMenu("searchMenuItem", f =>
             {
                 if (f is SearchForm)
                 {
@@ -140,7 +140,7 @@ namespace TaskTracker.Tests
         [Fact]
         public void ANewActivityTypeIsSavedAndListed()
         {
-            ClickMenu("fileMenuProperties", f =>
+            ClickMenu("newActivityTypeMenuItem", f =>
             {
                 Field<TextBox>(f, "nameTextBox").Text = "Meetings";
                 Field<TextBox>(f, "descriptionTextBox").Text = "calls and meetings";
@@ -159,7 +159,7 @@ namespace TaskTracker.Tests
         [Fact]
         public void OnlyActivityTypesNothingUsesAreDeleted()
         {
-            ClickMenu("fileMenuExit", f =>
+            ClickMenu("editActivityTypeMenuItem", f =>
             {
                 ListView list = Field<ListView>(f, "activityTypesListView");
                 foreach (ListViewItem item in list.Items.Cast<ListViewItem>().ToList())

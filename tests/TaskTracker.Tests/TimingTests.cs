@@ -334,10 +334,10 @@ namespace TaskTracker.Tests
             SaveEntry(phone, meeting, Tuesday.AddDays(1).AddHours(10), 60);
             Show(Tuesday);
 
-            DataGridView legend = Field<DataGridView>("entryGrid");
+            DataGridView legend = Field<DataGridView>("legendGrid");
             Assert.Equal(new[] { "Meeting 75.0 " + Color.Blue.ToArgb(), "Writing 25.0 " + Color.Red.ToArgb() },
                 legend.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + " " + r.Cells[1].Value + " " + r.Cells[0].Style.BackColor.ToArgb()).OrderBy(x => x));
-            Assert.NotNull(Field<Panel>("calendarPanel").BackgroundImage);
+            Assert.NotNull(Field<Panel>("piePanel").BackgroundImage);
 
             Show(Tuesday.AddDays(1));
             Assert.Equal("100.0", Assert.Single(legend.Rows.Cast<DataGridViewRow>()).Cells[1].Value);

@@ -420,41 +420,41 @@ namespace TaskTracker
             if (slices == null)
             {
                 // Zero loaded activities
-                entryGrid.Rows.Clear();
-                entryGrid.Height = entryGrid.ColumnHeadersHeight;
-                calendarPanel.BackgroundImage = null;
+                legendGrid.Rows.Clear();
+                legendGrid.Height = legendGrid.ColumnHeadersHeight;
+                piePanel.BackgroundImage = null;
                 return;
             }
             // GetUpperBound(0) + 1 is the array length. A change in row count forces a full
             // rebuild.
-            if (entryGrid.Rows.Count != AcceptableActivityList.GetUpperBound(0) + 1)
+            if (legendGrid.Rows.Count != AcceptableActivityList.GetUpperBound(0) + 1)
             {
                 //  The number of rows has changed, so blindly rebuild the color table
-                entryGrid.Rows.Clear();
-                entryGrid.Height = entryGrid.ColumnHeadersHeight;
-                entryGrid.ScrollBars = ScrollBars.None;
+                legendGrid.Rows.Clear();
+                legendGrid.Height = legendGrid.ColumnHeadersHeight;
+                legendGrid.ScrollBars = ScrollBars.None;
 
                 for (int pc = 0; pc <= AcceptableActivityList.GetUpperBound(0); pc++)
                 {
                     string[] acParts = AcceptableActivityList[pc].Split('|', '%');
-                    int rowindex = entryGrid.Rows.Add(string.Empty, acParts[1], acParts[2].Trim());
+                    int rowindex = legendGrid.Rows.Add(string.Empty, acParts[1], acParts[2].Trim());
                     // Int32.Parse throws on a bad color here, while the update path below uses
                     // TryParse and keeps the old color.
-                    entryGrid.Rows[pc].Cells[0].Style.BackColor = Color.FromArgb(Int32.Parse(acParts[0]));
-                    entryGrid.Rows[pc].Cells[0].Style.SelectionBackColor = Color.FromArgb(Int32.Parse(acParts[0]));
+                    legendGrid.Rows[pc].Cells[0].Style.BackColor = Color.FromArgb(Int32.Parse(acParts[0]));
+                    legendGrid.Rows[pc].Cells[0].Style.SelectionBackColor = Color.FromArgb(Int32.Parse(acParts[0]));
                 }
-                for (int pc = 0; pc < entryGrid.Rows.Count; pc++)
+                for (int pc = 0; pc < legendGrid.Rows.Count; pc++)
                 {
                     // Only the first five rows add height; a sixth row switches to a scroll bar.
                     // Example: with 22 px rows and eight entries, the grid is header height plus
                     // 110 px, and it scrolls.
                     if (pc <= 4)
                     {
-                        this.entryGrid.Height += this.entryGrid.Rows[entryGrid.Rows.Count - 1].Height;
+                        this.legendGrid.Height += this.legendGrid.Rows[legendGrid.Rows.Count - 1].Height;
                     }
                     else
                     {
-                        entryGrid.ScrollBars = ScrollBars.Vertical;
+                        legendGrid.ScrollBars = ScrollBars.Vertical;
                         break;
                     }
                 }
@@ -467,24 +467,24 @@ namespace TaskTracker
                 for (int pc = 0; pc <= AcceptableActivityList.GetUpperBound(0); pc++)
                 {
                     string[] acParts = AcceptableActivityList[pc].Split('|', '%');
-                    if (entryGrid.Rows[pc].Cells[1].Value.ToString() != acParts[1])
+                    if (legendGrid.Rows[pc].Cells[1].Value.ToString() != acParts[1])
                     {
-                        entryGrid.Rows[pc].Cells[1].Value = acParts[1];
+                        legendGrid.Rows[pc].Cells[1].Value = acParts[1];
                         AnythingChanged = true;
                     }
-                    if (entryGrid.Rows[pc].Cells[2].Value.ToString() != acParts[2].Trim())
+                    if (legendGrid.Rows[pc].Cells[2].Value.ToString() != acParts[2].Trim())
                     {
-                        entryGrid.Rows[pc].Cells[2].Value = acParts[2].Trim();
+                        legendGrid.Rows[pc].Cells[2].Value = acParts[2].Trim();
                         AnythingChanged = true;
                     }
                     int RGB = 0;
                     if (int.TryParse(acParts[0], out RGB))
                     {
                         Color newrowcolor = Color.FromArgb(RGB);
-                        if (entryGrid.Rows[pc].Cells[0].Style.BackColor != newrowcolor)
+                        if (legendGrid.Rows[pc].Cells[0].Style.BackColor != newrowcolor)
                         {
-                            entryGrid.Rows[pc].Cells[0].Style.BackColor = newrowcolor;
-                            entryGrid.Rows[pc].Cells[0].Style.SelectionBackColor = newrowcolor;
+                            legendGrid.Rows[pc].Cells[0].Style.BackColor = newrowcolor;
+                            legendGrid.Rows[pc].Cells[0].Style.SelectionBackColor = newrowcolor;
                             AnythingChanged = true;
                         }
                     }
@@ -494,10 +494,10 @@ namespace TaskTracker
             if (AnythingChanged == true)
             {
                 PieBitmap pieBitmap = new PieBitmap();
-                Bitmap b = pieBitmap.Draw(calendarPanel.BackColor, 500, 500, slices);
+                Bitmap b = pieBitmap.Draw(piePanel.BackColor, 500, 500, slices);
                 // The pie it replaces was drawn here too, so it is let go.
-                Image oldPie = calendarPanel.BackgroundImage;
-                calendarPanel.BackgroundImage = b;
+                Image oldPie = piePanel.BackgroundImage;
+                piePanel.BackgroundImage = b;
                 if (oldPie != null)
                     oldPie.Dispose();
             }
@@ -506,28 +506,28 @@ namespace TaskTracker
         private void LayoutPieChart()
         {
             //  Don't set the panel if there's not enough room for it
-            if (contentSplitter.Panel2.Height < entryGrid.Height + 50)
+            if (contentSplitter.Panel2.Height < legendGrid.Height + 50)
             {
-                calendarPanel.Visible = false;
+                piePanel.Visible = false;
                 return;
             }
             //  Otherwise, place it correctly
-            calendarPanel.Visible = true;
-            calendarPanel.Top = entryGrid.Height + dateHeader.Height;
-            calendarPanel.Height = contentSplitter.Panel2.Height - dateHeader.Height - entryGrid.Height;
-            calendarPanel.Width = contentSplitter.Panel2.Width;
+            piePanel.Visible = true;
+            piePanel.Top = legendGrid.Height + dateHeader.Height;
+            piePanel.Height = contentSplitter.Panel2.Height - dateHeader.Height - legendGrid.Height;
+            piePanel.Width = contentSplitter.Panel2.Width;
             // Shrink the longer side so the chart area is square. Example: Panel2 is 300×500, the
             // header is 20 and the grid is 80, so the height of 400 becomes 300, the panel is
             // 300×300 and Left is 0.
-            if (calendarPanel.Height > calendarPanel.Width)
+            if (piePanel.Height > piePanel.Width)
             {
-                calendarPanel.Height = calendarPanel.Width;
+                piePanel.Height = piePanel.Width;
             }
-            if (calendarPanel.Width > calendarPanel.Height)
+            if (piePanel.Width > piePanel.Height)
             {
-                calendarPanel.Width = calendarPanel.Height;
+                piePanel.Width = piePanel.Height;
             }
-            calendarPanel.Left = (contentSplitter.Panel2.Width - calendarPanel.Width) / 2;
+            piePanel.Left = (contentSplitter.Panel2.Width - piePanel.Width) / 2;
         }
     }
 }

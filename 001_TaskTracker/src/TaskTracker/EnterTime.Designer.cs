@@ -59,11 +59,11 @@ namespace TaskTracker
 			toolsMenuSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
 			listMenuAdd = new System.Windows.Forms.ToolStripMenuItem();
 			listMenuEdit = new System.Windows.Forms.ToolStripMenuItem();
-			listMenuClear = new System.Windows.Forms.ToolStripMenuItem();
+			listMenuDelete = new System.Windows.Forms.ToolStripMenuItem();
 			fileMenuSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
 			listMenuTimeEntryReport = new System.Windows.Forms.ToolStripMenuItem();
 			listMenuActivityReport = new System.Windows.Forms.ToolStripMenuItem();
-			refreshButton = new System.Windows.Forms.Button();
+			todayButton = new System.Windows.Forms.Button();
 			progressBar = new JobTrackingControls.GradientProgressBar();
 			availableList = new System.Windows.Forms.ListBox();
 			recentContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
@@ -120,7 +120,7 @@ namespace TaskTracker
 			clockLabel = new System.Windows.Forms.Label();
 			dateLabel = new System.Windows.Forms.Label();
 			detailPanel = new System.Windows.Forms.Panel();
-			addEntryButton = new System.Windows.Forms.Button();
+			startButton = new System.Windows.Forms.Button();
 			stopButton = new System.Windows.Forms.Button();
 			totalLabel = new System.Windows.Forms.Label();
 			nameLabel = new System.Windows.Forms.Label();
@@ -129,7 +129,7 @@ namespace TaskTracker
 			mainTabControl = new System.Windows.Forms.TabControl();
 			summaryTabPage = new System.Windows.Forms.TabPage();
 			detailTabPage = new System.Windows.Forms.TabPage();
-			buttonPanel = new System.Windows.Forms.Panel();
+			dayViewPanel = new System.Windows.Forms.Panel();
 			taskTreePanel = new System.Windows.Forms.Panel();
 			detailHeaderLabel = new JobTrackingControls.GradientLabel();
 			rightSplitContainer = new System.Windows.Forms.SplitContainer();
@@ -137,32 +137,32 @@ namespace TaskTracker
 			subHeaderLabel = new JobTrackingControls.GradientLabel();
 			contentSplitter = new System.Windows.Forms.SplitContainer();
 			toDoHeader = new JobTrackingControls.GradientLabel();
-			calendarPanel = new System.Windows.Forms.Panel();
-			entryGrid = new System.Windows.Forms.DataGridView();
-			dateColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			durationColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			descriptionColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			piePanel = new System.Windows.Forms.Panel();
+			legendGrid = new System.Windows.Forms.DataGridView();
+			colorColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			percentColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			activityTypeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			dateHeader = new JobTrackingControls.GradientLabel();
 			refreshTimer = new System.Windows.Forms.Timer(components);
 			reminderWorker = new System.ComponentModel.BackgroundWorker();
 			mainMenuStrip = new System.Windows.Forms.MenuStrip();
-			fileMenuRecent = new System.Windows.Forms.ToolStripMenuItem();
-			fileMenuPageSetup = new System.Windows.Forms.ToolStripMenuItem();
-			fileMenuPreview = new System.Windows.Forms.ToolStripMenuItem();
-			fileMenuProperties = new System.Windows.Forms.ToolStripMenuItem();
-			fileMenuOpen = new System.Windows.Forms.ToolStripMenuItem();
-			fileMenuSave = new System.Windows.Forms.ToolStripMenuItem();
-			fileMenuClose = new System.Windows.Forms.ToolStripMenuItem();
-			fileMenuExit = new System.Windows.Forms.ToolStripMenuItem();
-			fileMenuSeparatorFour = new System.Windows.Forms.ToolStripSeparator();
-			reportMenuDaily = new System.Windows.Forms.ToolStripMenuItem();
-			reportMenuWeekly = new System.Windows.Forms.ToolStripMenuItem();
-			reportMenuMonthly = new System.Windows.Forms.ToolStripMenuItem();
-			reportMenuCustom = new System.Windows.Forms.ToolStripMenuItem();
-			reportMenuSummary = new System.Windows.Forms.ToolStripMenuItem();
-			taskMenuArchive = new System.Windows.Forms.ToolStripMenuItem();
-			reportMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-			reportMenuPrint = new System.Windows.Forms.ToolStripMenuItem();
+			newMenu = new System.Windows.Forms.ToolStripMenuItem();
+			newTaskMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			newBasicTaskMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			newActivityTypeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			editMenu = new System.Windows.Forms.ToolStripMenuItem();
+			editTaskMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			editBasicTaskMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			editActivityTypeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			editMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+			deleteMenu = new System.Windows.Forms.ToolStripMenuItem();
+			deleteBasicTaskMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			deleteActivityTypeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			cancelMenu = new System.Windows.Forms.ToolStripMenuItem();
+			cancelTaskMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			deletedTasksMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			editMenuSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
+			searchMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			calendarContextMenu.SuspendLayout();
 			treeContextMenu.SuspendLayout();
 			listContextMenu.SuspendLayout();
@@ -186,7 +186,7 @@ namespace TaskTracker
 			mainTabControl.SuspendLayout();
 			summaryTabPage.SuspendLayout();
 			detailTabPage.SuspendLayout();
-			buttonPanel.SuspendLayout();
+			dayViewPanel.SuspendLayout();
 			taskTreePanel.SuspendLayout();
 			rightSplitContainer.Panel1.SuspendLayout();
 			rightSplitContainer.Panel2.SuspendLayout();
@@ -195,7 +195,7 @@ namespace TaskTracker
 			contentSplitter.Panel1.SuspendLayout();
 			contentSplitter.Panel2.SuspendLayout();
 			contentSplitter.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)entryGrid).BeginInit();
+			((System.ComponentModel.ISupportInitialize)legendGrid).BeginInit();
 			mainMenuStrip.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -470,7 +470,7 @@ namespace TaskTracker
 				toolsMenuSeparatorOne,
 				listMenuAdd,
 				listMenuEdit,
-				listMenuClear,
+				listMenuDelete,
 				fileMenuSeparatorTwo,
 				listMenuTimeEntryReport,
 				listMenuActivityReport});
@@ -503,12 +503,12 @@ namespace TaskTracker
 			listMenuEdit.Text = StringTable.Get(3648);
 			listMenuEdit.Click += new System.EventHandler(OnActivityEditClick);
 			// 
-			// listMenuClear
+			// listMenuDelete
 			// 
-			listMenuClear.Name = StringTable.Get(4617);
-			listMenuClear.Size = new System.Drawing.Size(167, 22);
-			listMenuClear.Text = StringTable.Get(4656);
-			listMenuClear.Click += new System.EventHandler(OnListMenuClearClick);
+			listMenuDelete.Name = StringTable.Get(4617);
+			listMenuDelete.Size = new System.Drawing.Size(167, 22);
+			listMenuDelete.Text = StringTable.Get(4656);
+			listMenuDelete.Click += new System.EventHandler(OnListMenuDeleteClick);
 			// 
 			// fileMenuSeparatorTwo
 			// 
@@ -529,18 +529,18 @@ namespace TaskTracker
 			listMenuActivityReport.Text = StringTable.Get(4061);
 			listMenuActivityReport.Click += new System.EventHandler(OnActivityListReportClick);
 			// 
-			// refreshButton
+			// todayButton
 			// 
-			refreshButton.BackColor = System.Drawing.SystemColors.ControlLight;
-			refreshButton.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
-			refreshButton.Location = new System.Drawing.Point(273, 4);
-			refreshButton.Name = StringTable.Get(4820);
-			refreshButton.Size = new System.Drawing.Size(115, 20);
-			refreshButton.TabIndex = 8;
-			refreshButton.Text = StringTable.Get(4833);
-			toolTip.SetToolTip(refreshButton, StringTable.Get(4872));
-			refreshButton.UseVisualStyleBackColor = false;
-			refreshButton.Click += new System.EventHandler(ResetToToday);
+			todayButton.BackColor = System.Drawing.SystemColors.ControlLight;
+			todayButton.Font = new System.Drawing.Font(StringTable.Get(777), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			todayButton.Location = new System.Drawing.Point(273, 4);
+			todayButton.Name = StringTable.Get(4820);
+			todayButton.Size = new System.Drawing.Size(115, 20);
+			todayButton.TabIndex = 8;
+			todayButton.Text = StringTable.Get(4833);
+			toolTip.SetToolTip(todayButton, StringTable.Get(4872));
+			todayButton.UseVisualStyleBackColor = false;
+			todayButton.Click += new System.EventHandler(ResetToToday);
 			// 
 			// progressBar
 			// 
@@ -1169,7 +1169,7 @@ namespace TaskTracker
 			// detailPanel
 			// 
 			detailPanel.BackColor = System.Drawing.SystemColors.ControlDarkDark;
-			detailPanel.Controls.Add(addEntryButton);
+			detailPanel.Controls.Add(startButton);
 			detailPanel.Controls.Add(stopButton);
 			detailPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			detailPanel.Location = new System.Drawing.Point(0, 76);
@@ -1178,19 +1178,19 @@ namespace TaskTracker
 			detailPanel.Size = new System.Drawing.Size(140, 28);
 			detailPanel.TabIndex = 0;
 			// 
-			// addEntryButton
+			// startButton
 			// 
-			addEntryButton.BackColor = System.Drawing.SystemColors.Control;
-			addEntryButton.Dock = System.Windows.Forms.DockStyle.Left;
-			addEntryButton.Enabled = false;
-			addEntryButton.Font = new System.Drawing.Font(StringTable.Get(777), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
-			addEntryButton.Location = new System.Drawing.Point(2, 2);
-			addEntryButton.Name = StringTable.Get(7814);
-			addEntryButton.Size = new System.Drawing.Size(67, 24);
-			addEntryButton.TabIndex = 1;
-			addEntryButton.Text = StringTable.Get(3433);
-			addEntryButton.UseVisualStyleBackColor = false;
-			addEntryButton.Click += new System.EventHandler(StartSelectedTask);
+			startButton.BackColor = System.Drawing.SystemColors.Control;
+			startButton.Dock = System.Windows.Forms.DockStyle.Left;
+			startButton.Enabled = false;
+			startButton.Font = new System.Drawing.Font(StringTable.Get(777), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+			startButton.Location = new System.Drawing.Point(2, 2);
+			startButton.Name = StringTable.Get(7814);
+			startButton.Size = new System.Drawing.Size(67, 24);
+			startButton.TabIndex = 1;
+			startButton.Text = StringTable.Get(3433);
+			startButton.UseVisualStyleBackColor = false;
+			startButton.Click += new System.EventHandler(StartSelectedTask);
 			// 
 			// stopButton
 			// 
@@ -1282,7 +1282,7 @@ namespace TaskTracker
 			// detailTabPage
 			// 
 			detailTabPage.BackColor = System.Drawing.Color.Gainsboro;
-			detailTabPage.Controls.Add(buttonPanel);
+			detailTabPage.Controls.Add(dayViewPanel);
 			detailTabPage.Location = new System.Drawing.Point(4, 24);
 			detailTabPage.Margin = new System.Windows.Forms.Padding(0);
 			detailTabPage.Name = StringTable.Get(8238);
@@ -1291,21 +1291,21 @@ namespace TaskTracker
 			detailTabPage.Text = StringTable.Get(8261);
 			detailTabPage.UseVisualStyleBackColor = true;
 			// 
-			// buttonPanel
+			// dayViewPanel
 			// 
-			buttonPanel.BackColor = System.Drawing.Color.Transparent;
-			buttonPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			buttonPanel.Controls.Add(calendarDayView);
-			buttonPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			buttonPanel.Location = new System.Drawing.Point(0, 0);
-			buttonPanel.Margin = new System.Windows.Forms.Padding(0);
-			buttonPanel.Name = StringTable.Get(8278);
-			buttonPanel.Size = new System.Drawing.Size(537, 372);
-			buttonPanel.TabIndex = 1;
+			dayViewPanel.BackColor = System.Drawing.Color.Transparent;
+			dayViewPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			dayViewPanel.Controls.Add(calendarDayView);
+			dayViewPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			dayViewPanel.Location = new System.Drawing.Point(0, 0);
+			dayViewPanel.Margin = new System.Windows.Forms.Padding(0);
+			dayViewPanel.Name = StringTable.Get(8278);
+			dayViewPanel.Size = new System.Drawing.Size(537, 372);
+			dayViewPanel.TabIndex = 1;
 			// 
 			// taskTreePanel
 			// 
-			taskTreePanel.Controls.Add(refreshButton);
+			taskTreePanel.Controls.Add(todayButton);
 			taskTreePanel.Controls.Add(datePicker);
 			taskTreePanel.Controls.Add(detailHeaderLabel);
 			taskTreePanel.Dock = System.Windows.Forms.DockStyle.Top;
@@ -1382,8 +1382,8 @@ namespace TaskTracker
 			contentSplitter.Panel1.Controls.Add(toDoHeader);
 			contentSplitter.Panel1MinSize = 40;
 			contentSplitter.Panel2.BackColor = System.Drawing.SystemColors.Window;
-			contentSplitter.Panel2.Controls.Add(calendarPanel);
-			contentSplitter.Panel2.Controls.Add(entryGrid);
+			contentSplitter.Panel2.Controls.Add(piePanel);
+			contentSplitter.Panel2.Controls.Add(legendGrid);
 			contentSplitter.Panel2.Controls.Add(dateHeader);
 			contentSplitter.Panel2.Resize += new System.EventHandler(OnPieAreaResize);
 			contentSplitter.Panel2MinSize = 40;
@@ -1406,62 +1406,62 @@ namespace TaskTracker
 			toDoHeader.TabIndex = 0;
 			toDoHeader.Text = StringTable.Get(8580);
 			// 
-			// calendarPanel
+			// piePanel
 			// 
-			calendarPanel.BackColor = System.Drawing.SystemColors.Window;
-			calendarPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-			calendarPanel.Location = new System.Drawing.Point(0, 43);
-			calendarPanel.Name = StringTable.Get(8617);
-			calendarPanel.Size = new System.Drawing.Size(124, 161);
-			calendarPanel.TabIndex = 1;
+			piePanel.BackColor = System.Drawing.SystemColors.Window;
+			piePanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+			piePanel.Location = new System.Drawing.Point(0, 43);
+			piePanel.Name = StringTable.Get(8617);
+			piePanel.Size = new System.Drawing.Size(124, 161);
+			piePanel.TabIndex = 1;
 			// 
-			// entryGrid
+			// legendGrid
 			// 
-			entryGrid.AllowUserToAddRows = false;
-			entryGrid.AllowUserToDeleteRows = false;
-			entryGrid.AllowUserToResizeRows = false;
-			entryGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-			entryGrid.BackgroundColor = System.Drawing.SystemColors.Window;
-			entryGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			entryGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-				dateColumn,
-				durationColumn,
-				descriptionColumn});
-			entryGrid.Dock = System.Windows.Forms.DockStyle.Top;
-			entryGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
-			entryGrid.Location = new System.Drawing.Point(0, 20);
-			entryGrid.MultiSelect = false;
-			entryGrid.Name = StringTable.Get(8634);
-			entryGrid.ReadOnly = true;
-			entryGrid.RowHeadersVisible = false;
-			entryGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-			entryGrid.ScrollBars = System.Windows.Forms.ScrollBars.None;
-			entryGrid.ShowEditingIcon = false;
-			entryGrid.Size = new System.Drawing.Size(269, 23);
-			entryGrid.TabIndex = 3;
+			legendGrid.AllowUserToAddRows = false;
+			legendGrid.AllowUserToDeleteRows = false;
+			legendGrid.AllowUserToResizeRows = false;
+			legendGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+			legendGrid.BackgroundColor = System.Drawing.SystemColors.Window;
+			legendGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			legendGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+				colorColumn,
+				percentColumn,
+				activityTypeColumn});
+			legendGrid.Dock = System.Windows.Forms.DockStyle.Top;
+			legendGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+			legendGrid.Location = new System.Drawing.Point(0, 20);
+			legendGrid.MultiSelect = false;
+			legendGrid.Name = StringTable.Get(8634);
+			legendGrid.ReadOnly = true;
+			legendGrid.RowHeadersVisible = false;
+			legendGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+			legendGrid.ScrollBars = System.Windows.Forms.ScrollBars.None;
+			legendGrid.ShowEditingIcon = false;
+			legendGrid.Size = new System.Drawing.Size(269, 23);
+			legendGrid.TabIndex = 3;
 			// 
-			// dateColumn
+			// colorColumn
 			// 
-			dateColumn.FillWeight = 10f;
-			dateColumn.HeaderText = "";
-			dateColumn.Name = StringTable.Get(8657);
-			dateColumn.ReadOnly = true;
-			dateColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-			dateColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+			colorColumn.FillWeight = 10f;
+			colorColumn.HeaderText = "";
+			colorColumn.Name = StringTable.Get(8657);
+			colorColumn.ReadOnly = true;
+			colorColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+			colorColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
 			// 
-			// durationColumn
+			// percentColumn
 			// 
-			durationColumn.FillWeight = 30f;
-			durationColumn.HeaderText = StringTable.Get(8674);
-			durationColumn.Name = StringTable.Get(8677);
-			durationColumn.ReadOnly = true;
+			percentColumn.FillWeight = 30f;
+			percentColumn.HeaderText = StringTable.Get(8674);
+			percentColumn.Name = StringTable.Get(8677);
+			percentColumn.ReadOnly = true;
 			// 
-			// descriptionColumn
+			// activityTypeColumn
 			// 
-			descriptionColumn.FillWeight = 65f;
-			descriptionColumn.HeaderText = StringTable.Get(8698);
-			descriptionColumn.Name = StringTable.Get(8715);
-			descriptionColumn.ReadOnly = true;
+			activityTypeColumn.FillWeight = 65f;
+			activityTypeColumn.HeaderText = StringTable.Get(8698);
+			activityTypeColumn.Name = StringTable.Get(8715);
+			activityTypeColumn.ReadOnly = true;
 			// 
 			// dateHeader
 			// 
@@ -1489,8 +1489,8 @@ namespace TaskTracker
 			// mainMenuStrip
 			// 
 			mainMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				fileMenuRecent,
-				fileMenuOpen});
+				newMenu,
+				editMenu});
 			mainMenuStrip.Location = new System.Drawing.Point(0, 0);
 			mainMenuStrip.Name = StringTable.Get(8808);
 			mainMenuStrip.Size = new System.Drawing.Size(822, 24);
@@ -1498,160 +1498,160 @@ namespace TaskTracker
 			mainMenuStrip.Text = StringTable.Get(8845);
 			mainMenuStrip.Visible = false;
 			// 
-			// fileMenuRecent
+			// newMenu
 			// 
-			fileMenuRecent.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				fileMenuPageSetup,
-				fileMenuPreview,
-				fileMenuProperties});
-			fileMenuRecent.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			fileMenuRecent.MergeIndex = 1;
-			fileMenuRecent.Name = StringTable.Get(8866);
-			fileMenuRecent.Size = new System.Drawing.Size(41, 20);
-			fileMenuRecent.Text = StringTable.Get(6616);
+			newMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				newTaskMenuItem,
+				newBasicTaskMenuItem,
+				newActivityTypeMenuItem});
+			newMenu.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			newMenu.MergeIndex = 1;
+			newMenu.Name = StringTable.Get(8866);
+			newMenu.Size = new System.Drawing.Size(41, 20);
+			newMenu.Text = StringTable.Get(6616);
 			// 
-			// fileMenuPageSetup
+			// newTaskMenuItem
 			// 
-			fileMenuPageSetup.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			fileMenuPageSetup.MergeIndex = 0;
-			fileMenuPageSetup.Name = StringTable.Get(8909);
-			fileMenuPageSetup.Size = new System.Drawing.Size(148, 22);
-			fileMenuPageSetup.Text = StringTable.Get(8964);
-			fileMenuPageSetup.Click += new System.EventHandler(OnNewTaskMenuClick);
+			newTaskMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			newTaskMenuItem.MergeIndex = 0;
+			newTaskMenuItem.Name = StringTable.Get(8909);
+			newTaskMenuItem.Size = new System.Drawing.Size(148, 22);
+			newTaskMenuItem.Text = StringTable.Get(8964);
+			newTaskMenuItem.Click += new System.EventHandler(OnNewTaskMenuClick);
 			// 
-			// fileMenuPreview
+			// newBasicTaskMenuItem
 			// 
-			fileMenuPreview.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			fileMenuPreview.MergeIndex = 1;
-			fileMenuPreview.Name = StringTable.Get(8991);
-			fileMenuPreview.Size = new System.Drawing.Size(148, 22);
-			fileMenuPreview.Text = StringTable.Get(9044);
-			fileMenuPreview.Click += new System.EventHandler(OnNewBasicTaskMenuClick);
+			newBasicTaskMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			newBasicTaskMenuItem.MergeIndex = 1;
+			newBasicTaskMenuItem.Name = StringTable.Get(8991);
+			newBasicTaskMenuItem.Size = new System.Drawing.Size(148, 22);
+			newBasicTaskMenuItem.Text = StringTable.Get(9044);
+			newBasicTaskMenuItem.Click += new System.EventHandler(OnNewBasicTaskMenuClick);
 			// 
-			// fileMenuProperties
+			// newActivityTypeMenuItem
 			// 
-			fileMenuProperties.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			fileMenuProperties.MergeIndex = 2;
-			fileMenuProperties.Name = StringTable.Get(9067);
-			fileMenuProperties.Size = new System.Drawing.Size(148, 22);
-			fileMenuProperties.Text = StringTable.Get(9122);
-			fileMenuProperties.Click += new System.EventHandler(OnNewActivityTypeClick);
+			newActivityTypeMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			newActivityTypeMenuItem.MergeIndex = 2;
+			newActivityTypeMenuItem.Name = StringTable.Get(9067);
+			newActivityTypeMenuItem.Size = new System.Drawing.Size(148, 22);
+			newActivityTypeMenuItem.Text = StringTable.Get(9122);
+			newActivityTypeMenuItem.Click += new System.EventHandler(OnNewActivityTypeClick);
 			// 
-			// fileMenuOpen
+			// editMenu
 			// 
-			fileMenuOpen.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				fileMenuSave,
-				fileMenuClose,
-				fileMenuExit,
-				fileMenuSeparatorFour,
-				reportMenuDaily,
-				reportMenuCustom,
-				taskMenuArchive,
-				reportMenuSeparator,
-				reportMenuPrint});
-			fileMenuOpen.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			fileMenuOpen.MergeIndex = 2;
-			fileMenuOpen.Name = StringTable.Get(9151);
-			fileMenuOpen.Size = new System.Drawing.Size(39, 20);
-			fileMenuOpen.Text = StringTable.Get(6703);
-			fileMenuOpen.DropDownOpened += new System.EventHandler(UpdateToolbarState);
+			editMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				editTaskMenuItem,
+				editBasicTaskMenuItem,
+				editActivityTypeMenuItem,
+				editMenuSeparator,
+				deleteMenu,
+				cancelMenu,
+				deletedTasksMenuItem,
+				editMenuSeparatorTwo,
+				searchMenuItem});
+			editMenu.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			editMenu.MergeIndex = 2;
+			editMenu.Name = StringTable.Get(9151);
+			editMenu.Size = new System.Drawing.Size(39, 20);
+			editMenu.Text = StringTable.Get(6703);
+			editMenu.DropDownOpened += new System.EventHandler(UpdateToolbarState);
 			// 
-			// fileMenuSave
+			// editTaskMenuItem
 			// 
-			fileMenuSave.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			fileMenuSave.MergeIndex = 0;
-			fileMenuSave.Name = StringTable.Get(9196);
-			fileMenuSave.Size = new System.Drawing.Size(218, 22);
-			fileMenuSave.Text = StringTable.Get(8964);
-			fileMenuSave.Click += new System.EventHandler(OnEditTaskMenuClick);
+			editTaskMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			editTaskMenuItem.MergeIndex = 0;
+			editTaskMenuItem.Name = StringTable.Get(9196);
+			editTaskMenuItem.Size = new System.Drawing.Size(218, 22);
+			editTaskMenuItem.Text = StringTable.Get(8964);
+			editTaskMenuItem.Click += new System.EventHandler(OnEditTaskMenuClick);
 			// 
-			// fileMenuClose
+			// editBasicTaskMenuItem
 			// 
-			fileMenuClose.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			fileMenuClose.MergeIndex = 1;
-			fileMenuClose.Name = StringTable.Get(9253);
-			fileMenuClose.Size = new System.Drawing.Size(218, 22);
-			fileMenuClose.Text = StringTable.Get(9044);
-			fileMenuClose.Click += new System.EventHandler(OnEditBasicTaskMenuClick);
+			editBasicTaskMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			editBasicTaskMenuItem.MergeIndex = 1;
+			editBasicTaskMenuItem.Name = StringTable.Get(9253);
+			editBasicTaskMenuItem.Size = new System.Drawing.Size(218, 22);
+			editBasicTaskMenuItem.Text = StringTable.Get(9044);
+			editBasicTaskMenuItem.Click += new System.EventHandler(OnEditBasicTaskMenuClick);
 			// 
-			// fileMenuExit
+			// editActivityTypeMenuItem
 			// 
-			fileMenuExit.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			fileMenuExit.MergeIndex = 2;
-			fileMenuExit.Name = StringTable.Get(9308);
-			fileMenuExit.Size = new System.Drawing.Size(218, 22);
-			fileMenuExit.Text = StringTable.Get(9122);
-			fileMenuExit.Click += new System.EventHandler(OnActivityTypesClick);
+			editActivityTypeMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			editActivityTypeMenuItem.MergeIndex = 2;
+			editActivityTypeMenuItem.Name = StringTable.Get(9308);
+			editActivityTypeMenuItem.Size = new System.Drawing.Size(218, 22);
+			editActivityTypeMenuItem.Text = StringTable.Get(9122);
+			editActivityTypeMenuItem.Click += new System.EventHandler(OnActivityTypesClick);
 			// 
-			// fileMenuSeparatorFour
+			// editMenuSeparator
 			// 
-			fileMenuSeparatorFour.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			fileMenuSeparatorFour.MergeIndex = 3;
-			fileMenuSeparatorFour.Name = StringTable.Get(9367);
-			fileMenuSeparatorFour.Size = new System.Drawing.Size(215, 6);
+			editMenuSeparator.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			editMenuSeparator.MergeIndex = 3;
+			editMenuSeparator.Name = StringTable.Get(9367);
+			editMenuSeparator.Size = new System.Drawing.Size(215, 6);
 			// 
-			// reportMenuDaily
+			// deleteMenu
 			// 
-			reportMenuDaily.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				reportMenuWeekly,
-				reportMenuMonthly});
-			reportMenuDaily.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			reportMenuDaily.MergeIndex = 4;
-			reportMenuDaily.Name = StringTable.Get(9406);
-			reportMenuDaily.Size = new System.Drawing.Size(218, 22);
-			reportMenuDaily.Text = StringTable.Get(7141);
+			deleteMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				deleteBasicTaskMenuItem,
+				deleteActivityTypeMenuItem});
+			deleteMenu.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			deleteMenu.MergeIndex = 4;
+			deleteMenu.Name = StringTable.Get(9406);
+			deleteMenu.Size = new System.Drawing.Size(218, 22);
+			deleteMenu.Text = StringTable.Get(7141);
 			// 
-			// reportMenuWeekly
+			// deleteBasicTaskMenuItem
 			// 
-			reportMenuWeekly.Name = StringTable.Get(9455);
-			reportMenuWeekly.Size = new System.Drawing.Size(143, 22);
-			reportMenuWeekly.Text = StringTable.Get(9044);
-			reportMenuWeekly.Click += new System.EventHandler(OnDeleteBasicTaskMenuClick);
+			deleteBasicTaskMenuItem.Name = StringTable.Get(9455);
+			deleteBasicTaskMenuItem.Size = new System.Drawing.Size(143, 22);
+			deleteBasicTaskMenuItem.Text = StringTable.Get(9044);
+			deleteBasicTaskMenuItem.Click += new System.EventHandler(OnDeleteBasicTaskMenuClick);
 			// 
-			// reportMenuMonthly
+			// deleteActivityTypeMenuItem
 			// 
-			reportMenuMonthly.Name = StringTable.Get(9512);
-			reportMenuMonthly.Size = new System.Drawing.Size(143, 22);
-			reportMenuMonthly.Text = StringTable.Get(9122);
-			reportMenuMonthly.Click += new System.EventHandler(OnActivityTypesMenuClick);
+			deleteActivityTypeMenuItem.Name = StringTable.Get(9512);
+			deleteActivityTypeMenuItem.Size = new System.Drawing.Size(143, 22);
+			deleteActivityTypeMenuItem.Text = StringTable.Get(9122);
+			deleteActivityTypeMenuItem.Click += new System.EventHandler(OnActivityTypesMenuClick);
 			// 
-			// reportMenuCustom
+			// cancelMenu
 			// 
-			reportMenuCustom.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				reportMenuSummary});
-			reportMenuCustom.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			reportMenuCustom.MergeIndex = 5;
-			reportMenuCustom.Name = StringTable.Get(9573);
-			reportMenuCustom.Size = new System.Drawing.Size(218, 22);
-			reportMenuCustom.Text = StringTable.Get(1412);
+			cancelMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				cancelTaskMenuItem});
+			cancelMenu.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			cancelMenu.MergeIndex = 5;
+			cancelMenu.Name = StringTable.Get(9573);
+			cancelMenu.Size = new System.Drawing.Size(218, 22);
+			cancelMenu.Text = StringTable.Get(1412);
 			// 
-			// reportMenuSummary
+			// cancelTaskMenuItem
 			// 
-			reportMenuSummary.Name = StringTable.Get(9622);
-			reportMenuSummary.Size = new System.Drawing.Size(148, 22);
-			reportMenuSummary.Text = StringTable.Get(8964);
-			reportMenuSummary.Click += new System.EventHandler(OnCancelTaskMenuClick);
+			cancelTaskMenuItem.Name = StringTable.Get(9622);
+			cancelTaskMenuItem.Size = new System.Drawing.Size(148, 22);
+			cancelTaskMenuItem.Text = StringTable.Get(8964);
+			cancelTaskMenuItem.Click += new System.EventHandler(OnCancelTaskMenuClick);
 			// 
-			// taskMenuArchive
+			// deletedTasksMenuItem
 			// 
-			taskMenuArchive.Name = StringTable.Get(9681);
-			taskMenuArchive.Size = new System.Drawing.Size(218, 22);
-			taskMenuArchive.Text = StringTable.Get(9732);
-			taskMenuArchive.Click += new System.EventHandler(OnDeletedTasksClick);
+			deletedTasksMenuItem.Name = StringTable.Get(9681);
+			deletedTasksMenuItem.Size = new System.Drawing.Size(218, 22);
+			deletedTasksMenuItem.Text = StringTable.Get(9732);
+			deletedTasksMenuItem.Click += new System.EventHandler(OnDeletedTasksClick);
 			// 
-			// reportMenuSeparator
+			// editMenuSeparatorTwo
 			// 
-			reportMenuSeparator.MergeAction = System.Windows.Forms.MergeAction.Insert;
-			reportMenuSeparator.MergeIndex = 6;
-			reportMenuSeparator.Name = StringTable.Get(9787);
-			reportMenuSeparator.Size = new System.Drawing.Size(215, 6);
+			editMenuSeparatorTwo.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			editMenuSeparatorTwo.MergeIndex = 6;
+			editMenuSeparatorTwo.Name = StringTable.Get(9787);
+			editMenuSeparatorTwo.Size = new System.Drawing.Size(215, 6);
 			// 
-			// reportMenuPrint
+			// searchMenuItem
 			// 
-			reportMenuPrint.Name = StringTable.Get(9828);
-			reportMenuPrint.Size = new System.Drawing.Size(218, 22);
-			reportMenuPrint.Text = StringTable.Get(9875);
-			reportMenuPrint.Click += new System.EventHandler(OnSearchClick);
+			searchMenuItem.Name = StringTable.Get(9828);
+			searchMenuItem.Size = new System.Drawing.Size(218, 22);
+			searchMenuItem.Text = StringTable.Get(9875);
+			searchMenuItem.Click += new System.EventHandler(OnSearchClick);
 			// 
 			// EnterTime
 			// 
@@ -1694,7 +1694,7 @@ namespace TaskTracker
 			mainTabControl.ResumeLayout(false);
 			summaryTabPage.ResumeLayout(false);
 			detailTabPage.ResumeLayout(false);
-			buttonPanel.ResumeLayout(false);
+			dayViewPanel.ResumeLayout(false);
 			taskTreePanel.ResumeLayout(false);
 			rightSplitContainer.Panel1.ResumeLayout(false);
 			rightSplitContainer.Panel2.ResumeLayout(false);
@@ -1703,7 +1703,7 @@ namespace TaskTracker
 			contentSplitter.Panel1.ResumeLayout(false);
 			contentSplitter.Panel2.ResumeLayout(false);
 			contentSplitter.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)entryGrid).EndInit();
+			((System.ComponentModel.ISupportInitialize)legendGrid).EndInit();
 			mainMenuStrip.ResumeLayout(false);
 			mainMenuStrip.PerformLayout();
 			this.ResumeLayout(false);

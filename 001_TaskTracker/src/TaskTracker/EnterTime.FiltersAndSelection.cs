@@ -130,11 +130,11 @@ namespace TaskTracker
 				startBasicTaskButton.Enabled = false;
 				addBasicToToDoListButton.Enabled = false;
 				deleteBasicTaskButton.Enabled = false;
-				addEntryButton.Enabled = false;
+				startButton.Enabled = false;
 			}
 			else
 			{
-				addEntryButton.Enabled = true;
+				startButton.Enabled = true;
 				if (this.activeControl == this.taskTree)
 				{
 					if (this.selectedTask.Status == TaskTracker.DatabaseObjects.TaskStatus.Cancelled ||
@@ -394,35 +394,35 @@ namespace TaskTracker
 			// Each pair of menu items is enabled only while its source list has items.
 			if (taskTree.Nodes.Count == 0)
 			{
-				fileMenuSave.Enabled = false;
-				reportMenuSummary.Enabled = false;
+				editTaskMenuItem.Enabled = false;
+				cancelTaskMenuItem.Enabled = false;
 			}
 			else
 			{
-				fileMenuSave.Enabled = true;
-				reportMenuSummary.Enabled = true;
+				editTaskMenuItem.Enabled = true;
+				cancelTaskMenuItem.Enabled = true;
 			}
 
 			if (activityList.Items.Count == 0)
 			{
-				fileMenuClose.Enabled = false;
-				reportMenuWeekly.Enabled = false;
+				editBasicTaskMenuItem.Enabled = false;
+				deleteBasicTaskMenuItem.Enabled = false;
 			}
 			else
 			{
-				fileMenuClose.Enabled = true;
-				reportMenuWeekly.Enabled = true;
+				editBasicTaskMenuItem.Enabled = true;
+				deleteBasicTaskMenuItem.Enabled = true;
 			}
 
 			if (activityTypes.Count == 0)
 			{
-				fileMenuExit.Enabled = false;
-				reportMenuMonthly.Enabled = false;
+				editActivityTypeMenuItem.Enabled = false;
+				deleteActivityTypeMenuItem.Enabled = false;
 			}
 			else
 			{
-				fileMenuExit.Enabled = true;
-				reportMenuMonthly.Enabled = true;
+				editActivityTypeMenuItem.Enabled = true;
+				deleteActivityTypeMenuItem.Enabled = true;
 			}
 		}
 

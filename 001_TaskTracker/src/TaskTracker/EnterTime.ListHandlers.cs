@@ -115,7 +115,7 @@ namespace TaskTracker
                 SelectCurrentTask();
         }
 
-        private void OnListMenuClearClick(object sender, EventArgs e)
+        private void OnListMenuDeleteClick(object sender, EventArgs e)
         {
             DeleteBasicTask();
         }
